@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ACHparser
+{
+    /// <summary>
+    /// Checks that the batch control record carries the same ODFI as its batch header.
+    /// </summary>
+    public class BatchControlODFIValidator : Rule
+    {
+        public override bool Validate(RecordBase record, FieldInfo fieldInfo, string value, List<ValidationErrorInfo> errors)
+        {
+            if (record.IsBatchControl)
+            {
+                // Eight characters from offset 80 of the header; a mismatch in spaces or padding
+                // counts as a difference.
+                string text = record.headerRecord.getFieldText(80, 8);
+                if (text != value)
+                {
+                    ValidationErrorInfo info = new ValidationErrorInfo();
+                    info.Message = "The [" + fieldInfo.name + "] " + value + " is not the same as the batch header's ODFI (" + text + ")";
+                    info.LineNumber = record.LineNumber;
+                    errors.Add(info);
+                    return false;
+                }
+            }
+
+            return true;
+
+        }
+    }
+}

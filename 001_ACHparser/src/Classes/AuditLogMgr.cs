@@ -1,0 +1,1246 @@
+using System;
+  using System.Collections.Generic;
+  using System.Text;
+  using System.IO;
+using System.Data;
+using System.Runtime.Serialization.Formatters.Binary;
+namespace ACHparser.Classes
+{
+
+    public class AuditLogMgr
+    {
+        public static DataSet _auditData;
+        
+        public static DataSet AuditData
+        {
+            get
+            {
+                if (_auditData == null)
+                {
+                    initAuditData();
+                }
+                return _auditData;
+            }
+            
+        }
+
+        //returns an empty list if no backedup logs are avaliable
+        public static List<DateTime> BackedUpLogs()
+        {
+            List<DateTime> dts = new List<DateTime>();
+            try
+            {
+                DirectoryInfo di = new DirectoryInfo(System.Windows.Forms.Application.StartupPath + "/LogBackups");
+                FileInfo[] files = di.GetFiles();
+                foreach (FileInfo file in files)
+                {
+                    if (file.Name.StartsWith("aData"))
+                    {
+                        string timeString = file.Name.Substring(5);
+                        DateTime dt = DateTime.FromFileTime(long.Parse(timeString));
+                        dts.Add(dt);
+                    }
+                }
+            }
+            catch (Exception ex)
+            { 
+                
+            }
+            return dts;
+        }
+        /// <summary>
+        /// Loads BackedUp Data File.
+        /// </summary>
+        public static bool LoadBackUpAuditData(String path)
+        {
+            if (File.Exists(path))
+            {
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    DataSet ds = new DataSet();
+                    ds.RemotingFormat = SerializationFormat.Binary;
+                    BinaryFormatter bf1 = new BinaryFormatter();
+                    fs.Position = 0;
+                    _auditData = (DataSet)bf1.Deserialize(fs);
+                    fs.Close();
+                    return true;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        public static bool initAuditData()
+        {
+            if (File.Exists(System.Windows.Forms.Application.StartupPath + "/aData"))
+            {
+                using (FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "/aData", FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    DataSet ds = new DataSet();
+                    ds.RemotingFormat = SerializationFormat.Binary;
+                    BinaryFormatter bf1 = new BinaryFormatter();
+                    fs.Position = 0;
+                    _auditData = (DataSet)bf1.Deserialize(fs);
+                    fs.Close();
+                    return true;
+                }
+
+            }
+            else
+            {
+                try
+                {
+                    DataSet ds = new DataSet();
+                    DataTable dt = new DataTable();
+                    dt.Columns.Add("ActivityDate", typeof(DateTime));
+                    dt.Columns.Add("AuditAction", typeof(string));
+                    dt.Columns.Add("UserName", typeof(string));
+                    dt.Columns.Add("FirstName", typeof(string));
+                    dt.Columns.Add("LastName", typeof(string));
+                    dt.Columns.Add("Description", typeof(string));
+                    ds.Tables.Add(dt);
+
+                    ds.RemotingFormat = SerializationFormat.Binary;
+                    BinaryFormatter bf1 = new BinaryFormatter();
+                    FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "/aData",
+                        FileMode.Create);
+                    try
+                    {
+                        bf1.Serialize(fs, ds);
+                        fs.Flush();
+                        fs.Close();
+                        return true;
+                    }
+                    finally
+                    {
+                        if (fs != null) ((IDisposable)fs).Dispose();
+                    }
+
+                }
+                catch (Exception ex)
+                {
+                    
+                }
+                return false;
+            }
+        }
+
+        public static bool LogEntry(user currentUser,AuditLogAction action, DateTime activityDate, string activityDesc)
+        {
+  
+                DataTable dt;
+            
+            try
+            {
+                dt = AuditData.Tables[0];
+            }
+            catch(Exception ex)
+            {
+               
+            }
+  
+                DataRow row = AuditData.Tables[0].NewRow();
+
+                row["UserName"] = currentUser.UserName;
+                row["AuditAction"] = action.ToString();
+                row["FirstName"] = currentUser.FirstName;
+                row["LastName"] = currentUser.LastName;
+                row["ActivityDate"] = activityDate;
+                row["Description"] = activityDesc;
+                AuditData.Tables[0].Rows.Add(row);
+                return true;
+            
+        }
+
+        public static bool LogEntry(string userName, AuditLogAction action, DateTime activityDate, string activityDesc)
+        {
+
+            DataRow row = AuditData.Tables[0].NewRow();
+            row["UserName"] = userName;
+            row["AuditAction"] = action.ToString();
+            row["ActivityDate"] = activityDate;
+            row["Description"] = activityDesc;
+            AuditData.Tables[0].Rows.Add(row);
+            return true;
+
+        }
+
+
+        public static bool saveAuditData()
+        {
+            if (_auditData != null)
+            {
+                try
+                {
+                    DataSet dt = AuditData.Copy();
+                    dt.RemotingFormat = SerializationFormat.Binary;
+                    BinaryFormatter bf1 = new BinaryFormatter();
+
+
+                    using (FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "/aData",
+                        FileMode.Create))
+                    {
+                        bf1.Serialize(fs, dt);
+                        fs.Flush();
+                        fs.Close();
+                        return true;
+                    }
+
+
+                }
+                catch (Exception ex)
+                {
+                }
+            }
+            return false;
+
+        }
+        static string GetDescription(AuditLogAction act, RecordBase record)
+        {
+            AuditLogAction action = act;
+            return string.Empty;
+        }
+
+        public static string GetAudlitLogHtml(DataTable auditTable)
+        {
+            string htmlRow =
+            @"            <tr>
+                <td>
+                    {0}</td>
+                <td>
+                    {1}</td>
+                <td>
+                    {2}</td>
+                <td >
+                    {3}</td>
+                <td >
+                    {4}</td>
+                <td >
+                    {5}</td>
+            </tr>";
+
+
+            StringBuilder sbRows = new StringBuilder();
+            foreach (DataRow dr in auditTable.Rows)
+            {
+                sbRows.Append(string.Format(htmlRow
+                    , dr[0].ToString()
+                    , dr[1].ToString()
+                    , dr[2].ToString()
+                    , dr[3].ToString()
+                    , dr[4].ToString()
+                    , dr[5].ToString()));
+
+            }
+            
+            string html = @"<html>
+	<head>
+		<title></title>
+	</head>
+	<body>
+        <table style='width: 100%; font-size: 7pt; font-family: Verdana' border='5' bordercolor='#ffcc66' cellpadding='0' cellspacing='0'>
+            <tr>
+                <td colspan='11' style='text-align: center; height: 18px;' bgcolor='#ffcc66'>
+                    <span style='font-size: 10pt; font-family: Verdana'><strong>Action Log</strong></span></td>
+            </tr>
+            <tr>
+                <td >
+                    <strong><span style='font-size: 7pt; font-family: Verdana'>ActivityDate</span></strong></td>
+                <td >
+                    <span style='font-size: 7pt; font-family: Verdana'><strong>AuditAction</strong></span></td>
+                <td >
+                    <span style='font-size: 7pt; font-family: Verdana'><strong>UserName</strong></span></td>
+                <td >
+                    <strong><span style='font-size: 7pt; font-family: Verdana'>FirstName</span></strong></td>
+                <td >
+                    <strong><span style='font-size: 7pt; font-family: Verdana'>LastName</span></strong></td>
+                <td >
+                    <strong><span style='font-size: 7pt; font-family: Verdana'>Description</span></strong></td>
+                
+            </tr>
+             1XXXXXXXXXXVVVVVVVVVV1
+        </table>
+	
+	</body>
+</html>";
+
+            html = html.Replace(@"1XXXXXXXXXXVVVVVVVVVV1", sbRows.ToString());
+            return html;
+        }
+
+        public static string RenderSummary(RecordBase record)
+        {
+            StringBuilder rtfSB = new StringBuilder();
+            try
+            {
+                if (record != null)
+                {
+                    if (record.IsFileHeader && !record.IsADV)
+                    {
+                        rtfSB.AppendLine("ACH File");
+                        string immediateDestination = record.getFieldText(4, 10);
+                        rtfSB.AppendLine("Immediate Destination - " + immediateDestination);
+                        string immediateOrigin = record.getFieldText(14, 10);
+                        rtfSB.AppendLine("Immediate Origin - " + immediateOrigin);
+                        string fileCreationDate = PrintMgr.FormatDate(record.getFieldText(24, 6));
+                        rtfSB.AppendLine("File Creation Date - " + fileCreationDate);
+                        string fileCreationTime = PrintMgr.FormatTime(record.getFieldText(30, 4));
+                        rtfSB.AppendLine("File Creation Time - " + fileCreationTime);
+                        string     fileIDModifier = record.getFieldText(34, 1);
+                        rtfSB.AppendLine("File ID Modifier - " + fileIDModifier);
+
+                        string fhBatchCount = record.controlRecord.getFieldText(2, 6);
+                        long number1 = 0;
+                        if (long.TryParse(fhBatchCount, out number1))
+                        {
+                            rtfSB.AppendLine("Batch Count - " + number1.ToString());
+                        }
+                        string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
+                        if (long.TryParse(fhentryAddendaCount, out number1))
+                        {
+                            rtfSB.AppendLine("Entry Addenda Count - " + number1.ToString());
+                        }
+                        string fhtotalDebits = record.controlRecord.getFieldText(32, 12);
+                        double totalDebits;
+                        if (long.TryParse(fhtotalDebits, out number1))
+                        {
+                            string j1 = fhtotalDebits.Substring(0, 10);
+                            string j2 = fhtotalDebits.Substring(10, 2);
+
+                            string j3 = j1 + "." + j2;
+                            totalDebits = System.Convert.ToDouble(j3);
+                            rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
+
+                        }
+                        string fhtotalCredits = record.controlRecord.getFieldText(44, 12);
+                        double totalCredits;
+                        if (long.TryParse(fhtotalCredits, out number1))
+                        {
+                            string k1 = fhtotalCredits.Substring(0, 10);
+                            string k2 = fhtotalCredits.Substring(10, 2);
+
+                            string k3 = k1 + "." + k2;
+                            totalCredits = System.Convert.ToDouble(k3);
+                            rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
+
+                        }
+                    }
+                    else if (record.IsFileHeader && record.IsADV)
+                    {
+                        rtfSB.AppendLine("ACH ADV File");
+
+                        string fhBatchCount = record.controlRecord.getFieldText(2, 6);
+                        long number111 = 0;
+                        if (long.TryParse(fhBatchCount, out number111))
+                        {
+                            rtfSB.AppendLine("Batch Count - " + number111.ToString());
+                        }
+                        string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
+                        if (long.TryParse(fhentryAddendaCount, out number111))
+                        {
+                            rtfSB.AppendLine("Entry Addenda Count - " + number111.ToString());
+                        }
+                        string fhtotalDebits = record.controlRecord.getFieldText(32, 20);
+                        double totalDebits;
+                        if (long.TryParse(fhtotalDebits, out number111))
+                        {
+                            try
+                            {
+                                string j1 = fhtotalDebits.Substring(0, 18);
+                                string j2 = fhtotalDebits.Substring(18, 2);
+
+                                string j3 = j1 + "." + j2;
+                                totalDebits = System.Convert.ToDouble(j3);
+                                rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
+                            }
+                            catch (Exception ex)
+                            {
+
+                            }
+
+                        }
+                        string fhtotalCredits = record.controlRecord.getFieldText(52, 20);
+                        double totalCredits;
+                        if (long.TryParse(fhtotalCredits, out number111))
+                        {
+                            try
+                            {
+                                string k1 = fhtotalCredits.Substring(0, 18);
+                                string k2 = fhtotalCredits.Substring(18, 2);
+
+                                string k3 = k1 + "." + k2;
+                                totalCredits = System.Convert.ToDouble(k3);
+                                rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
+                            }
+                            catch (Exception ex)
+                            {
+
+                            }
+                        }
+
+                    }
+                    else if (record.IsBatchHeader && record.SecCode != "ADV")
+                    {
+                        rtfSB.AppendLine("Batch (" + record.SecCode + ")");
+                        string companyName = record.getFieldText(5, 16);
+                        rtfSB.AppendLine("Company Name - " + companyName);
+                        string taxID = record.getFieldText(41, 10);
+                        rtfSB.AppendLine("Company Identification - " + taxID);
+
+                        string dfi = record.getFieldText(80, 8);
+                        rtfSB.AppendLine("ODFI - " + dfi);
+                        string effectiveDate = record.getFieldText(70, 6);
+                        string yy = effectiveDate.Substring(0, 2);
+                        string MM = effectiveDate.Substring(2, 2);
+                        string DD = effectiveDate.Substring(4, 2);
+                        long number = 0;
+                        if (long.TryParse(effectiveDate, out number))
+                        {
+                            DateTime d = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            {
+                                rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
+
+                            }
+                        }
+                        string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
+                        if (long.TryParse(entryAddendaCount, out number))
+                        {
+                            rtfSB.AppendLine("Entry Addenda Count - " + number.ToString());
+                        }
+
+                        string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 12);
+                        double totalDebitEntry;
+                        if (long.TryParse(totalDebitEntryDollarAmount, out number))
+                        {
+
+                            string a = totalDebitEntryDollarAmount.Substring(0, 10);
+                            string b = totalDebitEntryDollarAmount.Substring(10, 2);
+
+                            string c = a + "." + b;
+                            totalDebitEntry = System.Convert.ToDouble(c);
+                            rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
+
+                        }
+                        string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(33, 12);
+                        double totalCreditEntry;
+                        if (long.TryParse(totalCreditEntryDollarAmount, out number))
+                        {
+                            string x = totalCreditEntryDollarAmount.Substring(0, 10);
+                            string y = totalCreditEntryDollarAmount.Substring(10, 2);
+
+                            string z = x + "." + y;
+                            totalCreditEntry = System.Convert.ToDouble(z);
+                            rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
+
+                        }
+                    }
+                    else if (record.IsBatchHeader && record.SecCode == "ADV")
+                    {
+                        rtfSB.AppendLine("Batch (" + record.SecCode + ")");
+                        string companyName = record.getFieldText(5, 16);
+                        rtfSB.AppendLine("Company Name - " + companyName);
+                        string taxID = record.getFieldText(41, 10);
+                        rtfSB.AppendLine("Company Identification - " + taxID);
+
+                        string dfi = record.getFieldText(80, 8);
+                        rtfSB.AppendLine("ODFI - " + dfi);
+                        string effectiveDate = record.getFieldText(70, 6);
+                        string yy = effectiveDate.Substring(0, 2);
+                        string MM = effectiveDate.Substring(2, 2);
+                        string DD = effectiveDate.Substring(4, 2);
+                        long number = 0;
+                        if (long.TryParse(effectiveDate, out number))
+                        {
+                            DateTime d = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            {
+                                rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
+
+                            }
+                        }
+                        string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
+                        if (long.TryParse(entryAddendaCount, out number))
+                        {
+                            rtfSB.AppendLine("Entry Addenda Count - " + number.ToString());
+                        }
+
+                        string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 20);
+                        double totalDebitEntry;
+                        if (long.TryParse(totalDebitEntryDollarAmount, out number))
+                        {
+
+                            string a = totalDebitEntryDollarAmount.Substring(0, 18);
+                            string b = totalDebitEntryDollarAmount.Substring(18, 2);
+
+                            string c = a + "." + b;
+                            totalDebitEntry = System.Convert.ToDouble(c);
+                            rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
+
+                        }
+                        string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(41, 20);
+                        double totalCreditEntry;
+                        if (long.TryParse(totalCreditEntryDollarAmount, out number))
+                        {
+                            string x = totalCreditEntryDollarAmount.Substring(0, 18);
+                            string y = totalCreditEntryDollarAmount.Substring(18, 2);
+
+                            string z = x + "." + y;
+                            totalCreditEntry = System.Convert.ToDouble(z);
+                            rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
+
+                        }
+
+                    }
+                    else if (record.IsEntryDetail)
+                    {
+
+                        RecordInfo ri = SchemaMgr.getRecordInfo(record);
+                        long number = 0;
+                        rtfSB.AppendLine("EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record));
+                        string transactionCode = record.getFieldText(2, 2);
+                        rtfSB.AppendLine("Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode));
+                        string rdfiRoursing = record.getFieldText(4, 8);
+                        rtfSB.AppendLine("RDFI - " + rdfiRoursing);
+                        foreach (FieldInfo fi in ri.recordFields)
+                        {
+                            if (fi.name.IndexOf("Name") > 0)
+                            {
+                                string name = record.getFieldText(fi);
+                                rtfSB.AppendLine(fi.name + " - " +  name);
+                            }
+                        }
+
+                        if (record.SecCode == "ADV")
+                        {
+                            string dfiAccountProfit = record.getFieldText(13, 15);
+                            rtfSB.AppendLine("DFI Account Number - " + dfiAccountProfit);
+
+                            string amount1 = record.getFieldText(28, 12);
+                            if (long.TryParse(amount1, out number))
+                            {
+                                string a = amount1.Substring(0, 10);
+                                string b = amount1.Substring(10, 2);
+
+                                string c = a + "." + b;
+                                double amount = System.Convert.ToDouble(c);
+                                rtfSB.AppendLine("Amount - " + string.Format("{0:C}", amount) );
+
+                            }
+
+                        }
+                        else
+                        {
+                            string dfiAccount = record.getFieldText(13, 17);
+                            rtfSB.AppendLine("DFI Account Number - " + dfiAccount);
+                            string amount = record.getFieldText(30, 10);
+                            if (long.TryParse(amount, out number))
+                            {
+                                string a = amount.Substring(0, 8);
+                                string b = amount.Substring(8, 2);
+
+                                string c = a + "." + b;
+                                double amount1 = System.Convert.ToDouble(c);
+                                rtfSB.AppendLine("Amount - " +  string.Format("{0:C}", amount1));
+
+                            }
+                        }
+
+                        string traceNumber = record.getFieldText(80, 15);
+                        rtfSB.AppendLine("Trace Number - " + traceNumber);
+                        if (record.IsRegularReturn || record.IsDishonoredReturn || record.IsContestedDishonoredReturn)
+                        {
+                            string value = "";
+                            if (record.IsRegularReturn)
+                            {
+                                value = "Return Reason Code - ";
+                            }
+                            else if (record.IsDishonoredReturn)
+                            {
+                                value = "Dishonored Return Reason Code - ";
+                            }
+                            else if (record.IsContestedDishonoredReturn)
+                            {
+                                value = "Contested Dishonored Return Reason Code - ";
+                            }
+                            if (record.children.Count > 0)
+                            {
+                                string returnCode = record.children[0].getFieldText(4, 3);
+                                rtfSB.AppendLine( value + returnCode);
+                            }
+
+                        }
+                        if (record.IsNOC && record.children.Count > 0)
+                        {
+                            string nocCode = record.children[0].getFieldText(4, 3);
+                            rtfSB.AppendLine("Notification of Change Code - " + nocCode);
+                        }
+                        if (record.IsRefusedNOC && record.children.Count > 0)
+                        {
+                            string nocCode = record.children[0].getFieldText(4, 3);
+                            rtfSB.AppendLine("Refused Notification of Change Code - " + nocCode);
+                        }
+
+
+                    }
+                    else if (record.IsAddenda)
+                    {
+                        rtfSB.AppendLine("Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent));
+                        RecordInfo ri = null; 
+                        try
+                        {
+                            ri = SchemaMgr.getRecordInfo(record);
+                        }
+                        catch(Exception ex)
+                        {
+                         
+                        }
+                        if (ri != null)
+                        {
+                            string typeCode1 = "";
+                            string format = record.SecCode;
+                            bool first = true;
+                            foreach (FieldInfo fi in ri.recordFields)
+                            {
+                                if (first)
+                                {
+                                    first = false;
+                                    continue;
+                                }
+                                if (fi.name == "AddendaTypeCode")
+                                {
+                                    typeCode1 = record.getFieldText(fi);
+                                }
+
+                                if ((typeCode1 == "05") && (fi.name != "PaymentRelatedInfo"))
+                                {
+                                    // tax addenda fields other than the payment info are skipped
+                                }
+                                else
+                                {
+
+                                    if (fi.name == "RESERVED")
+                                    {
+                                        continue;
+                                    }
+                                    if (typeCode1 == "05" && fi.name == "PaymentRelatedInfo")
+                                    {
+                                        try
+                                        {
+                                            EFTPS tax = new EFTPS(record.getFieldText(fi));
+
+                                            if (!String.IsNullOrEmpty(tax.TaxpayerIdentificationNumber))
+                                            {
+                                                rtfSB.AppendLine("Taxpayer Identification Number - " + tax.TaxpayerIdentificationNumber);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxPaymentTypeCode))
+                                            {
+                                                rtfSB.AppendLine("Tax Payment TypeCode - " + tax.TaxPaymentTypeCode);
+                                            }
+                                            if (tax.TaxPeriodEndDate.Length == 6)
+                                            {
+                                                string yy = tax.TaxPeriodEndDate.Substring(0, 2);
+                                                string MM = tax.TaxPeriodEndDate.Substring(2, 2);
+                                                string DD = tax.TaxPeriodEndDate.Substring(4, 2);
+                                                long num1 = 0;
+                                                if (long.TryParse(tax.TaxPeriodEndDate, out num1))
+                                                {
+                                                    DateTime d = DateTime.Now;
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                                                    {
+                                                        rtfSB.AppendLine("Tax Period EndDate - " + d.ToShortDateString());
+
+                                                    }
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.AmountType1))
+                                            {
+                                                rtfSB.AppendLine("Amount Type - " + tax.AmountType1);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxAmount1))
+                                            {
+                                                int num2 = 0;
+
+                                                if (int.TryParse(tax.TaxAmount1, out num2) && (tax.TaxAmount1.Length > 2))
+                                                {
+
+                                                    string k1 = tax.TaxAmount1.Substring(0, tax.TaxAmount1.Length - 2);
+                                                    string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
+
+                                                    string k3 = k1 + "." + k2;
+                                                    double amount = System.Convert.ToDouble(k3);
+                                                    rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
+
+                                                }
+                                                else
+                                                {
+                                                    rtfSB.AppendLine("Tax Amount - " + tax.TaxAmount1);
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.AmountType2))
+                                            {
+                                                rtfSB.AppendLine("Amount Type - " + tax.AmountType2);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxAmount2))
+                                            {
+                                                int number2 = 0;
+
+                                                if (int.TryParse(tax.TaxAmount2, out number2) && (tax.TaxAmount2.Length > 2))
+                                                {
+                                                    string a1 = tax.TaxAmount2.Substring(0, tax.TaxAmount2.Length - 2);
+                                                    string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
+                                                    string a3 = a1 + "." + a2;
+
+                                                    double amount = System.Convert.ToDouble(a3);
+
+                                                    rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
+
+                                                }
+                                                else
+                                                {
+                                                    rtfSB.AppendLine("Tax Amount - " + tax.TaxAmount2);
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.AmountType3))
+                                            {
+                                                rtfSB.AppendLine("Amount Type - " + tax.AmountType3);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxAmount3))
+                                            {
+                                                int number3 = 0;
+                                                if (int.TryParse(tax.TaxAmount3, out number3) && (tax.TaxAmount3.Length > 2))
+                                                {
+                                                    string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
+                                                    string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
+                                                    string a3 = a1 + "." + a2;
+                                                    double amount = System.Convert.ToDouble(a3);
+                                                    rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
+
+                                                }
+                                                else
+                                                {
+                                                    rtfSB.AppendLine("Tax Amount - " + tax.TaxAmount3);
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxPayerVerification))
+                                            {
+                                                rtfSB.AppendLine("TaxPayer Verification - " +  tax.TaxPayerVerification);
+
+                                            }
+
+                                            continue;
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            // handled by base format
+                                        }
+                                    }
+
+                                    rtfSB.AppendLine(fi.name + " - " + record.getFieldText(fi));
+
+                                }
+                            }
+
+                        }
+
+                    }
+                    return rtfSB.ToString();
+                }
+            }
+            catch (Exception e)
+            {
+            }
+            return string.Empty;
+        }
+
+
+        public static System.Collections.Specialized.OrderedDictionary RenderSummary(RecordBase record, bool diff)
+        {
+            System.Collections.Specialized.OrderedDictionary rtfSB = new System.Collections.Specialized.OrderedDictionary();
+            try
+            {
+                if (record != null)
+                {
+                    if (record.IsFileHeader && !record.IsADV)
+                    {
+                        rtfSB.Add("ACH File","ACH File");
+                        string immediateDestination = record.getFieldText(4, 10);
+                        rtfSB.Add("Immediate Destination - ", immediateDestination);
+                        string immediateOrigin = record.getFieldText(14, 10);
+                        rtfSB.Add("Immediate Origin - " , immediateOrigin);
+                        string fileCreationDate = PrintMgr.FormatDate(record.getFieldText(24, 6));
+                        rtfSB.Add("File Creation Date - ", fileCreationDate);
+                        string fileCreationTime = PrintMgr.FormatTime(record.getFieldText(30, 4));
+                        rtfSB.Add("File Creation Time - ", fileCreationTime);
+                        string fileIDModifier = record.getFieldText(34, 1);
+                        rtfSB.Add("File ID Modifier - ", fileIDModifier);
+
+                        string fhBatchCount = record.controlRecord.getFieldText(2, 6);
+                        long number1 = 0;
+                        if (long.TryParse(fhBatchCount, out number1))
+                        {
+                            rtfSB.Add("Batch Count - ", number1.ToString());
+                        }
+                        string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
+                        if (long.TryParse(fhentryAddendaCount, out number1))
+                        {
+                            rtfSB.Add("Entry Addenda Count - ", number1.ToString());
+                        }
+                        string fhtotalDebits = record.controlRecord.getFieldText(32, 12);
+                        double totalDebits;
+                        if (long.TryParse(fhtotalDebits, out number1))
+                        {
+                            string j1 = fhtotalDebits.Substring(0, 10);
+                            string j2 = fhtotalDebits.Substring(10, 2);
+
+                            string j3 = j1 + "." + j2;
+                            totalDebits = System.Convert.ToDouble(j3);
+                            rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebits));
+
+                        }
+                        string fhtotalCredits = record.controlRecord.getFieldText(44, 12);
+                        double totalCredits;
+                        if (long.TryParse(fhtotalCredits, out number1))
+                        {
+                            string k1 = fhtotalCredits.Substring(0, 10);
+                            string k2 = fhtotalCredits.Substring(10, 2);
+
+                            string k3 = k1 + "." + k2;
+                            totalCredits = System.Convert.ToDouble(k3);
+                            rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
+
+                        }
+                    }
+                    else if (record.IsFileHeader && record.IsADV)
+                    {
+                        rtfSB.Add("ACH ADV File","ACH ADV File");
+
+                        string fhBatchCount = record.controlRecord.getFieldText(2, 6);
+                        long number111 = 0;
+                        if (long.TryParse(fhBatchCount, out number111))
+                        {
+                            rtfSB.Add("Batch Count - ",number111.ToString());
+                        }
+                        string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
+                        if (long.TryParse(fhentryAddendaCount, out number111))
+                        {
+                            rtfSB.Add("Entry Addenda Count - ", number111.ToString());
+                        }
+                        string fhtotalDebits = record.controlRecord.getFieldText(32, 20);
+                        double totalDebits;
+                        if (long.TryParse(fhtotalDebits, out number111))
+                        {
+                            try
+                            {
+                                string j1 = fhtotalDebits.Substring(0, 18);
+                                string j2 = fhtotalDebits.Substring(18, 2);
+
+                                string j3 = j1 + "." + j2;
+                                totalDebits = System.Convert.ToDouble(j3);
+                                rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebits));
+                            }
+                            catch (Exception ex)
+                            {
+
+                            }
+
+                        }
+                        string fhtotalCredits = record.controlRecord.getFieldText(52, 20);
+                        double totalCredits;
+                        if (long.TryParse(fhtotalCredits, out number111))
+                        {
+                            try
+                            {
+                                string k1 = fhtotalCredits.Substring(0, 18);
+                                string k2 = fhtotalCredits.Substring(18, 2);
+
+                                string k3 = k1 + "." + k2;
+                                totalCredits = System.Convert.ToDouble(k3);
+                                rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
+                            }
+                            catch (Exception ex)
+                            {
+
+                            }
+                        }
+
+                    }
+                    else if (record.IsBatchHeader && record.SecCode != "ADV")
+                    {
+                        rtfSB.Add("Batch (" + record.SecCode + ")","Batch (" + record.SecCode + ")");
+                        string companyName = record.getFieldText(5, 16);
+                        rtfSB.Add("Company Name - ", companyName);
+                        string taxID = record.getFieldText(41, 10);
+                        rtfSB.Add("Company Identification - ", taxID);
+
+                        string dfi = record.getFieldText(80, 8);
+                        rtfSB.Add("ODFI - ", dfi);
+                        string effectiveDate = record.getFieldText(70, 6);
+                        string yy = effectiveDate.Substring(0, 2);
+                        string MM = effectiveDate.Substring(2, 2);
+                        string DD = effectiveDate.Substring(4, 2);
+                        long number = 0;
+                        if (long.TryParse(effectiveDate, out number))
+                        {
+                            DateTime d = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            {
+                               rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
+
+                            }
+                        }
+                        string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
+                        if (long.TryParse(entryAddendaCount, out number))
+                        {
+                            rtfSB.Add("Entry Addenda Count - ", number.ToString());
+                        }
+
+                        string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 12);
+                        double totalDebitEntry;
+                        if (long.TryParse(totalDebitEntryDollarAmount, out number))
+                        {
+
+                            string a = totalDebitEntryDollarAmount.Substring(0, 10);
+                            string b = totalDebitEntryDollarAmount.Substring(10, 2);
+
+                            string c = a + "." + b;
+                            totalDebitEntry = System.Convert.ToDouble(c);
+                            rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebitEntry));
+
+                        }
+                        string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(33, 12);
+                        double totalCreditEntry;
+                        if (long.TryParse(totalCreditEntryDollarAmount, out number))
+                        {
+                            string x = totalCreditEntryDollarAmount.Substring(0, 10);
+                            string y = totalCreditEntryDollarAmount.Substring(10, 2);
+
+                            string z = x + "." + y;
+                            totalCreditEntry = System.Convert.ToDouble(z);
+                            rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
+
+                        }
+                    }
+                    else if (record.IsBatchHeader && record.SecCode == "ADV")
+                    {
+                        rtfSB.Add("Batch (" + record.SecCode + ")","Batch (" + record.SecCode + ")");
+                        string companyName = record.getFieldText(5, 16);
+                        rtfSB.Add("Company Name - ", companyName);
+                        string taxID = record.getFieldText(41, 10);
+                        rtfSB.Add("Company Identification - ", taxID);
+
+                        string dfi = record.getFieldText(80, 8);
+                        rtfSB.Add("ODFI - ", dfi);
+                        string effectiveDate = record.getFieldText(70, 6);
+                        string yy = effectiveDate.Substring(0, 2);
+                        string MM = effectiveDate.Substring(2, 2);
+                        string DD = effectiveDate.Substring(4, 2);
+                        long number = 0;
+                        if (long.TryParse(effectiveDate, out number))
+                        {
+                            DateTime d = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            {
+                                rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
+
+                            }
+                        }
+                        string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
+                        if (long.TryParse(entryAddendaCount, out number))
+                        {
+                            rtfSB.Add("Entry Addenda Count - ", number.ToString());
+                        }
+
+                        string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 20);
+                        double totalDebitEntry;
+                        if (long.TryParse(totalDebitEntryDollarAmount, out number))
+                        {
+
+                            string a = totalDebitEntryDollarAmount.Substring(0, 18);
+                            string b = totalDebitEntryDollarAmount.Substring(18, 2);
+
+                            string c = a + "." + b;
+                            totalDebitEntry = System.Convert.ToDouble(c);
+                            rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebitEntry));
+
+                        }
+                        string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(41, 20);
+                        double totalCreditEntry;
+                        if (long.TryParse(totalCreditEntryDollarAmount, out number))
+                        {
+                            string x = totalCreditEntryDollarAmount.Substring(0, 18);
+                            string y = totalCreditEntryDollarAmount.Substring(18, 2);
+
+                            string z = x + "." + y;
+                            totalCreditEntry = System.Convert.ToDouble(z);
+                            rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
+
+                        }
+
+                    }
+                    else if (record.IsEntryDetail)
+                    {
+
+                        RecordInfo ri = SchemaMgr.getRecordInfo(record);
+                        long number = 0;
+                        rtfSB.Add("EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record),"EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record));
+                        string transactionCode = record.getFieldText(2, 2);
+                        rtfSB.Add("Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode), "Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode));
+                        string rdfiRoursing = record.getFieldText(4, 8);
+                        rtfSB.Add("RDFI - " + rdfiRoursing,"RDFI - " + rdfiRoursing);
+                        foreach (FieldInfo fi in ri.recordFields)
+                        {
+                            if (fi.name.IndexOf("Name") > 0)
+                            {
+                                string name = record.getFieldText(fi);
+                                rtfSB.Add(fi.name + " - " +  name, fi.name + " - " + name);
+                            }
+                        }
+
+                        if (record.SecCode == "ADV")
+                        {
+                            string dfiAccountProfit = record.getFieldText(13, 15);
+                            rtfSB.Add("DFI Account Number - " + dfiAccountProfit, "DFI Account Number - " + dfiAccountProfit);
+
+                            string amount1 = record.getFieldText(28, 12);
+                            if (long.TryParse(amount1, out number))
+                            {
+                                string a = amount1.Substring(0, 10);
+                                string b = amount1.Substring(10, 2);
+
+                                string c = a + "." + b;
+                                double amount = System.Convert.ToDouble(c);
+                                rtfSB.Add("Amount - " + string.Format("{0:C}", amount), "Amount - " + string.Format("{0:C}", amount));
+
+                            }
+
+                        }
+                        else
+                        {
+                            string dfiAccount = record.getFieldText(13, 17);
+                            rtfSB.Add("DFI Account Number - " , dfiAccount );
+                            string amount = record.getFieldText(30, 10);
+                            if (long.TryParse(amount, out number))
+                            {
+                                string a = amount.Substring(0, 8);
+                                string b = amount.Substring(8, 2);
+
+                                string c = a + "." + b;
+                                double amount1 = System.Convert.ToDouble(c);
+                                rtfSB.Add("Amount - " ,string.Format("{0:C}",  amount1));
+
+                            }
+                        }
+
+                        string traceNumber = record.getFieldText(80, 15);
+                        rtfSB.Add("Trace Number - " , traceNumber);
+                        if (record.IsRegularReturn || record.IsDishonoredReturn || record.IsContestedDishonoredReturn)
+                        {
+                            string value = "";
+                            if (record.IsRegularReturn)
+                            {
+                                value = "Return Reason Code - ";
+                            }
+                            else if (record.IsDishonoredReturn)
+                            {
+                                value = "Dishonored Return Reason Code - ";
+                            }
+                            else if (record.IsContestedDishonoredReturn)
+                            {
+                                value = "Contested Dishonored Return Reason Code - ";
+                            }
+                            if (record.children.Count > 0)
+                            {
+                                string returnCode = record.children[0].getFieldText(4, 3);
+                                rtfSB.Add( value, returnCode );
+                            }
+
+                        }
+                        if (record.IsNOC && record.children.Count > 0)
+                        {
+                            string nocCode = record.children[0].getFieldText(4, 3);
+                            rtfSB.Add("Notification of Change Code - " , nocCode);
+                        }
+                        if (record.IsRefusedNOC && record.children.Count > 0)
+                        {
+                            string nocCode = record.children[0].getFieldText(4, 3);
+                            rtfSB.Add("Refused Notification of Change Code - " , nocCode);
+                        }
+
+
+                    }
+                    else if (record.IsAddenda)
+                    {
+                        rtfSB.Add("Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent), "Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent));
+                        RecordInfo ri = null; ;
+                        try
+                        {
+                            ri = SchemaMgr.getRecordInfo(record);
+                        }
+                        catch (Exception ex)
+                        {
+
+                        }
+                        if (ri != null)
+                        {
+                            string typeCode1 = "";
+                            string format = record.SecCode;
+                            bool first = true;
+                            foreach (FieldInfo fi in ri.recordFields)
+                            {
+                                if (first)
+                                {
+                                    first = false;
+                                    continue;
+                                }
+                                if (fi.name == "AddendaTypeCode")
+                                {
+                                    typeCode1 = record.getFieldText(fi);
+                                }
+
+                                if ((typeCode1 == "05") && (fi.name != "PaymentRelatedInfo"))
+                                {
+                                    // tax addenda fields other than the payment info are skipped
+                                }
+                                else
+                                {
+
+                                    if (fi.name == "RESERVED")
+                                    {
+                                        continue;
+                                    }
+                                    if (typeCode1 == "05" && fi.name == "PaymentRelatedInfo")
+                                    {
+                                        try
+                                        {
+                                            EFTPS tax = new EFTPS(record.getFieldText(fi));
+
+                                            if (!String.IsNullOrEmpty(tax.TaxpayerIdentificationNumber))
+                                            {
+                                                rtfSB.Add("Taxpayer Identification Number - ",tax.TaxpayerIdentificationNumber);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxPaymentTypeCode))
+                                            {
+                                                rtfSB.Add("Tax Payment TypeCode - ", tax.TaxPaymentTypeCode);
+                                            }
+                                            if (tax.TaxPeriodEndDate.Length == 6)
+                                            {
+                                                string yy = tax.TaxPeriodEndDate.Substring(0, 2);
+                                                string MM = tax.TaxPeriodEndDate.Substring(2, 2);
+                                                string DD = tax.TaxPeriodEndDate.Substring(4, 2);
+                                                long num1 = 0;
+                                                if (long.TryParse(tax.TaxPeriodEndDate, out num1))
+                                                {
+                                                    DateTime d = DateTime.Now;
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                                                    {
+                                                        rtfSB.Add("Tax Period EndDate - ",d.ToShortDateString());
+
+                                                    }
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.AmountType1))
+                                            {
+                                                rtfSB.Add("Amount Type - ", tax.AmountType1);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxAmount1))
+                                            {
+                                                int num2 = 0;
+ 
+                                                if (int.TryParse(tax.TaxAmount1, out num2) && (tax.TaxAmount1.Length > 2))
+                                                {
+
+                                                    string k1 = tax.TaxAmount1.Substring(0, tax.TaxAmount1.Length - 2);
+                                                    string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
+
+                                                    string k3 = k1 + "." + k2;
+                                                    double amount = System.Convert.ToDouble(k3);
+                                                    rtfSB.Add("Tax Amount - ",string.Format("{0:C}",   amount));
+
+                                                }
+                                                else
+                                                {
+                                                    rtfSB.Add("Tax Amount - " ,tax.TaxAmount1);
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.AmountType2))
+                                            {
+                                                rtfSB.Add("Amount Type - ", tax.AmountType2);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxAmount2))
+                                            {
+                                                int number2 = 0;
+
+                                                if (int.TryParse(tax.TaxAmount2, out number2) && (tax.TaxAmount2.Length > 2))
+                                                {
+                                                    string a1 = tax.TaxAmount2.Substring(0, tax.TaxAmount2.Length - 2);
+                                                    string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
+                                                    string a3 = a1 + "." + a2;
+
+                                                    double amount = System.Convert.ToDouble(a3);
+
+                                                    rtfSB.Add("Tax Amount - ",string.Format("{0:C}", amount));
+
+                                                }
+                                                else
+                                                {
+                                                    rtfSB.Add("Tax Amount - " ,tax.TaxAmount2);
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.AmountType3))
+                                            {
+                                                rtfSB.Add("Amount Type - " ,tax.AmountType3);
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxAmount3))
+                                            {
+                                                int number3 = 0;
+                                                if (int.TryParse(tax.TaxAmount3, out number3) && (tax.TaxAmount3.Length > 2))
+                                                {
+                                                    string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
+                                                    string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
+                                                    string a3 = a1 + "." + a2;
+                                                    double amount = System.Convert.ToDouble(a3);
+                                                    rtfSB.Add("Tax Amount - ",string.Format("{0:C}", amount));
+
+                                                }
+                                                else
+                                                {
+                                                    rtfSB.Add("Tax Amount - ",tax.TaxAmount3);
+                                                }
+                                            }
+                                            if (!String.IsNullOrEmpty(tax.TaxPayerVerification))
+                                            {
+                                                rtfSB.Add("TaxPayer Verification - ", tax.TaxPayerVerification);
+
+                                            }
+
+                                            continue;
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            // handled by base format
+                                        }
+                                    }
+                                   
+
+                                    rtfSB.Add(fi.name + " - " , record.getFieldText(fi));
+                                    
+                                }
+                            }
+
+                        }
+
+                    }
+                    return rtfSB;
+                }
+            }
+            catch (Exception e)
+            {
+            }
+            return new System.Collections.Specialized.OrderedDictionary();
+        }
+
+    }
+}

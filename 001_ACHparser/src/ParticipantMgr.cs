@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+using ACHLibrary;
+
+namespace ACHparser {
+  /// <summary>
+  ///  Participant Directory Management
+  /// </summary>
+  class ParticipantMgr {
+    private static DataDataSet _participants;
+
+    /// <summary>
+    ///  Return Participants
+    /// </summary>
+    public static DataDataSet Participants {
+      get {
+        if (_participants== null ) {
+          using (FileStream fs = new FileStream("ACHDirectory", FileMode.Open,FileAccess.Read,FileShare.Read)) {
+            DataDataSet ds = new DataDataSet();
+            ds.RemotingFormat= SerializationFormat.Binary;
+            BinaryFormatter bf = new BinaryFormatter();
+            fs.Position = 0;          
+            _participants = (DataDataSet)bf.Deserialize(fs);
+            fs.Close();
+          }
+        }
+        return _participants;
+      }
+    }
+
+     /// <summary>
+     /// Execute query against ach participant directory staging.
+     /// </summary>
+     /// <param name="name">Organization Name to Be Searched</param>
+     /// <param name="routingNum">Routing Number to be Searched</param>
+     /// <param name="state">State to be Searched.</param>
+    public static DataView ExecuteQuery(string name, string routingNum, string state) {
+      DataDataSet.ACHDirectoryStagingDataTable adt = Participants.ACHDirectoryStaging;
+      bool bFirst = true;
+      string partitionby = "";
+      if (!string.IsNullOrEmpty(name)) {
+        partitionby += "CustomerName Like '*" + EscapeLike(name) + "*' ";
+        bFirst = false;
+      } 
+      if (!string.IsNullOrEmpty(routingNum)) {
+        string routing = EscapeValue(routingNum);
+        if (bFirst) {
+          partitionby += " (RoutingNumber = '" + routing + "' or NewRoutingNumber = '" + routing + "') ";
+          bFirst = false;
+        } else {
+          partitionby += "and (RoutingNumber = '" + routing + "' or NewRoutingNumber = '" + routing + "') ";
+        }    
+      }
+      if (!string.IsNullOrEmpty(state)) {
+        if (bFirst) {
+          partitionby += " StateCode = '" + EscapeValue(state) + "' ";
+          bFirst = false;
+        } else {
+          partitionby += " and StateCode = '" + EscapeValue(state) + "' ";
+        }
+      }
+      return new DataView(adt, partitionby, "", DataViewRowState.CurrentRows);
+    }
+
+    /// <summary>
+    ///  Quote a value for use inside a filter string literal.
+    /// </summary>
+    private static string EscapeValue(string value) {
+      return value.Replace("'", "''");
+    }
+
+    /// <summary>
+    ///  Quote a value for use inside a Like pattern.
+    /// </summary>
+    private static string EscapeLike(string value) {
+      StringBuilder sb = new StringBuilder();
+      foreach (char ch in value) {
+        if (ch == '*' || ch == '%' || ch == '[' || ch == ']') {
+          sb.Append('[').Append(ch).Append(']');
+        } else if (ch == '\'') {
+          sb.Append("''");
+        } else {
+          sb.Append(ch);
+        }
+      }
+      return sb.ToString();
+    }
+  }
+}

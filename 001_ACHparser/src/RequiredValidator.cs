@@ -1,0 +1,30 @@
+using System;
+using System.Reflection;
+using System.Collections.Generic;
+
+
+namespace ACHparser
+{
+    /// <summary>
+    /// The trimmed value must equal the rule's fixed required value exactly, with case significant.
+    /// </summary>
+    public class RequiredValidator : Rule
+    {
+        public override bool Validate(RecordBase record, FieldInfo fieldInfo, string value, List<ValidationErrorInfo> errors)
+        {
+            string val = value.Trim();
+            // Only surrounding spaces are ignored; any other difference fails.
+            Boolean result = val.Equals(requiredValue);
+            if (!result)
+            {
+                string strValidationErrorMsg = "[" + fieldInfo.name + "](" + value + ") Should be " + requiredValue;
+                ValidationErrorInfo error = new ValidationErrorInfo();
+                error.Message = strValidationErrorMsg;
+                error.LineNumber = record.LineNumber;
+                errors.Add(error);
+            }
+
+            return result;
+        }
+    }
+}
