@@ -754,7 +754,7 @@ namespace ACHparser
                 DataRow dataRow = batchForm.contentDataSet.Tables["Addenda"].Rows[e.RowIndex];
                 if (this.record.SecCode == "IAT" && !IsNoc)
                 {
-                    dataRow = batchForm.contentDataSet.Tables["Addenda"].Rows[0];
+                    dataRow = batchForm.contentDataSet.Tables["Addenda"].Select("EntryID=" + record.recordRow["ID"].ToString())[0];
                     AddAddendaIAT dlg1 = new AddAddendaIAT(this.secCode, this.IsOrigination, this.IsReturn, this.returnType, this.IsNoc,
                                                                                                      this.ISCrossBorder, this.nocType, this, false, dataRow);
                     dlg1.ShowDialog(this);
@@ -777,7 +777,7 @@ namespace ACHparser
             // Removes this instance first, then any other child that wraps the same data row.
             record.parent.children.Remove(record);
            
-            for (int i = 0; i < record.parent.children.Count; i++)
+            for (int i = record.parent.children.Count - 1; i >= 0; i--)
             {
                 if (record.parent.children[i].recordRow == record.recordRow)
                 {

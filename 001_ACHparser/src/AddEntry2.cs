@@ -245,7 +245,7 @@ namespace ACHparser {
                 EntryRow.AcceptChanges();
                 if (IsAdd) {
                     AddedSussessfully = true;
-                    ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, ACHparser.Classes.AuditLogAction.Add, System.DateTime.Now, "Added Entry To Batch #" + record.parent.parent.treeViewNode.Index + " - " + ACHparser.Classes.AuditLogMgr.RenderSummary(record));
+                    ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, ACHparser.Classes.AuditLogAction.AddedEntryTransaction, System.DateTime.Now, "Added Entry To Batch #" + record.parent.parent.treeViewNode.Index + " - " + ACHparser.Classes.AuditLogMgr.RenderSummary(record));
                 }
                 Close();
             } 
@@ -511,9 +511,9 @@ namespace ACHparser {
                 return;
             DataRow[] rows = this.record.recordRow.Table.DataSet.Tables["Addenda"].Select("ID=" + entryContentGridView.Rows[e.RowIndex].Cells["ID"].Value, "", DataViewRowState.CurrentRows);
             DataRow row = this.record.recordRow.Table.DataSet.Tables["Addenda"].Rows[e.RowIndex];
-            // IAT entries edit the Addenda table's first row; other codes edit the first row
-            // matched by the clicked ID.
-            if (this.record.SecCode == "IAT") {
+            // IAT entries other than NOCs edit the Addenda table's first row; the rest edit the
+            // first row matched by the clicked ID.
+            if (this.record.SecCode == "IAT" && !IsNoc) {
                  row = this.record.recordRow.Table.DataSet.Tables["Addenda"].Rows[0];
                 ACHparser.Dialogs.AddAddendaIAT addDialog = new ACHparser.Dialogs.AddAddendaIAT(this.secCode, IsOrigination, IsReturn, returnType.ToString(), IsNoc, ISCrossBorder, (nocType.ToString()), this, false, row);
                 addDialog.ShowDialog(this);

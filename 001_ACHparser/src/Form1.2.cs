@@ -1,17 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using ACHCore.Models;
-using ACHCore;
-using ACHCore.Base;
-using ACHCore.Enums;
 using ACHparser.Dialogs;
 using ACHparser.Classes;
-using ACHparser.Dialogs.Settings;
 using System.Drawing.Printing;
 using System.ComponentModel;
 using ACHparser.Properties;
-using ACHFilePro;
 using System.Net.Mail;
 
 namespace ACHparser
@@ -47,7 +41,7 @@ namespace ACHparser
         public ACHparser.Dialogs.DeriveReturnsDetails dlg;
 
         RecordBase selectThis = null;
-        private ACHparser.Classes.ACHParserTreeNode Lastnode;
+        private ACHParserTreeNode Lastnode;
         private ACHParserTreeNode m_OldSelectNode;
     }
 }

@@ -9,7 +9,6 @@ using System.Xml;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Xheo.Licensing;
-using LumenWorks.Framework.IO.Csv;
 using ACHparser.Classes;
 using ACHparser.Dialogs;
 

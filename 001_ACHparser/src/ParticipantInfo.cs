@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Net;
-using ACHparser.DataDataSetTableAdapters;
 
 namespace ACHparser
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using ACHLibrary;
 
 namespace ACHparser {
   /// <summary>

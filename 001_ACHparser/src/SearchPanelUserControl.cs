@@ -489,14 +489,6 @@ namespace ACHparser
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "ActualSizeHS.png");
-            this.imageList1.Images.SetKeyName(1, "batch.jpg");
-            this.imageList1.Images.SetKeyName(2, "entrydetail.png");
-            this.imageList1.Images.SetKeyName(3, "addenda.jpg");
-            this.imageList1.Images.SetKeyName(4, "selectedbatch.jpg");
-            this.imageList1.Images.SetKeyName(5, "selectedentrydetail.png");
-            this.imageList1.Images.SetKeyName(6, "selectedaddenda.jpg");
-            this.imageList1.Images.SetKeyName(7, "selected.jpg");
             // 
             // errorProvider1
             // 

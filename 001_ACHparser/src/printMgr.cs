@@ -11,6 +11,11 @@ namespace ACHparser
     class PrintMgr
     {
         /// <summary>
+        /// The marker row of each template that receives the nested records' markup.
+        /// </summary>
+        public static string RecurseReplaceTokens = "1XXXXXXXXXXVVVVVVVVVV1";
+
+        /// <summary>
         /// File-level HTML. Slots {0}-{7} are filled by String.Format, so any literal brace added
         /// to this markup must be doubled. The marker row receives the batch HTML.
         /// </summary>
@@ -725,7 +730,7 @@ namespace ACHparser
             {
                 // The lookup is by RDFI only, and the first matching row wins. No match or any
                 // query error gives an empty string, so the row prints blank.
-                DataView bankView = Data.ParticipantMgr.ExecuteQuery("", rdfi, "");
+                DataView bankView = ParticipantMgr.ExecuteQuery("", rdfi, "");
                 if (bankView.Count > 0)
                 {
                     DataRowView bank = bankView[0];

@@ -101,6 +101,7 @@ namespace ACHparser.Classes
                     dt.Columns.Add("LastName", typeof(string));
                     dt.Columns.Add("Description", typeof(string));
                     ds.Tables.Add(dt);
+                    _auditData = ds;
 
                     ds.RemotingFormat = SerializationFormat.Binary;
                     BinaryFormatter bf1 = new BinaryFormatter();

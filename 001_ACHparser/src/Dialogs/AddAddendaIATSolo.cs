@@ -1,7 +1,4 @@
 using System.Data;
-using ParallelFramework.Integration.Engine.Support;
-using ParallelFramework.Integration.Objects;
-using ParallelFramework.Integration.Parsers.ACH;
 
 namespace ACHparser.Dialogs
 {
@@ -9,9 +6,6 @@ namespace ACHparser.Dialogs
   using System.Collections.Generic;
   using System.Drawing;
   using System.Windows.Forms;
-  using ParallelFramework.Integration.Parsers.ACH.Interface;
-  using ParallelFramework.Integration.Parsers.ACH.Schema;
-  using System.Data;
   using System.Text;
 
   public partial class AddAddendaIATSolo : Form

@@ -285,7 +285,7 @@ namespace ACHparser.Dialogs
                         
                     }
                     String Enc = (encrypt) ? "ENCRYPTED" : "";
-                    ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.FileSaved, DateTime.Now, "Saved file as: " + Enc + " [" + s.FileName + "] " + AuditLogMgr.RenderSummary(this.file));
+                    ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.SavedFile, DateTime.Now, "Saved file as: " + Enc + " [" + s.FileName + "] " + AuditLogMgr.RenderSummary(this.file));
                     }
 
                     // A failure to record the recent file is ignored; the save still counts as

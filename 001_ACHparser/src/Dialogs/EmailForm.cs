@@ -476,7 +476,7 @@ namespace ACHparser.Dialogs
                 ACHparser.Properties.Settings.Default.SaveSetting = SaveSettingsCheckBox.Checked;
 
                 // Save the setting
-                Settings.Default.Save();
+                Properties.Settings.Default.Save();
             }
             else
             {

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ACHparser.Classes;
+using Xheo.Licensing;
+
+namespace ACHparser.Tests
+{
+    /// <summary>
+    /// Runs Windows Forms code the way the program does, behind the licence check, and answers
+    /// the dialogs it opens.
+    /// </summary>
+    internal static class Ui
+    {
+        private class Handler
+        {
+            public Type type;
+            public Action<Form> action;
+        }
+
+        [ThreadStatic] private static List<Handler> handlers;
+        [ThreadStatic] public static List<string> Messages;
+
+        public static string Samples { get { return Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "Samples"); } }
+
+        /// <summary>
+        /// Runs the body on its own STA thread with a timer that answers dialogs as they open;
+        /// message boxes are closed and their text kept in Messages.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            Thread thread = new Thread(delegate()
+            {
+                handlers = new List<Handler>();
+                Messages = new List<string>();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 50;
+                timer.Tick += delegate { Answer(); };
+                timer.Start();
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                timer.Stop();
+                foreach (Form form in new List<Form>(OpenForms()))
+                {
+                    form.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new Exception(error.Message, error);
+            }
+        }
+
+        /// <summary>
+        /// Sets the licence the start would have validated: full features, or the basic level.
+        /// </summary>
+        public static void License(bool full)
+        {
+            NameValueCollection values = new NameValueCollection();
+            values["AutoLevel"] = full ? "GGGXXX" : "GGGAAA";
+            Program._license = new ExtendedLicense(values, false);
+        }
+
+        /// <summary>
+        /// Starts the main window as the program does after its licence check: a fresh user
+        /// store, the login dialog answered with sa/sa, then the window shown.
+        /// </summary>
+        public static Form1 StartMainWindow(bool fullLicense)
+        {
+            License(fullLicense);
+            File.Delete(Path.Combine(Application.StartupPath, "memData"));
+            File.Delete(Path.Combine(Application.StartupPath, "aData"));
+            Membership._memData = null;
+            AuditLogMgr._auditData = null;
+            Form1._LoginUser = null;
+            OnOpen<Dialogs.LoginForm>(delegate(Dialogs.LoginForm login)
+            {
+                Field<TextBox>(login, "userNameTextBox").Text = "sa";
+                Field<TextBox>(login, "passwordTextBox").Text = "sa";
+                Field<Button>(login, "loginButton").PerformClick();
+            });
+            Form1 main = new Form1();
+            main.Show();
+            Pump(delegate { return Form1._LoginUser != null && main.Visible; });
+            return main;
+        }
+
+        /// <summary>
+        /// Opens a file through the window's own loading path and waits until it is shown.
+        /// </summary>
+        public static void Open(Form1 main, string path)
+        {
+            main.ImportAchFile(path);
+            Pump(delegate { return !Field<Panel>(main, "validatingMsgPanel").Visible; });
+        }
+
+        /// <summary>
+        /// The first open form of type T, once it is visible, is handed to the action.
+        /// </summary>
+        public static void OnOpen<T>(Action<T> action) where T : Form
+        {
+            Handler h = new Handler();
+            h.type = typeof(T);
+            h.action = delegate(Form f) { action((T)f); };
+            handlers.Add(h);
+        }
+
+        public static void Pump(Func<bool> until)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!until())
+            {
+                if (watch.ElapsedMilliseconds > 30000)
+                {
+                    throw new TimeoutException("The window did not get there in time.");
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(Form owner, string menuItem)
+        {
+            Field<ToolStripItem>(owner, menuItem).PerformClick();
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            List<Form> forms = new List<Form>();
+            foreach (Form f in Application.OpenForms)
+            {
+                forms.Add(f);
+            }
+            return forms;
+        }
+
+        private static void Answer()
+        {
+            foreach (Form form in OpenForms())
+            {
+                if (!form.Visible)
+                {
+                    continue;
+                }
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                    form.Close();
+                    return;
+                }
+                Handler h = handlers.Find(delegate(Handler x) { return x.type.IsInstanceOfType(form); });
+                if (h != null)
+                {
+                    handlers.Remove(h);
+                    h.action(form);
+                    return;
+                }
+            }
+        }
+    }
+}
