@@ -24,6 +24,7 @@ namespace ACHparser.Tests
         }
 
         [ThreadStatic] private static List<Handler> handlers;
+        [ThreadStatic] private static Queue<string> fileAnswers;
         [ThreadStatic] public static List<string> Messages;
 
         public static string Samples { get { return Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "Samples"); } }
@@ -38,6 +39,7 @@ namespace ACHparser.Tests
             Thread thread = new Thread(delegate()
             {
                 handlers = new List<Handler>();
+                fileAnswers = new Queue<string>();
                 Messages = new List<string>();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 50;
@@ -120,6 +122,14 @@ namespace ACHparser.Tests
             handlers.Add(h);
         }
 
+        /// <summary>
+        /// The next open or save file dialog is answered with this path.
+        /// </summary>
+        public static void AnswerFileDialog(string path)
+        {
+            fileAnswers.Enqueue(path);
+        }
+
         public static void Pump(Func<bool> until)
         {
             Stopwatch watch = Stopwatch.StartNew();
@@ -167,6 +177,14 @@ namespace ACHparser.Tests
                     System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
                     form.Close();
+                    return;
+                }
+                if (form.GetType().Name == "DialogForm" && fileAnswers.Count > 0)
+                {
+                    object dialog = Field<object>(form, "owner");
+                    BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = fileAnswers.Dequeue();
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
                     return;
                 }
                 Handler h = handlers.Find(delegate(Handler x) { return x.type.IsInstanceOfType(form); });
