@@ -604,7 +604,7 @@ namespace ACHparser {
                 // already includes it.
                 this.mainForm.root.Text = "File [ Batch Count: " + this.mainForm.root.ACHRecord.children.Count + " ]";
 
-                AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.AddedBatchFromCSV, DateTime.Now, "Added a batch to the file: " + AuditLogMgr.RenderSummary(currentBatchNode.ACHRecord));
+                AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.AddedBatch, DateTime.Now, "Added a batch to the file: " + AuditLogMgr.RenderSummary(currentBatchNode.ACHRecord));
                 // The dialog closes only after a successful save. On validation errors it stays
                 // open with the error grid filled.
                 this.Close();

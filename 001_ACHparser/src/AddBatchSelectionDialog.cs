@@ -71,11 +71,11 @@ namespace ACHparser
         {
             if (returnRadioButton.Checked)
             {
-                // Rebinding clears the selection, so the previous index is saved and reapplied to
-                // the full list.
-                int tempIndex = this.secComboBox.SelectedIndex;
+                // Rebinding clears the selection, so the previous code is saved and selected again
+                // in the full list.
+                object tempItem = this.secComboBox.SelectedItem;
                 this.bindSecComboBox();
-                this.secComboBox.SelectedIndex = tempIndex;
+                this.secComboBox.SelectedItem = tempItem;
                 this.secComboBox.Enabled = true;
 
                 this.returnComboBox.Enabled = true;

@@ -187,9 +187,11 @@ namespace ACHparser
                     // The request carries the logged-on Windows user's network credentials.
                     webRequest.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
                     // This response only supplies the size used for the progress bar; the body is
-                    // read through the WebClient request below.
+                    // read through the WebClient request below, so it is closed to free its
+                    // connection for later downloads.
                     webResponse = (HttpWebResponse)webRequest.GetResponse();
                     Int64 fileSize = webResponse.ContentLength;
+                    webResponse.Close();
 
                     strResponse = Client.OpenRead(URL);
 
@@ -221,7 +223,8 @@ namespace ACHparser
                         if (UpdateACHDirectory(Paticipants, out errorMsg))
                         {
                            // The RDFI table is refreshed only after the directory file has been
-                           // written.
+                           // written, from the new file rather than the cached directory.
+                           ParticipantMgr._participants = null;
                            RDFIMgr.UpdateRDFITable();
                         }
                         else

@@ -66,8 +66,8 @@ namespace ACHparser
                     MessageBox.Show(this, "File does not exist.", "Error");
                     return;
                 }
+                this.Text = this.Text.Replace(" [" + currentFile + "]", "") + " [" + path + "]";
                 currentFile = path;
-                this.Text = this.Text + " [" + path + "]";
 
                 StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open), System.Text.Encoding.Default, true);
                 string achFile = reader.ReadToEnd();
@@ -163,8 +163,8 @@ namespace ACHparser
                 MessageBox.Show(this, "File does not exist.", "Error");
                 return;
             }
+            this.Text = this.Text.Replace(" [" + currentFile + "]", "") + " [" + path + "]";
             currentFile = path;
-            this.Text = this.Text + " [" + path + "]";
 
             StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open), System.Text.Encoding.Default, true);
             string achFile = reader.ReadToEnd();
@@ -231,6 +231,7 @@ namespace ACHparser
             this.progressBar1.Visible = true;
 
             this.toolStripStatusLabel1.Text = "Loading and Validating (" + System.IO.Path.GetFileName(path) + ")......";
+            this.filePath = path;
         }
 
         private void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
@@ -384,27 +385,7 @@ namespace ACHparser
             // Index 2 is expected to be a third grid column, since the table itself has only two;
             // SetDataGridRowNumbers runs just before this.
             this.dataGridView1.Columns[2].Width = 800;
-            DataTable errorsDataTable = new DataTable();
-            errorsDataTable.Columns.Add("Line Number");
-            errorsDataTable.Columns.Add("Error Message");
-            errorsDataTable.Columns.Add("Error Info", typeof(ValidationErrorInfo));
-
-            List<ValidationErrorInfo> errors = result[1] as List<ValidationErrorInfo>;
-            foreach (ValidationErrorInfo error in errors)
-            {
-                DataRow row = errorsDataTable.NewRow();
-                row[0] = error.LineNumber.ToString();
-                row[1] = error.Message;
-                row[2] = error;
-                errorsDataTable.Rows.Add(row);
-            }
-            this.errorsDataGridView.DataSource = errorsDataTable;
-            // errorsDataTable fixes the column order: 0 line number, 1 message, 2 the hidden
-            // ValidationErrorInfo object.
-            this.errorsDataGridView.Columns[0].DefaultCellStyle.BackColor = Color.Red;
-            this.errorsDataGridView.Refresh();
-            this.errorsDataGridView.Columns[2].Visible = false;
-            this.errorsDataGridView.Columns[1].Width = 600;
+            ShowErrors(result[1] as List<ValidationErrorInfo>);
             this.progressBar1.Visible = false;
             this.toolStripStatusLabel1.Text = "";
 
@@ -435,6 +416,33 @@ namespace ACHparser
                 achTreeView.Nodes.Clear();
             }
 
+        }
+
+        /// <summary>
+        /// Fills the error list: line number, message and the hidden ValidationErrorInfo.
+        /// </summary>
+        private void ShowErrors(List<ValidationErrorInfo> errors)
+        {
+            DataTable errorsDataTable = new DataTable();
+            errorsDataTable.Columns.Add("Line Number");
+            errorsDataTable.Columns.Add("Error Message");
+            errorsDataTable.Columns.Add("Error Info", typeof(ValidationErrorInfo));
+
+            foreach (ValidationErrorInfo error in errors)
+            {
+                DataRow row = errorsDataTable.NewRow();
+                row[0] = error.LineNumber.ToString();
+                row[1] = error.Message;
+                row[2] = error;
+                errorsDataTable.Rows.Add(row);
+            }
+            this.errorsDataGridView.DataSource = errorsDataTable;
+            // errorsDataTable fixes the column order: 0 line number, 1 message, 2 the hidden
+            // ValidationErrorInfo object.
+            this.errorsDataGridView.Columns[0].DefaultCellStyle.BackColor = Color.Red;
+            this.errorsDataGridView.Refresh();
+            this.errorsDataGridView.Columns[2].Visible = false;
+            this.errorsDataGridView.Columns[1].Width = 600;
         }
 
         private void TreeView_MouseLeave(object sender, EventArgs e)
@@ -592,6 +600,7 @@ namespace ACHparser
             }
             else
             {
+                StartRDFITableUpdate();
                 string reminderIntervalString = Properties.Settings.Default.ParticipantsUpdateReminderInterval;
                 DateTime lastTimeUpdated = Properties.Settings.Default.DateParticipantsDatabaseLastUpdated;
                 if (reminderIntervalString == "Once a day")
@@ -780,7 +789,9 @@ namespace ACHparser
 
             this.validatingMsgPanel.Visible = false;
             this.validateToolStripButton.Enabled = true;
-            this.toolStripButton1.Enabled = true;
+            ExtendedLicense l = (ExtendedLicense)Program._license;
+            string autoLevel = ((System.Collections.Specialized.NameValueCollection)l.Values)["AutoLevel"];
+            this.toolStripButton1.Enabled = autoLevel == "GGGXXX" || l.IsTrial;
             this.menuStrip1.Enabled = true;
             if (e.Error != null)
             {
@@ -793,25 +804,7 @@ namespace ACHparser
                 return;
             }
             object[] result = (object[])e.Result;
-            DataTable errorsDataTable = new DataTable();
-            errorsDataTable.Columns.Add("Line Number");
-            errorsDataTable.Columns.Add("Error Message");
-            errorsDataTable.Columns.Add("Error Info", typeof(ValidationErrorInfo));
-
-            List<ValidationErrorInfo> errors = result[0] as List<ValidationErrorInfo>;
-            foreach (ValidationErrorInfo error in errors)
-            {
-                DataRow row = errorsDataTable.NewRow();
-                row[0] = error.LineNumber.ToString();
-                row[1] = error.Message;
-                row[2] = error;
-                errorsDataTable.Rows.Add(row);
-            }
-            this.errorsDataGridView.DataSource = errorsDataTable;
-            this.errorsDataGridView.Columns[0].DefaultCellStyle.BackColor = Color.Red;
-            this.errorsDataGridView.Refresh();
-            this.errorsDataGridView.Columns[2].Visible = false;
-            this.errorsDataGridView.Columns[1].Width = 600;
+            ShowErrors(result[0] as List<ValidationErrorInfo>);
             this.progressBar1.Visible = false;
             this.toolStripStatusLabel1.Text = "";
             this.root = result[1] as ACHParserTreeNode;

@@ -218,6 +218,7 @@ namespace ACHparser
             this.recentFilesToolStripMenuItem.Name = "recentFilesToolStripMenuItem";
             this.recentFilesToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.recentFilesToolStripMenuItem.Text = "Recent Files";
+            this.recentFilesToolStripMenuItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.recentFilesToolStripMenuItem_DropDownItemClicked);
             // 
             // createFileToolStripMenuItem
             // 
@@ -230,6 +231,7 @@ namespace ACHparser
             this.closeFileToolStripMenuItem.Name = "closeFileToolStripMenuItem";
             this.closeFileToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.closeFileToolStripMenuItem.Text = "&Close";
+            this.closeFileToolStripMenuItem.Click += new System.EventHandler(this.closeFileToolStripMenuItem_Click);
             // 
             // saveFileToolStripMenuItem
             // 
@@ -237,6 +239,7 @@ namespace ACHparser
             this.saveFileToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.saveFileToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.saveFileToolStripMenuItem.Text = "&Save";
+            this.saveFileToolStripMenuItem.Click += new System.EventHandler(this.saveFileToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -248,6 +251,7 @@ namespace ACHparser
             this.importBatchesToolStripMenuItem.Name = "importBatchesToolStripMenuItem";
             this.importBatchesToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.importBatchesToolStripMenuItem.Text = "Import Batches...";
+            this.importBatchesToolStripMenuItem.Click += new System.EventHandler(this.importBatchesToolStripMenuItem_Click);
             // 
             // importCsvToolStripMenuItem
             // 
@@ -265,6 +269,7 @@ namespace ACHparser
             this.emailToolStripMenuItem.Name = "emailToolStripMenuItem";
             this.emailToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.emailToolStripMenuItem.Text = "Email...";
+            this.emailToolStripMenuItem.Click += new System.EventHandler(this.emailToolStripMenuItem_Click);
             // 
             // eToolStripMenuItem
             // 
@@ -280,12 +285,14 @@ namespace ACHparser
             this.fileToolStripMenuItem1.Name = "fileToolStripMenuItem1";
             this.fileToolStripMenuItem1.Size = new System.Drawing.Size(150, 22);
             this.fileToolStripMenuItem1.Text = "CSV File...";
+            this.fileToolStripMenuItem1.Click += new System.EventHandler(this.fileToolStripMenuItem1_Click);
             // 
             // aCHFileProToolStripMenuItem
             // 
             this.aCHFileProToolStripMenuItem.Name = "aCHFileProToolStripMenuItem";
             this.aCHFileProToolStripMenuItem.Size = new System.Drawing.Size(150, 22);
             this.aCHFileProToolStripMenuItem.Text = "HTML Report...";
+            this.aCHFileProToolStripMenuItem.Click += new System.EventHandler(this.aCHFileProToolStripMenuItem_Click);
             // 
             // fTPToolStripMenuItem
             // 
@@ -298,6 +305,7 @@ namespace ACHparser
             this.filterToolStripMenuItem.Name = "filterToolStripMenuItem";
             this.filterToolStripMenuItem.Size = new System.Drawing.Size(54, 20);
             this.filterToolStripMenuItem.Text = "&Search";
+            this.filterToolStripMenuItem.Click += new System.EventHandler(this.filterToolStripMenuItem_Click);
             // 
             // actionsToolStripMenuItem
             // 
@@ -331,6 +339,7 @@ namespace ACHparser
             this.updateACHRDFIDirectoryToolStripMenuItem.Name = "updateACHRDFIDirectoryToolStripMenuItem";
             this.updateACHRDFIDirectoryToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.updateACHRDFIDirectoryToolStripMenuItem.Text = "Update ACH Directory";
+            this.updateACHRDFIDirectoryToolStripMenuItem.Click += new System.EventHandler(this.updateACHRDFIDirectoryToolStripMenuItem_Click);
             // 
             // updateOFACListToolStripMenuItem
             // 
@@ -343,24 +352,28 @@ namespace ACHparser
             this.manualOFACScanToolStripMenuItem.Name = "manualOFACScanToolStripMenuItem";
             this.manualOFACScanToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.manualOFACScanToolStripMenuItem.Text = "Manual OFAC Scan";
+            this.manualOFACScanToolStripMenuItem.Click += new System.EventHandler(this.manualOFACScanToolStripMenuItem_Click);
             // 
             // addBatchToolStripMenuItem
             // 
             this.addBatchToolStripMenuItem.Name = "addBatchToolStripMenuItem";
             this.addBatchToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.addBatchToolStripMenuItem.Text = "Add Batch...";
+            this.addBatchToolStripMenuItem.Click += new System.EventHandler(this.addBatchToolStripMenuItem_Click);
             // 
             // addBatchFromTemplateToolStripMenuItem
             // 
             this.addBatchFromTemplateToolStripMenuItem.Name = "addBatchFromTemplateToolStripMenuItem";
             this.addBatchFromTemplateToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.addBatchFromTemplateToolStripMenuItem.Text = "Add Batch from Template...";
+            this.addBatchFromTemplateToolStripMenuItem.Click += new System.EventHandler(this.addBatchFromTemplateToolStripMenuItem_Click);
             // 
             // reNumberBatchesToolStripMenuItem1
             // 
             this.reNumberBatchesToolStripMenuItem1.Name = "reNumberBatchesToolStripMenuItem1";
             this.reNumberBatchesToolStripMenuItem1.Size = new System.Drawing.Size(240, 22);
             this.reNumberBatchesToolStripMenuItem1.Text = "Renumber Batches";
+            this.reNumberBatchesToolStripMenuItem1.Click += new System.EventHandler(this.reNumberBatchesToolStripMenuItem1_Click);
             // 
             // reNumberEntriesToolStripMenuItem
             // 
@@ -379,12 +392,14 @@ namespace ACHparser
             this.fixPaddingToolStripMenuItem1.Name = "fixPaddingToolStripMenuItem1";
             this.fixPaddingToolStripMenuItem1.Size = new System.Drawing.Size(240, 22);
             this.fixPaddingToolStripMenuItem1.Text = "Fix Padding";
+            this.fixPaddingToolStripMenuItem1.Click += new System.EventHandler(this.fixPaddingToolStripMenuItem1_Click);
             // 
             // rebalanceFileToolStripMenuItem
             // 
             this.rebalanceFileToolStripMenuItem.Name = "rebalanceFileToolStripMenuItem";
             this.rebalanceFileToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.rebalanceFileToolStripMenuItem.Text = "Rebalance File";
+            this.rebalanceFileToolStripMenuItem.Click += new System.EventHandler(this.rebalanceFileToolStripMenuItem_Click);
             // 
             // changeODFIToolStripMenuItem
             // 
@@ -403,48 +418,56 @@ namespace ACHparser
             this.aCHOnUsToolStripMenuItem.Name = "aCHOnUsToolStripMenuItem";
             this.aCHOnUsToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.aCHOnUsToolStripMenuItem.Text = "ACH On-Us...";
+            this.aCHOnUsToolStripMenuItem.Click += new System.EventHandler(this.aCHOnUsToolStripMenuItem_Click);
             // 
             // deriveReturnsToolStripMenuItem
             // 
             this.deriveReturnsToolStripMenuItem.Name = "deriveReturnsToolStripMenuItem";
             this.deriveReturnsToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.deriveReturnsToolStripMenuItem.Text = "Derive Returns...";
+            this.deriveReturnsToolStripMenuItem.Click += new System.EventHandler(this.deriveReturnsToolStripMenuItem_Click);
             // 
             // toggleCheckBoxesToolStripMenuItem
             // 
             this.toggleCheckBoxesToolStripMenuItem.Name = "toggleCheckBoxesToolStripMenuItem";
             this.toggleCheckBoxesToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.toggleCheckBoxesToolStripMenuItem.Text = "Toggle Check Boxes";
+            this.toggleCheckBoxesToolStripMenuItem.Click += new System.EventHandler(this.toggleCheckBoxesToolStripMenuItem_Click);
             // 
             // selectMultipleToolStripMenuItem
             // 
             this.selectMultipleToolStripMenuItem.Name = "selectMultipleToolStripMenuItem";
             this.selectMultipleToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.selectMultipleToolStripMenuItem.Text = "Select Batches";
+            this.selectMultipleToolStripMenuItem.Click += new System.EventHandler(this.selectMultipleToolStripMenuItem_Click);
             // 
             // deleteMultipleBatchesToolStripMenuItem
             // 
             this.deleteMultipleBatchesToolStripMenuItem.Name = "deleteMultipleBatchesToolStripMenuItem";
             this.deleteMultipleBatchesToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.deleteMultipleBatchesToolStripMenuItem.Text = "Delete Selected Batches";
+            this.deleteMultipleBatchesToolStripMenuItem.Click += new System.EventHandler(this.deleteMultipleBatchesToolStripMenuItem_Click);
             // 
             // selectMultipleEntriesToolStripMenuItem
             // 
             this.selectMultipleEntriesToolStripMenuItem.Name = "selectMultipleEntriesToolStripMenuItem";
             this.selectMultipleEntriesToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.selectMultipleEntriesToolStripMenuItem.Text = "Select Entries";
+            this.selectMultipleEntriesToolStripMenuItem.Click += new System.EventHandler(this.selectMultipleToolStripMenuItem_Click);
             // 
             // deleteSelectedEntriesToolStripMenuItem
             // 
             this.deleteSelectedEntriesToolStripMenuItem.Name = "deleteSelectedEntriesToolStripMenuItem";
             this.deleteSelectedEntriesToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.deleteSelectedEntriesToolStripMenuItem.Text = "Delete Selected Entries";
+            this.deleteSelectedEntriesToolStripMenuItem.Click += new System.EventHandler(this.deleteSelectedEntriesToolStripMenuItem_Click);
             // 
             // selectMultipleIATTransactiopnsToolStripMenuItem
             // 
             this.selectMultipleIATTransactiopnsToolStripMenuItem.Name = "selectMultipleIATTransactiopnsToolStripMenuItem";
             this.selectMultipleIATTransactiopnsToolStripMenuItem.Size = new System.Drawing.Size(240, 22);
             this.selectMultipleIATTransactiopnsToolStripMenuItem.Text = "Select IAT Transactions";
+            this.selectMultipleIATTransactiopnsToolStripMenuItem.Click += new System.EventHandler(this.selectMultipleToolStripMenuItem_Click);
             // 
             // repToolStripMenuItem
             // 
@@ -460,12 +483,14 @@ namespace ACHparser
             this.genaratePDFReportFToolStripMenuItem.Name = "genaratePDFReportFToolStripMenuItem";
             this.genaratePDFReportFToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.genaratePDFReportFToolStripMenuItem.Text = "PDF Report: All IAT Transactions";
+            this.genaratePDFReportFToolStripMenuItem.Click += new System.EventHandler(this.genaratePDFReportFToolStripMenuItem_Click);
             // 
             // generatePDFReportForSelectedIATTransactionsToolStripMenuItem
             // 
             this.generatePDFReportForSelectedIATTransactionsToolStripMenuItem.Name = "generatePDFReportForSelectedIATTransactionsToolStripMenuItem";
             this.generatePDFReportForSelectedIATTransactionsToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.generatePDFReportForSelectedIATTransactionsToolStripMenuItem.Text = "PDF Report: Selected IAT Transactions";
+            this.generatePDFReportForSelectedIATTransactionsToolStripMenuItem.Click += new System.EventHandler(this.generatePDFReportForSelectedIATTransactionsToolStripMenuItem_Click);
             // 
             // settingsToolStripMenuItem
             // 
@@ -495,12 +520,14 @@ namespace ACHparser
             this.savedBatchTemplatesToolStripMenuItem.Name = "savedBatchTemplatesToolStripMenuItem";
             this.savedBatchTemplatesToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
             this.savedBatchTemplatesToolStripMenuItem.Text = "Batch Templates...";
+            this.savedBatchTemplatesToolStripMenuItem.Click += new System.EventHandler(this.savedBatchTemplatesToolStripMenuItem_Click);
             // 
             // savedTransactionTemplatesToolStripMenuItem
             // 
             this.savedTransactionTemplatesToolStripMenuItem.Name = "savedTransactionTemplatesToolStripMenuItem";
             this.savedTransactionTemplatesToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
             this.savedTransactionTemplatesToolStripMenuItem.Text = "Transaction Templates...";
+            this.savedTransactionTemplatesToolStripMenuItem.Click += new System.EventHandler(this.savedTransactionTemplatesToolStripMenuItem_Click);
             // 
             // uToolStripMenuItem
             // 
@@ -517,6 +544,7 @@ namespace ACHparser
             this.changeYourPasswordToolStripMenuItem.Name = "changeYourPasswordToolStripMenuItem";
             this.changeYourPasswordToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.changeYourPasswordToolStripMenuItem.Text = "Change Password...";
+            this.changeYourPasswordToolStripMenuItem.Click += new System.EventHandler(this.changeYourPasswordToolStripMenuItem_Click);
             // 
             // viewAuditLogToolStripMenuItem
             // 
@@ -524,6 +552,7 @@ namespace ACHparser
             this.viewAuditLogToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.viewAuditLogToolStripMenuItem.Text = "View Audit Log";
             this.viewAuditLogToolStripMenuItem.Visible = false;
+            this.viewAuditLogToolStripMenuItem.Click += new System.EventHandler(this.viewAuditLogToolStripMenuItem_Click);
             // 
             // manageUsersToolStripMenuItem
             // 
@@ -626,6 +655,7 @@ namespace ACHparser
             this.toolStripButton1.Size = new System.Drawing.Size(66, 22);
             this.toolStripButton1.Text = "OFAC Scan";
             this.toolStripButton1.ToolTipText = "Scan the file against the OFAC list";
+            this.toolStripButton1.Click += new System.EventHandler(this.manualOFACScanToolStripMenuItem_Click);
             // 
             // statusStrip1
             // 
@@ -683,6 +713,7 @@ namespace ACHparser
             this.achTreeView.SelectedImageIndex = 0;
             this.achTreeView.Size = new System.Drawing.Size(280, 567);
             this.achTreeView.TabIndex = 0;
+            this.achTreeView.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.achTreeView_NodeMouseClick);
             // 
             // imageList1
             // 
@@ -751,6 +782,7 @@ namespace ACHparser
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Size = new System.Drawing.Size(716, 389);
             this.dataGridView1.TabIndex = 0;
+            this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
             this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
             // 
             // Column1
@@ -801,24 +833,28 @@ namespace ACHparser
             this.AddEntryToToolStripMenuItem.Name = "AddEntryToToolStripMenuItem";
             this.AddEntryToToolStripMenuItem.Size = new System.Drawing.Size(189, 22);
             this.AddEntryToToolStripMenuItem.Text = "Add Entry to Batch...";
+            this.AddEntryToToolStripMenuItem.Click += new System.EventHandler(this.AddEntryToToolStripMenuItem_Click);
             // 
             // addEntryToolStripMenuItem
             // 
             this.addEntryToolStripMenuItem.Name = "addEntryToolStripMenuItem";
             this.addEntryToolStripMenuItem.Size = new System.Drawing.Size(189, 22);
-            this.addEntryToolStripMenuItem.Text = "Add Entry...";
+            this.addEntryToolStripMenuItem.Text = "Add Entry from Template...";
+            this.addEntryToolStripMenuItem.Click += new System.EventHandler(this.addEntryToolStripMenuItem_Click);
             // 
             // saveAsTemplateToolStripMenuItem
             // 
             this.saveAsTemplateToolStripMenuItem.Name = "saveAsTemplateToolStripMenuItem";
             this.saveAsTemplateToolStripMenuItem.Size = new System.Drawing.Size(189, 22);
             this.saveAsTemplateToolStripMenuItem.Text = "Save as Template...";
+            this.saveAsTemplateToolStripMenuItem.Click += new System.EventHandler(this.saveAsTemplateToolStripMenuItem_Click);
             // 
             // goToControlRecordToolStripMenuItem
             // 
             this.goToControlRecordToolStripMenuItem.Name = "goToControlRecordToolStripMenuItem";
             this.goToControlRecordToolStripMenuItem.Size = new System.Drawing.Size(189, 22);
             this.goToControlRecordToolStripMenuItem.Text = "Go to Control Record";
+            this.goToControlRecordToolStripMenuItem.Click += new System.EventHandler(this.goToControlRecordToolStripMenuItem_Click);
             // 
             // changeODFIToolStripMenuItem1
             // 
@@ -848,24 +884,28 @@ namespace ACHparser
             this.expandAllToolStripMenuItem.Name = "expandAllToolStripMenuItem";
             this.expandAllToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.expandAllToolStripMenuItem.Text = "Expand All";
+            this.expandAllToolStripMenuItem.Click += new System.EventHandler(this.expandAllToolStripMenuItem_Click);
             // 
             // collapseAllToolStripMenuItem
             // 
             this.collapseAllToolStripMenuItem.Name = "collapseAllToolStripMenuItem";
             this.collapseAllToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.collapseAllToolStripMenuItem.Text = "Collapse All";
+            this.collapseAllToolStripMenuItem.Click += new System.EventHandler(this.collapseAllToolStripMenuItem_Click);
             // 
             // addBatchToolStripMenuItem1
             // 
             this.addBatchToolStripMenuItem1.Name = "addBatchToolStripMenuItem1";
             this.addBatchToolStripMenuItem1.Size = new System.Drawing.Size(219, 22);
             this.addBatchToolStripMenuItem1.Text = "Add Batch...";
+            this.addBatchToolStripMenuItem1.Click += new System.EventHandler(this.addBatchToolStripMenuItem_Click);
             // 
             // addBatchFromTemplateToolStripMenuItem1
             // 
             this.addBatchFromTemplateToolStripMenuItem1.Name = "addBatchFromTemplateToolStripMenuItem1";
             this.addBatchFromTemplateToolStripMenuItem1.Size = new System.Drawing.Size(219, 22);
             this.addBatchFromTemplateToolStripMenuItem1.Text = "Add Batch from Template...";
+            this.addBatchFromTemplateToolStripMenuItem1.Click += new System.EventHandler(this.addBatchFromTemplateToolStripMenuItem_Click);
             // 
             // rawFileTextToolStripMenuItem
             // 
@@ -887,12 +927,14 @@ namespace ACHparser
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
             this.toolStripMenuItem1.Text = "Add Addenda...";
+            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
             // 
             // toolStripMenuItem2
             // 
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
             this.toolStripMenuItem2.Size = new System.Drawing.Size(169, 22);
             this.toolStripMenuItem2.Text = "Save as Template...";
+            this.toolStripMenuItem2.Click += new System.EventHandler(this.saveAsTemplateToolStripMenuItem_Click);
             // 
             // rawTextToolStripMenuItem
             // 
@@ -913,6 +955,7 @@ namespace ACHparser
             this.deleteAddendaToolStripMenuItem.Name = "deleteAddendaToolStripMenuItem";
             this.deleteAddendaToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
             this.deleteAddendaToolStripMenuItem.Text = "Delete Addenda";
+            this.deleteAddendaToolStripMenuItem.Click += new System.EventHandler(this.deleteAddendaToolStripMenuItem_Click);
             // 
             // rawTextToolStripMenuItem1
             // 
@@ -934,6 +977,9 @@ namespace ACHparser
             // OFACbackgroundWorker
             // 
             this.OFACbackgroundWorker.WorkerReportsProgress = true;
+            this.OFACbackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OFACbackgroundWorker_DoWork);
+            this.OFACbackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OFACbackgroundWorker_RunWorkerCompleted);
+            this.OFACbackgroundWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker1_ProgressChanged);
             // 
             // panel1
             // 
@@ -1023,6 +1069,7 @@ namespace ACHparser
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ACH Parser";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.Load += new System.EventHandler(this.Form1_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

@@ -87,6 +87,12 @@ namespace ACHparser
 
         string RecordID;
 
+        /// <summary>
+        /// The page written to the browser, kept because a WebBrowser without an engine (Mono)
+        /// keeps nothing.
+        /// </summary>
+        internal string PageHtml;
+
         public ParticipantInfo(string uid, string newRtNum)
         {
             RecordID = uid;
@@ -177,6 +183,7 @@ namespace ACHparser
                     WebUtility.HtmlEncode(routingNum), WebUtility.HtmlEncode(phoneNum), WebUtility.HtmlEncode(latestRevisionDate),
                     WebUtility.HtmlEncode(officeCode), WebUtility.HtmlEncode(recTypeCode), WebUtility.HtmlEncode(newRtNum),
                     WebUtility.HtmlEncode(instStatusCode), WebUtility.HtmlEncode(servFrbNum));
+                PageHtml = outHtml;
 
                 // Once a document exists it is replaced in place. Before that, setting
                 // DocumentText loads the page.

@@ -10,7 +10,7 @@ namespace ACHparser {
   ///  Participant Directory Management
   /// </summary>
   class ParticipantMgr {
-    private static DataDataSet _participants;
+    internal static DataDataSet _participants;
 
     /// <summary>
     ///  Return Participants

@@ -419,7 +419,7 @@ namespace ACHparser
                             string returnReasonCodes = "R61,R62,R63,R64,R65,R66,R67,R68,R69,R70";
                             string[] codes = returnReasonCodes.Split(',');
 
-                            RecordBase addenda = this.children[0];
+                            RecordBase addenda = this.children[this.SecCode == "IAT" ? this.children.Count - 1 : 0];
                             string reasonCode = addenda.getFieldText(4, 3);
 
                             foreach (string possibleCode in codes)
@@ -455,7 +455,7 @@ namespace ACHparser
                             string returnReasonCodes = "R71,R72,R73,R74,R75,R76";
                             string[] codes = returnReasonCodes.Split(',');
 
-                            RecordBase addenda = this.children[0];
+                            RecordBase addenda = this.children[this.SecCode == "IAT" ? this.children.Count - 1 : 0];
                             string reasonCode = addenda.getFieldText(4, 3);
 
                             foreach (string possibleCode in codes)

@@ -499,10 +499,11 @@ namespace ACHparser
             }
 
             // Named fields are copied after the loop, so they match the header regardless of the
-            // schema field order.
+            // schema field order. The ODFI is read by position, as IAT headers name it
+            // GO-Identification/ODFI.
             req.setFieldText("BatchNumber", req.headerRecord.getFieldText("BatchNumber"));
             req.setFieldText("ServiceClassCode", req.headerRecord.getFieldText("ServiceClassCode"));
-            req.setFieldText("ODFI", req.headerRecord.getFieldText("ODFI"));
+            req.setFieldText("ODFI", req.headerRecord.getFieldText(80, 8));
         }
 
         /// <summary>
@@ -873,6 +874,22 @@ namespace ACHparser
                
             }
             return x_FilesCollection;
+        }
+
+        /// <summary>
+        /// Opens a file or link with the desktop's program for it. Mono's shell start never hands a
+        /// document or link on to xdg-open, so xdg-open is named there.
+        /// </summary>
+        public static void ShellOpen(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(target);
+            }
         }
 
         public static bool IsAddendaValidForIATEntry(RecordBase entryDetail, out List<string> errors)

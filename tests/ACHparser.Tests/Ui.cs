@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics;
@@ -27,16 +28,17 @@ namespace ACHparser.Tests
         [ThreadStatic] private static Queue<string> fileAnswers;
         [ThreadStatic] public static List<string> Messages;
 
-        public static string Samples { get { return Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "Samples"); } }
+        public static string Samples { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples"); } }
 
         /// <summary>
-        /// Runs the body on its own STA thread with a timer that answers dialogs as they open;
+        /// Runs the body on the tests' window thread with a timer that answers dialogs as they open;
         /// message boxes are closed and their text kept in Messages.
         /// </summary>
         public static void Run(Action body)
         {
             Exception error = null;
-            Thread thread = new Thread(delegate()
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(delegate()
             {
                 handlers = new List<Handler>();
                 fileAnswers = new Queue<string>();
@@ -58,14 +60,36 @@ namespace ACHparser.Tests
                 {
                     form.Dispose();
                 }
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            if (!done.WaitOne(120000))
+            {
+                throw new TimeoutException("The test's window did not finish within two minutes.");
+            }
             if (error != null)
             {
                 throw new Exception(error.Message, error);
             }
+        }
+
+        // Mono posts every BackgroundWorker's completion to the thread of the process's first
+        // window, so all windows of all tests live on this one thread.
+        private static BlockingCollection<Action> work = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            BlockingCollection<Action> queue = new BlockingCollection<Action>();
+            Thread thread = new Thread(delegate()
+            {
+                foreach (Action action in queue.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            return queue;
         }
 
         /// <summary>
@@ -128,6 +152,30 @@ namespace ACHparser.Tests
         public static void AnswerFileDialog(string path)
         {
             fileAnswers.Enqueue(path);
+        }
+
+        /// <summary>
+        /// Puts a stand-in for the desktop's opener (xdg-open) first on PATH while the body runs;
+        /// the body gets the file where the stand-in writes what it was handed.
+        /// </summary>
+        public static void WithOpener(Action<string> body)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "opener_" + Guid.NewGuid());
+            string handed = Path.Combine(dir, "handed.txt");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + handed + ".part' && mv '" + handed + ".part' '" + handed + "'\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x '" + Path.Combine(dir, "xdg-open") + "'") { UseShellExecute = false }).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                body(handed);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
         }
 
         public static void Pump(Func<bool> until)

@@ -448,7 +448,7 @@ namespace ACHparser.Classes
                     {
                         sdn.Remarks = n.InnerText;
                     }
-                    if (n.Name == "uid")
+                    if (n.Name == "uid" && n.ParentNode == node)
                     {
                         sdn.id = n.InnerText;
                     }
@@ -474,7 +474,11 @@ namespace ACHparser.Classes
                     {
                         sdn.vesselInfo.Add(n.InnerText);
                     }
-                    if (n.Name == "addressList")
+                    if (n.Name == "idNumber")
+                    {
+                        sdn.ID.Add(n.InnerText);
+                    }
+                    if (n.Name == "address")
                     {
                         StringBuilder sb = new StringBuilder();
                         XmlNodeList list = n.SelectNodes("./*");

@@ -422,9 +422,9 @@ namespace ACHparser.Dialogs
                 if(IsReturn)
                 {
                     AddendaRow10 = AddendaRow.Table.NewRow();
-                    // The counter has reached 19 after the nine records, so this row starts "719".
-                    // It is written straight into column 1 and gets no entry text appended.
-                    AddendaRow10[1] = "7" + index.ToString() + Util.getEmptyString(91);
+                    // The return addenda starts "799", as on the edit path. It is written straight
+                    // into column 1 and gets no entry text appended.
+                    AddendaRow10[1] = "799" + Util.getEmptyString(91);
                     AddendaRow.Table.Rows.Add(AddendaRow10);
                     AddendaRecords.Add(new RecordBase(AddendaRow10));
                 }
@@ -956,7 +956,7 @@ namespace ACHparser.Dialogs
         {
             // This matches on the underlying row, not the RecordBase instance, because the entry's
             // children may hold other wrappers for the same row.
-            for (int rIndex = 0; rIndex < record.parent.children.Count; rIndex++)
+            for (int rIndex = record.parent.children.Count - 1; rIndex >= 0; rIndex--)
             {
                 if (record.parent.children[rIndex].recordRow == record.recordRow)
                 {

@@ -21,7 +21,7 @@ namespace ACHparser.Dialogs
     private string nocType = "";
     private string OriginalRecordText = "";
     public RecordBase record;
-    public AddEntry entryForm;
+    private RecordBase entry;
     RecordInfo EntryDetailInfo = new RecordInfo();
     RecordInfo AddendaInfo = new RecordInfo();
     List<RecordInfo> IATAddendaInfo = new List<RecordInfo>();
@@ -35,6 +35,7 @@ namespace ACHparser.Dialogs
     {
       InitializeComponent();
 
+      this.entry = Parent;
       this.AddendaRow = AddendaRow;
 
         AddendaRecords.Add(new RecordBase(AddendaRow));
@@ -75,7 +76,7 @@ namespace ACHparser.Dialogs
       {
         // Positions 1 to 7 of the rows with this entry's EntryID are used, so the view must hold
         // at least eight rows or indexing throws.
-        DataView dataView = new DataView(AddendaRecords[0].recordRow.Table, "EntryID=" + this.entryForm.record.recordRow["ID"], null, DataViewRowState.CurrentRows);
+        DataView dataView = new DataView(AddendaRecords[0].recordRow.Table, "EntryID=" + this.entry.recordRow["ID"], null, DataViewRowState.CurrentRows);
 
         AddendaRow2 = dataView[1].Row;
         AddendaRecords.Add(new RecordBase(AddendaRow2));
@@ -184,7 +185,7 @@ namespace ACHparser.Dialogs
 
             OriginalRecordText = record.RecordText;
 
-            record.parent = entryForm.record;
+            record.parent = entry;
             dynamicTableLayoutPanel.Controls.Clear();
             // fieldTextBoxes then holds only the current tab's boxes, in field order, which
             // getRecordTextFromForm depends on.
@@ -448,8 +449,8 @@ namespace ACHparser.Dialogs
         {
           foreach (RecordBase addendaRecord in AddendaRecords)
           {
-            entryForm.record.children.Add(addendaRecord);
-            addendaRecord.parent = entryForm.record;
+            entry.children.Add(addendaRecord);
+            addendaRecord.parent = entry;
           }
         }
 
@@ -461,6 +462,7 @@ namespace ACHparser.Dialogs
           addendaRecord.recordRow["EntryID"] = addendaRecord.parent.recordRow["ID"];
         }
 
+        AddedSussessfully = true;
         Close();
       }
     }
@@ -550,7 +552,7 @@ namespace ACHparser.Dialogs
     /// </summary>
     private void DeleteButton_Click(object sender, EventArgs e)
     {
-      for (int i = 0; i < record.parent.children.Count; i++)
+      for (int i = record.parent.children.Count - 1; i >= 0; i--)
       {
         if (record.parent.children[i].recordRow == record.recordRow)
         {

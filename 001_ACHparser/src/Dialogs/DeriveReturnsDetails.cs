@@ -48,6 +48,9 @@ namespace ACHparser.Dialogs
             file = new RecordBase(row);
             file.setFieldText("FileCreationDate", DateTime.Now.ToString("yyMMdd"));
             file.setFieldText("FileCreationTime", DateTime.Now.ToString("HHmm"));
+            // The returns go back to the ODFI of the first original entry's batch.
+            string destination = arguments[0].parent.getFieldText("ODFI");
+            file.setFieldText("ImmediateDestination", " " + destination + Util.CalcCheckDigit(destination));
             content.Rows.Add(row);
 
             
@@ -96,6 +99,7 @@ namespace ACHparser.Dialogs
                 row4[1] = "820000000200061020190000000000000000000001001111111111                         061020190000002";
                 RecordBase control = new RecordBase(row4);
                 control.headerRecord = batch;
+                control.setFieldText("CompanyID", batch.getFieldText("CompanyID"));
                 batch.controlRecord = control;
                 content.Rows.Add(row4);
 

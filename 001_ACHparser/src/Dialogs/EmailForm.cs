@@ -431,18 +431,15 @@ namespace ACHparser.Dialogs
 			}
 
                 try {
-                using (Process p = new Process())
                 {
                     // Only subject and body are percent-escaped; the recipient goes in as typed,
                     // relying on isEmail having limited it to letters, digits and the characters
                     // the pattern allows.
                     string mailTo = "mailto:" + ToEmailtextBox.Text.Trim() + "?subject=" + Uri.EscapeDataString(subjectTextBox.Text) + "&body=" + Uri.EscapeDataString(MsgTextBox.Text.Trim());
-                    p.StartInfo.FileName = mailTo;
-                    // Start hands the mailto URI to the shell, which opens the default mail
-                    // client; it returns once the client is launched, and the file itself is not
-                    // attached.
-                    p.Start();
-                };
+                    // The mailto URI goes to the shell, which opens the default mail client; it
+                    // returns once the client is launched, and the file itself is not attached.
+                    Util.ShellOpen(mailTo);
+                }
                 progressBar1.Visible = false;
                 progresslabel.Visible = false;
                 // The audit entry is written only when the client was launched; any exception
