@@ -166,11 +166,17 @@ namespace ACHparser
 
         private void changeYourPasswordToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PasswordDialog dlg = new PasswordDialog();
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            InputDialog dlg = new InputDialog("Change Password", "New password", "Confirm new password", true);
+            if (dlg.ShowDialog(this) != DialogResult.OK)
             {
-                Membership.UpdatePassword(_LoginUser, dlg.Password);
+                return;
             }
+            if (dlg.FirstValue != dlg.SecondValue)
+            {
+                MessageBox.Show(this, "The passwords do not match.", "Error");
+                return;
+            }
+            Membership.UpdatePassword(_LoginUser, dlg.FirstValue);
         }
 
         private void viewAuditLogToolStripMenuItem_Click(object sender, EventArgs e)

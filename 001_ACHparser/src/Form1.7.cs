@@ -43,26 +43,34 @@ namespace ACHparser
             {
                 return;
             }
-            RecordBase batch = node.ACHRecord;
+            addEntryToBatch(node.ACHRecord);
+        }
+
+        /// <summary>
+        /// Opens AddEntry2 for the batch, filled from a template's text when one is given, and puts
+        /// the saved entry with its addenda just before the batch control. AddEntry2 logs the
+        /// addition. Returns the new entry, or null when nothing was added.
+        /// </summary>
+        private RecordBase addEntryToBatch(RecordBase batch, params string[] template)
+        {
             bool isReturn = Util.BatchHasRegularReturns(batch) || Util.BatchHasDishonoredReturns(batch) || Util.BatchHasContestedDishonoredReturns(batch);
             ReturnType returnType = Util.BatchHasDishonoredReturns(batch) ? ReturnType.DishonoredReturn : Util.BatchHasContestedDishonoredReturns(batch) ? ReturnType.ContestedDishonoredReturn : ReturnType.RegularReturn;
             bool isNoc = Util.BatchHasRegularNOCEntries(batch) || Util.BatchHasRefusedNOCEntries(batch);
             NOCType nocType = Util.BatchHasRefusedNOCEntries(batch) ? NOCType.RefusedNOC : NOCType.RegularNOC;
 
-            AddEntry2 dlg = new AddEntry2(batch.SecCode, Util.BatchHasOriginationEntries(batch), isReturn, returnType, isNoc, nocType, Util.BatchIsCrossBorder(batch), batch, true, newScratchEntryRow(""), Util.GetValidTraceNumber(batch));
+            AddEntry2 dlg = new AddEntry2(batch.SecCode, Util.BatchHasOriginationEntries(batch), isReturn, returnType, isNoc, nocType, Util.BatchIsCrossBorder(batch), batch, true, newScratchEntryRow(""), Util.GetValidTraceNumber(batch), template);
             dlg.ShowDialog(this);
             if (!dlg.AddedSussessfully)
             {
-                return;
+                return null;
             }
-            // The entry and its addenda go in order just before the batch control. AddEntry2 has
-            // logged the addition.
             RecordBase entry = spliceRecord(batch, dlg.record, ACHGridDataSource.Rows.IndexOf(batch.controlRecord.recordRow));
             foreach (RecordBase addenda in dlg.record.children)
             {
                 spliceRecord(entry, addenda, ACHGridDataSource.Rows.IndexOf(batch.controlRecord.recordRow));
             }
             updateEditedFile(batch);
+            return entry;
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)

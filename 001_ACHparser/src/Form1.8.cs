@@ -114,24 +114,11 @@ namespace ACHparser
             {
                 return;
             }
-            bool isReturn = Util.BatchHasRegularReturns(batch) || Util.BatchHasDishonoredReturns(batch) || Util.BatchHasContestedDishonoredReturns(batch);
-            ReturnType returnType = Util.BatchHasDishonoredReturns(batch) ? ReturnType.DishonoredReturn : Util.BatchHasContestedDishonoredReturns(batch) ? ReturnType.ContestedDishonoredReturn : ReturnType.RegularReturn;
-            bool isNoc = Util.BatchHasRegularNOCEntries(batch) || Util.BatchHasRefusedNOCEntries(batch);
-            NOCType nocType = Util.BatchHasRefusedNOCEntries(batch) ? NOCType.RefusedNOC : NOCType.RegularNOC;
-
-            // The template's text fills the editor; the trace number is the batch's next one.
-            AddEntry2 dlg = new AddEntry2(batch.SecCode, Util.BatchHasOriginationEntries(batch), isReturn, returnType, isNoc, nocType, Util.BatchIsCrossBorder(batch), batch, true, newScratchEntryRow(""), Util.GetValidTraceNumber(batch), TemplateMgr.GetEntryData(picker.SelectedTemplate));
-            dlg.ShowDialog(this);
-            if (!dlg.AddedSussessfully)
+            RecordBase entry = addEntryToBatch(batch, TemplateMgr.GetEntryData(picker.SelectedTemplate));
+            if (entry == null)
             {
                 return;
             }
-            RecordBase entry = spliceRecord(batch, dlg.record, ACHGridDataSource.Rows.IndexOf(batch.controlRecord.recordRow));
-            foreach (RecordBase addenda in dlg.record.children)
-            {
-                spliceRecord(entry, addenda, ACHGridDataSource.Rows.IndexOf(batch.controlRecord.recordRow));
-            }
-            updateEditedFile(batch);
             AuditLogMgr.LogEntry(_LoginUser, AuditLogAction.AddedEntryTransactionFromTemplate, DateTime.Now, "Added entry from template: " + AuditLogMgr.RenderSummary(entry));
         }
 

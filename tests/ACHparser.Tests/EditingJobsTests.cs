@@ -12,17 +12,13 @@ namespace ACHparser.Tests
 {
     public class EditingJobsTests
     {
-        private static readonly string Output = AppDomain.CurrentDomain.BaseDirectory;
 
         [Fact]
         public void AddBatchAppendsTheEnteredBatchAndTheFileStillValidates()
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
-                // Mono saves the settings never assigned as blanks, so once a trace number has been
-                // saved the default header reads empty; the test puts the shipped default back.
-                Properties.Settings.Default.DefaultBatchHeader = (string)Properties.Settings.Default.Properties["DefaultBatchHeader"].DefaultValue;
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 Ui.OnOpen<AddBatchSelectionDialog>(delegate(AddBatchSelectionDialog d)
                 {
                     Find<RadioButton>(d, "originationRadioButton").Checked = true;
@@ -43,7 +39,7 @@ namespace ACHparser.Tests
                 Ui.Click(main, "addBatchToolStripMenuItem");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 3 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0 | Batch (PPD) 1: 0", Tree(main));
+                Assert.Equal("File  [Batch Count: 3 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0 | Batch (PPD) 1: 0", Ui.Tree(main));
                 Assert.StartsWith("5200ACME BONUS", Line(main, 13));
                 Assert.StartsWith("62209100001955500", Line(main, 14));
                 Assert.StartsWith("9000003000002", Line(main, 16));
@@ -56,7 +52,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0];
                 Ui.OnOpen<AddEntry2>(delegate(AddEntry2 d)
                 {
@@ -67,7 +63,7 @@ namespace ACHparser.Tests
                 Ui.Click(main, "AddEntryToToolStripMenuItem");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 4: 0 1 0 0 | Batch (CCD) 2: 1 0", Tree(main));
+                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 4: 0 1 0 0 | Batch (CCD) 2: 1 0", Ui.Tree(main));
                 Assert.StartsWith("62209100001955500", Line(main, 7));
                 Assert.EndsWith("076401250000004", Line(main, 7));
                 Assert.StartsWith("8200000005", Line(main, 8));
@@ -80,8 +76,8 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("return_missing_addenda.ach");
-                Assert.NotEmpty(Errors(main));
+                Form1 main = Ui.OpenSample("return_missing_addenda.ach");
+                Assert.NotEmpty(Ui.Errors(main));
                 main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0].Nodes[0];
                 Ui.OnOpen<AddAddendaToEntrySelectionDialog>(delegate(AddAddendaToEntrySelectionDialog d)
                 {
@@ -97,7 +93,7 @@ namespace ACHparser.Tests
                 Ui.Click(main, "toolStripMenuItem1");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 1 ] | Batch (PPD) 1: 1", Tree(main));
+                Assert.Equal("File  [Batch Count: 1 ] | Batch (PPD) 1: 1", Ui.Tree(main));
                 Assert.StartsWith("799R01076401250000001", Line(main, 4));
                 Assert.EndsWith("091000010000001", Line(main, 4));
                 Assert.Contains("AddedAddenda", Audit());
@@ -109,14 +105,14 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
-                Ui.AnswerFileDialog(Path.Combine(Output, "Samples", "returns.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                Ui.AnswerFileDialog(Path.Combine(Ui.Samples, "returns.ach"));
                 Ui.OnOpen<ImportBatches>(delegate(ImportBatches d) { Later(d, "button1"); });
 
                 Ui.Click(main, "importBatchesToolStripMenuItem");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 4 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0 | Batch (PPD) 2: 1 1 | Batch (PPD) 1: 1", Tree(main));
+                Assert.Equal("File  [Batch Count: 4 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0 | Batch (PPD) 2: 1 1 | Batch (PPD) 1: 1", Ui.Tree(main));
                 Assert.Contains("ImportedBatches", Audit());
             });
         }
@@ -126,14 +122,14 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("stray_addenda.ach");
-                Assert.NotEmpty(Errors(main));
+                Form1 main = Ui.OpenSample("stray_addenda.ach");
+                Assert.NotEmpty(Ui.Errors(main));
                 main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
 
                 Ui.Click(main, "deleteAddendaToolStripMenuItem");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 1 ] | Batch (PPD) 1: 0", Tree(main));
+                Assert.Equal("File  [Batch Count: 1 ] | Batch (PPD) 1: 0", Ui.Tree(main));
                 Assert.StartsWith("8200000001", Line(main, 4));
                 Assert.Equal(10, main.FileContentGrid.Rows.Count);
                 Assert.Contains("DeletedAddenda", Audit());
@@ -145,7 +141,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 Ui.Click(main, "selectMultipleEntriesToolStripMenuItem");
                 Assert.True(main.ACHTreeView.CheckBoxes);
                 main.ACHTreeView.Nodes[0].Nodes[0].Nodes[1].Checked = true;
@@ -153,7 +149,7 @@ namespace ACHparser.Tests
                 Ui.Click(main, "deleteSelectedEntriesToolStripMenuItem");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 2: 0 0 | Batch (CCD) 2: 1 0", Tree(main));
+                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 2: 0 0 | Batch (CCD) 2: 1 0", Ui.Tree(main));
                 Assert.StartsWith("62704400003", Line(main, 4));
                 Assert.Contains("DeletedEntryTransaction", Audit());
             });
@@ -164,14 +160,14 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 Ui.Click(main, "selectMultipleToolStripMenuItem");
                 main.ACHTreeView.Nodes[0].Nodes[0].Checked = true;
 
                 Ui.Click(main, "deleteMultipleBatchesToolStripMenuItem");
 
                 Assert.Empty(Validate(main));
-                Assert.Equal("File  [Batch Count: 1 ] | Batch (CCD) 2: 1 0", Tree(main));
+                Assert.Equal("File  [Batch Count: 1 ] | Batch (CCD) 2: 1 0", Ui.Tree(main));
                 Assert.EndsWith("CCDVENDOR PAYAPR 26260428   1076401250000001", Line(main, 2));
                 Assert.Contains("DeletedBatch", Audit());
                 Ui.Click(main, "toggleCheckBoxesToolStripMenuItem");
@@ -184,7 +180,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 SetLine(main, 8, Line(main, 8).Substring(0, 87) + "0000009");
                 SetLine(main, 12, Line(main, 12).Substring(0, 87) + "0000009");
 
@@ -201,7 +197,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("ppd_ccd.ach");
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 string control = Line(main, 13);
                 SetLine(main, 13, control.Substring(0, 7) + "000009" + control.Substring(13));
                 for (int i = 0; i < 5; i++)
@@ -251,7 +247,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample(sample);
+                Form1 main = Ui.OpenSample(sample);
                 Dictionary<int, string> controls = new Dictionary<int, string>();
                 for (int line = 1; line <= main.FileContentGrid.Rows.Count; line++)
                 {
@@ -294,13 +290,6 @@ namespace ACHparser.Tests
             Assert.Equal("076401250000008", Util.GetValidTraceNumber(batch));
         }
 
-        private static Form1 OpenSample(string sample)
-        {
-            Form1 main = Ui.StartMainWindow(true);
-            Ui.Open(main, Path.Combine(Output, "Samples", sample));
-            return main;
-        }
-
         private static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
@@ -336,32 +325,7 @@ namespace ACHparser.Tests
         {
             Ui.Click(main, "validateToolStripButton");
             Ui.Pump(delegate { return !Ui.Field<Panel>(main, "validatingMsgPanel").Visible; });
-            return Errors(main);
-        }
-
-        private static List<string> Errors(Form1 main)
-        {
-            List<string> errors = new List<string>();
-            foreach (DataGridViewRow row in Ui.Field<DataGridView>(main, "errorsDataGridView").Rows)
-            {
-                errors.Add(row.Cells[0].Value + ": " + row.Cells[1].Value);
-            }
-            return errors;
-        }
-
-        private static string Tree(Form1 main)
-        {
-            TreeNode root = main.ACHTreeView.Nodes[0];
-            StringBuilder tree = new StringBuilder(root.Text);
-            foreach (TreeNode batch in root.Nodes)
-            {
-                tree.Append(" | " + batch.Text + ":");
-                foreach (TreeNode entry in batch.Nodes)
-                {
-                    tree.Append(" " + entry.Nodes.Count);
-                }
-            }
-            return tree.ToString();
+            return Ui.Errors(main);
         }
 
         /// <summary>

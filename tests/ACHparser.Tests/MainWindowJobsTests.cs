@@ -33,13 +33,6 @@ namespace ACHparser.Tests
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
-        private static Form1 StartWith(string file)
-        {
-            Form1 main = Ui.StartMainWindow(true);
-            Ui.Open(main, file);
-            return main;
-        }
-
         [Fact]
         public void LoginRefusesAnInactiveUser()
         {
@@ -113,7 +106,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 Ui.Open(main, Sample("adv.ach"));
                 main.RecentFilesToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == Sample("ppd_ccd.ach")).PerformClick();
                 Ui.Pump(delegate { return !Ui.Field<Panel>(main, "validatingMsgPanel").Visible; });
@@ -131,7 +124,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                    Form1 main = Ui.OpenSample("ppd_ccd.ach");
                     Ui.OnOpen<LineFeedSelection>(delegate(LineFeedSelection f) { Ui.Field<Button>(f, "noButton").PerformClick(); });
                     Ui.AnswerFileDialog(path);
                     Ui.Click(main, "saveFileToolStripMenuItem");
@@ -153,7 +146,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 Ui.Click(main, "closeFileToolStripMenuItem");
 
                 Assert.Null(main.FileContentGrid.DataSource);
@@ -170,7 +163,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 TreeNode batch = main.rootNode.Nodes[0];
                 TreeNode entry = batch.Nodes[1];
                 TreeNode[] nodes = { main.rootNode, batch, entry, entry.Nodes[0] };
@@ -191,7 +184,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 TreeNode batch = main.rootNode.Nodes[0];
                 main.ACHTreeView.SelectedNode = main.rootNode;
                 Ui.Click(main, "expandAllToolStripMenuItem");
@@ -208,7 +201,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 main.ACHTreeView.SelectedNode = main.rootNode.Nodes[1];
                 Ui.Click(main, "goToControlRecordToolStripMenuItem");
 
@@ -221,7 +214,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 ACHParserTreeNode batch = (ACHParserTreeNode)main.rootNode.Nodes[0];
                 MouseEventArgs over = new MouseEventArgs(MouseButtons.None, 0, batch.Bounds.X + 2, batch.Bounds.Y + 2, 0);
                 Raise(main.ACHTreeView, "OnMouseMove", over);
@@ -240,7 +233,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
                 ACHParserTreeNode entry = (ACHParserTreeNode)main.rootNode.Nodes[0].Nodes[2];
                 Ui.Click(main, "filterToolStripMenuItem");
                 SearchPanelDialog dialog = Ui.Field<SearchPanelDialog>(main, "searchFilterDialog");
@@ -271,7 +264,8 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = StartWith(ach);
+                    Form1 main = Ui.StartMainWindow(true);
+                    Ui.Open(main, ach);
                     Ui.AnswerFileDialog(csv);
                     Ui.Click(main, "fileToolStripMenuItem1");
 
@@ -296,7 +290,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                    Form1 main = Ui.OpenSample("ppd_ccd.ach");
                     main.ACHTreeView.SelectedNode = main.rootNode.Nodes[1];
                     Ui.AnswerFileDialog(html);
                     Ui.Click(main, "aCHFileProToolStripMenuItem");
@@ -320,7 +314,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = StartWith(Sample("ppd_ccd.ach"));
+                    Form1 main = Ui.OpenSample("ppd_ccd.ach");
                     RecordBase emailed = null;
                     Ui.OnOpen<EmailForm>(delegate(EmailForm f)
                     {
@@ -352,10 +346,10 @@ namespace ACHparser.Tests
             Ui.Run(delegate
             {
                 Form1 main = Ui.StartMainWindow(true);
-                Ui.OnOpen<PasswordDialog>(delegate(PasswordDialog f)
+                Ui.OnOpen<InputDialog>(delegate(InputDialog f)
                 {
-                    Ui.Field<TextBox>(f, "passwordTextBox").Text = "n3w";
-                    Ui.Field<TextBox>(f, "confirmTextBox").Text = "n3w";
+                    Ui.Field<TextBox>(f, "firstTextBox").Text = "n3w";
+                    Ui.Field<TextBox>(f, "secondTextBox").Text = "n3w";
                     Ui.Field<Button>(f, "okButton").PerformClick();
                 });
                 Ui.Click(main, "changeYourPasswordToolStripMenuItem");

@@ -30,8 +30,8 @@ namespace ACHparser.Tests
                 Form1 main = Ui.StartMainWindow(true);
                 Ui.Open(main, path);
 
-                Assert.Empty(Errors(main));
-                Assert.Equal(tree, Tree(main));
+                Assert.Empty(Ui.Errors(main));
+                Assert.Equal(tree, Ui.Tree(main));
                 Assert.Equal(lines.Length, main.FileContentGrid.Rows.Count);
                 for (int i = 0; i < lines.Length; i++)
                 {
@@ -70,7 +70,7 @@ namespace ACHparser.Tests
                 Form1 main = Ui.StartMainWindow(true);
                 Ui.Open(main, path);
 
-                Assert.Contains(Errors(main), delegate(string e) { return e.StartsWith(errorLine + ": ") && e.Contains(message); });
+                Assert.Contains(Ui.Errors(main), delegate(string e) { return e.StartsWith(errorLine + ": ") && e.Contains(message); });
             });
         }
 
@@ -89,8 +89,8 @@ namespace ACHparser.Tests
                 Form1 main = Ui.StartMainWindow(true);
                 Ui.Open(main, path);
 
-                Assert.Empty(Errors(main));
-                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0", Tree(main));
+                Assert.Empty(Ui.Errors(main));
+                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0", Ui.Tree(main));
             });
         }
 
@@ -128,7 +128,7 @@ namespace ACHparser.Tests
                 main.ACHGridDataSource.Rows[2][1] = entry.Remove(11, 1).Insert(11, "8");
                 Ui.Click(main, "validateToolStripButton");
                 Ui.Pump(delegate { return !Ui.Field<Panel>(main, "validatingMsgPanel").Visible; });
-                Assert.Equal(new[] { "3: Entry Detail's [CheckDigit](8) does not match the computed check digit(9)" }, Errors(main));
+                Assert.Equal(new[] { "3: Entry Detail's [CheckDigit](8) does not match the computed check digit(9)" }, Ui.Errors(main));
                 Assert.False(Ui.Field<ToolStripButton>(main, "toolStripButton1").Enabled);
 
                 DataGridView errors = Ui.Field<DataGridView>(main, "errorsDataGridView");
@@ -137,30 +137,5 @@ namespace ACHparser.Tests
             });
         }
 
-        private static List<string> Errors(Form1 main)
-        {
-            List<string> errors = new List<string>();
-            foreach (DataGridViewRow row in Ui.Field<DataGridView>(main, "errorsDataGridView").Rows)
-            {
-                errors.Add(row.Cells[0].Value + ": " + row.Cells[1].Value);
-            }
-            return errors;
-        }
-
-        // The file node's text, then each batch's text with the number of addenda under each of its entries.
-        private static string Tree(Form1 main)
-        {
-            TreeNode root = main.ACHTreeView.Nodes[0];
-            StringBuilder tree = new StringBuilder(root.Text);
-            foreach (TreeNode batch in root.Nodes)
-            {
-                tree.Append(" | " + batch.Text + ":");
-                foreach (TreeNode entry in batch.Nodes)
-                {
-                    tree.Append(" " + entry.Nodes.Count);
-                }
-            }
-            return tree.ToString();
-        }
     }
 }

@@ -11,13 +11,6 @@ namespace ACHparser.Tests
 {
     public class ReturnsTemplatesOnUsTests
     {
-        private static Form1 OpenSample(string name)
-        {
-            Form1 main = Ui.StartMainWindow(true);
-            Ui.Open(main, Path.Combine(Ui.Samples, name));
-            return main;
-        }
-
         private static void DeleteTemplates(string folder)
         {
             string path = Path.Combine(Application.StartupPath, folder);
@@ -25,16 +18,6 @@ namespace ACHparser.Tests
             {
                 Directory.Delete(path, true);
             }
-        }
-
-        private static List<string> Errors(Form1 main)
-        {
-            List<string> errors = new List<string>();
-            foreach (DataGridViewRow row in Ui.Field<DataGridView>(main, "errorsDataGridView").Rows)
-            {
-                errors.Add(row.Cells[0].Value + ": " + row.Cells[1].Value);
-            }
-            return errors;
         }
 
         private static bool Logged(string action)
@@ -84,7 +67,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = OpenSample("two_rdfi.ach");
+                    Form1 main = Ui.OpenSample("two_rdfi.ach");
                     RecordBase original = main.rootNode.ACHRecord.children[0].children[1];
                     DeriveReturnsDetails details = TickAndNext(main, original.treeViewNode);
                     ReturnControl(details, "R01", "");
@@ -94,7 +77,7 @@ namespace ACHparser.Tests
                     Ui.Field<Button>(details, "button3").PerformClick();
                     Ui.Pump(delegate { return details.IsDisposed && !Ui.Field<Panel>(main, "validatingMsgPanel").Visible; });
 
-                    Assert.Empty(Errors(main));
+                    Assert.Empty(Ui.Errors(main));
                     Assert.Equal(0, File.ReadAllText(path).Length % 940);
                     RecordBase batch = main.rootNode.ACHRecord.children[0];
                     RecordBase entry = batch.children[0];
@@ -119,7 +102,7 @@ namespace ACHparser.Tests
         {
             Ui.Run(delegate
             {
-                Form1 main = OpenSample("two_rdfi.ach");
+                Form1 main = Ui.OpenSample("two_rdfi.ach");
                 DeriveReturnsDetails details = TickAndNext(main, main.rootNode.Nodes[1].Nodes[0]);
                 Assert.False(ReturnControl(details, "C01", "").save());
                 Assert.False(ReturnControl(details, "R14", "261399").save());
@@ -134,7 +117,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = OpenSample("two_rdfi.ach");
+                    Form1 main = Ui.OpenSample("two_rdfi.ach");
                     string ccd = main.rootNode.ACHRecord.children[1].RecordText;
                     main.ACHTreeView.SelectedNode = main.rootNode.Nodes[1];
                     Answer("Vendors", "CCD vendor payments");
@@ -150,7 +133,7 @@ namespace ACHparser.Tests
 
                     Ui.Click(main, "validateToolStripButton");
                     Ui.Pump(delegate { return !Ui.Field<Panel>(main, "validatingMsgPanel").Visible; });
-                    Assert.Empty(Errors(main));
+                    Assert.Empty(Ui.Errors(main));
                     Assert.Equal(3, main.rootNode.Nodes.Count);
                     Assert.Equal(20, main.ACHGridDataSource.Rows.Count);
                     Assert.True(Logged("AddedBatchTemplate"));
@@ -191,7 +174,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = OpenSample("two_rdfi.ach");
+                    Form1 main = Ui.OpenSample("two_rdfi.ach");
                     main.ACHTreeView.SelectedNode = main.rootNode.Nodes[0].Nodes[0];
                     Answer("Jane", "");
                     Ui.Click(main, "toolStripMenuItem2");
@@ -204,7 +187,7 @@ namespace ACHparser.Tests
                     Assert.Equal(main.rootNode.ACHRecord.children[0].children[0].RecordText.Substring(0, 79) + "076401250000004", added.RecordText);
                     Ui.Click(main, "validateToolStripButton");
                     Ui.Pump(delegate { return !Ui.Field<Panel>(main, "validatingMsgPanel").Visible; });
-                    Assert.Empty(Errors(main));
+                    Assert.Empty(Ui.Errors(main));
 
                     int listed = -1;
                     Ui.OnOpen<TemplateList>(delegate(TemplateList list)
@@ -236,7 +219,7 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = OpenSample("two_rdfi.ach");
+                    Form1 main = Ui.OpenSample("two_rdfi.ach");
                     Answer("061000049", "");
                     Ui.AnswerFileDialog(onUs);
                     Ui.AnswerFileDialog(other);
@@ -244,10 +227,10 @@ namespace ACHparser.Tests
                     Assert.True(Logged("ExtractedAchOnUs"));
 
                     Ui.Open(main, onUs);
-                    Assert.Empty(Errors(main));
+                    Assert.Empty(Ui.Errors(main));
                     Assert.Equal(new[] { "06100004", "06100004", "06100004" }, Rdfis(main));
                     Ui.Open(main, other);
-                    Assert.Empty(Errors(main));
+                    Assert.Empty(Ui.Errors(main));
                     Assert.Equal(new[] { "04400003", "04400003" }, Rdfis(main));
                 });
             }
@@ -266,14 +249,14 @@ namespace ACHparser.Tests
             {
                 Ui.Run(delegate
                 {
-                    Form1 main = OpenSample("two_rdfi.ach");
+                    Form1 main = Ui.OpenSample("two_rdfi.ach");
                     Answer("061000049", "011000015");
                     Ui.AnswerFileDialog(other);
                     Ui.Click(main, "aCHOnUsToolStripMenuItem");
                     Assert.Contains("There are no on-us transactions to save.", Ui.Messages);
 
                     Ui.Open(main, other);
-                    Assert.Empty(Errors(main));
+                    Assert.Empty(Ui.Errors(main));
                     Assert.Equal(5, Rdfis(main).Count);
                 });
             }

@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ACHparser.Classes;
@@ -133,6 +134,48 @@ namespace ACHparser.Tests
         {
             main.ImportAchFile(path);
             Pump(delegate { return !Field<Panel>(main, "validatingMsgPanel").Visible; });
+        }
+
+        /// <summary>
+        /// Opens a sample file in a newly started main window with the full licence.
+        /// </summary>
+        public static Form1 OpenSample(string name)
+        {
+            Form1 main = StartMainWindow(true);
+            Open(main, Path.Combine(Samples, name));
+            return main;
+        }
+
+        /// <summary>
+        /// The error list as "line: message".
+        /// </summary>
+        public static List<string> Errors(Form1 main)
+        {
+            List<string> errors = new List<string>();
+            foreach (DataGridViewRow row in Field<DataGridView>(main, "errorsDataGridView").Rows)
+            {
+                errors.Add(row.Cells[0].Value + ": " + row.Cells[1].Value);
+            }
+            return errors;
+        }
+
+        /// <summary>
+        /// The file node's text, then each batch's text with the number of addenda under each of
+        /// its entries.
+        /// </summary>
+        public static string Tree(Form1 main)
+        {
+            TreeNode root = main.ACHTreeView.Nodes[0];
+            StringBuilder tree = new StringBuilder(root.Text);
+            foreach (TreeNode batch in root.Nodes)
+            {
+                tree.Append(" | " + batch.Text + ":");
+                foreach (TreeNode entry in batch.Nodes)
+                {
+                    tree.Append(" " + entry.Nodes.Count);
+                }
+            }
+            return tree.ToString();
         }
 
         /// <summary>

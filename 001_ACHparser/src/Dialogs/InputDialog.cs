@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace ACHparser.Dialogs
 {
     /// <summary>
-    /// Asks for two short values, such as a template's name and description or the routing
-    /// numbers of an ACH On-Us split. OK stays disabled until the first value is given.
+    /// Asks for two short values, such as a template's name and description, the routing
+    /// numbers of an ACH On-Us split, or a new password twice (hidden). OK stays disabled until
+    /// the first value is given.
     /// </summary>
     public class InputDialog : Form
     {
@@ -17,12 +18,14 @@ namespace ACHparser.Dialogs
         private Button okButton;
         private Button cancelButton;
 
-        public InputDialog(string title, string firstCaption, string secondCaption)
+        public InputDialog(string title, string firstCaption, string secondCaption, bool hideValues = false)
         {
             InitializeComponent();
             this.Text = title;
             firstLabel.Text = firstCaption;
             secondLabel.Text = secondCaption;
+            firstTextBox.UseSystemPasswordChar = hideValues;
+            secondTextBox.UseSystemPasswordChar = hideValues;
         }
 
         public string FirstValue
