@@ -12,7 +12,7 @@ namespace ACHparser
     {
         private void manualOFACScanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.root == null || this.ACHGridDataSource == null)
+            if (!Valid)
             {
                 return;
             }
@@ -68,7 +68,7 @@ namespace ACHparser
         /// </summary>
         private void SaveIATReport(bool checkedOnly)
         {
-            if (this.root == null || this.ACHGridDataSource == null)
+            if (!Valid)
             {
                 return;
             }

@@ -20,7 +20,7 @@ namespace ACHparser
 
         private void addBatchToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -133,7 +133,7 @@ namespace ACHparser
 
         private void importBatchesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -163,7 +163,7 @@ namespace ACHparser
 
         private void deleteSelectedEntriesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -189,7 +189,7 @@ namespace ACHparser
 
         private void deleteMultipleBatchesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -217,7 +217,7 @@ namespace ACHparser
 
         private void reNumberBatchesToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -227,7 +227,7 @@ namespace ACHparser
 
         private void fixPaddingToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -239,7 +239,7 @@ namespace ACHparser
 
         private void rebalanceFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }

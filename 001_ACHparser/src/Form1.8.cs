@@ -11,7 +11,7 @@ namespace ACHparser
     {
         private void deriveReturnsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -64,7 +64,7 @@ namespace ACHparser
 
         private void addBatchFromTemplateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
@@ -135,7 +135,7 @@ namespace ACHparser
 
         private void aCHOnUsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (achTreeView.Nodes.Count == 0)
+            if (!Valid)
             {
                 return;
             }
