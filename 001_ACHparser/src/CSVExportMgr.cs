@@ -625,7 +625,7 @@ namespace ACHparser
                 sb.AppendLine(",,, Batch ({0})#{1},,,");
                 sb.AppendLine("\r\n" +
                                              "                            CompanyName,CompanyIdentification,ODFI,EffectiveEntryDate,EntryAddendaCount,TotalDebits,TotalCredits\r\n" +
-                                             "                            {2},{3},{4},{5},{6},\"{7}\",\"{8}\"\r\n" +
+                                             "                            \"{2}\",{3},{4},{5},{6},\"{7}\",\"{8}\"\r\n" +
                                              "                                 " + PrintMgr.RecurseReplaceTokens);
                 sb.AppendLine("");
                 sb.AppendLine("*****************************************************************************************************");
@@ -647,7 +647,7 @@ namespace ACHparser
                 sb.AppendLine("");
                 sb.AppendLine(",,,EntryDetail ({0}),,,");
                 sb.AppendLine("TransactionCode,RDFI,DFI Account #,Amount,Name,TraceNumber,\r\n" +
-                                            "                                            {1},{2},{3},\"{4}\",{5},{6}\r\n" +
+                                            "                                            {1},{2},{3},\"{4}\",\"{5}\",{6}\r\n" +
                                           "                                          " + PrintMgr.RecurseReplaceTokens);
                 sb.AppendLine("");
                 sb.AppendLine("");

@@ -90,8 +90,12 @@ namespace ACHparser
             {
                 return;
             }
-            // The same resolver every time: PdfSharpCore ignores setting it again.
-            GlobalFontSettings.FontResolver = ReportFontResolver.Instance;
+            // The fonts the report names are missing on Unix; the same resolver every time, as
+            // PdfSharpCore ignores setting it again.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                GlobalFontSettings.FontResolver = ReportFontResolver.Instance;
+            }
             PdfDocumentRenderer renderer = new PdfDocumentRenderer(true);
             renderer.Document = PdfReportMgr.CreateDocument(entries);
             renderer.RenderDocument();

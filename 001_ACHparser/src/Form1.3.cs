@@ -657,11 +657,14 @@ namespace ACHparser
         public void DeleteAddenda(RecordBase addenda)
         {
             // An addenda is removed from its parent's children, its tree node and the grid table
-            // so that all three views stay consistent.
+            // so that all three views stay consistent; the entry's addenda indicator and count then
+            // follow the addenda left.
             RecordBase eD = addenda.parent;
             eD.children.Remove(addenda);
             addenda.treeViewNode.Parent.Nodes.Remove(addenda.treeViewNode);
             this.ACHGridDataSource.Rows.Remove(addenda.recordRow);
+            eD.setFieldText("AddendaRecordIndicator", eD.children.Count > 0 ? "1" : "0");
+            eD.setFieldText("NumberOfAddendaRecords", Util.LeftpadNumeric(4, eD.children.Count));
         }
 
         public void UpdateRDFIComplete(IAsyncResult result)

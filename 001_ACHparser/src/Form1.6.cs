@@ -109,7 +109,7 @@ namespace ACHparser
         {
             RecordBase batch = ((ACHParserTreeNode)achTreeView.SelectedNode).ACHRecord;
             dataGridView1.Select();
-            dataGridView1.CurrentCell = dataGridView1.Rows[this.ACHGridDataSource.Rows.IndexOf(batch.controlRecordRow)].Cells[0];
+            dataGridView1.CurrentCell = dataGridView1.Rows[this.ACHGridDataSource.Rows.IndexOf(batch.controlRecord.recordRow)].Cells[0];
         }
 
         private void filterToolStripMenuItem_Click(object sender, EventArgs e)

@@ -16,7 +16,7 @@ namespace ACHparser
             }
             using (Font font = new Font(FontFamily.GenericSansSerif, 8))
             {
-                g.DrawString(AuditLogMgr.RenderSummary(record), font, SystemBrushes.WindowText, new RectangleF(12, 12, g.VisibleClipBounds.Width - 24, g.VisibleClipBounds.Height - 24));
+                g.DrawString(AuditLogMgr.RenderSummary(record), font, SystemBrushes.WindowText, 12, 12);
             }
         }
     }

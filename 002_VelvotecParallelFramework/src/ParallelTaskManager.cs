@@ -14,7 +14,7 @@ namespace Velvotec.ParallelFramework
 
 		static ParallelTaskManager()
 		{
-			whileRunningBlocker = new EventWaitHandle(false, EventResetMode.ManualReset);
+			whileRunningBlocker = new EventWaitHandle(true, EventResetMode.ManualReset);
 			countLock = new object();
 		}
 		protected static void incrementTaskCounter()

@@ -133,6 +133,12 @@ namespace ACHparser.Tests
                 Assert.StartsWith("8200000001", Line(main, 4));
                 Assert.Equal(10, main.FileContentGrid.Rows.Count);
                 Assert.Contains("DeletedAddenda", Audit());
+
+                Ui.Open(main, Path.Combine(Ui.Samples, "ppd_ccd.ach"));
+                main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0].Nodes[1].Nodes[0];
+                Ui.Click(main, "deleteAddendaToolStripMenuItem");
+                Assert.Empty(Validate(main));
+                Assert.Equal("File  [Batch Count: 2 ] | Batch (PPD) 3: 0 0 0 | Batch (CCD) 2: 1 0", Ui.Tree(main));
             });
         }
 

@@ -259,7 +259,7 @@ namespace ACHparser.Tests
         {
             string ach = Path.Combine(Path.GetTempPath(), "amount_" + Guid.NewGuid() + ".ach");
             string csv = Path.ChangeExtension(ach, ".csv");
-            File.WriteAllText(ach, File.ReadAllText(Sample("ppd_ccd.ach")).Replace("0000125000EMP001", "0000123456EMP001"));
+            File.WriteAllText(ach, File.ReadAllText(Sample("ppd_ccd.ach")).Replace("0000125000EMP001", "0000123456EMP001").Replace("JANE Q SAMPLE", "SAMPLE, JANE ").Replace("ACME PAYROLL", "ACME, PAYROL"));
             try
             {
                 Ui.Run(delegate
@@ -269,10 +269,13 @@ namespace ACHparser.Tests
                     Ui.AnswerFileDialog(csv);
                     Ui.Click(main, "fileToolStripMenuItem1");
 
-                    string row = File.ReadAllLines(csv).First(l => l.Contains("JANE Q SAMPLE")).Trim();
+                    string row = File.ReadAllLines(csv).First(l => l.Contains("SAMPLE, JANE")).Trim();
                     string[] cells = Regex.Split(row, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                     Assert.Equal(6, cells.Length);
                     Assert.Equal("\"" + 1234.56.ToString("C") + "\"", cells[3]);
+                    Assert.Equal("076401250000001", cells[5]);
+                    string batch = File.ReadAllLines(csv).First(l => l.Contains("ACME, PAYROL")).Trim();
+                    Assert.Equal(7, Regex.Split(batch, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Length);
                 });
             }
             finally

@@ -584,7 +584,12 @@ namespace ACHparser.Dialogs
                 OriginalRecordText = record.RecordText;
                 record.parent = entryForm.record;
 
-                dynamicTableLayoutPanel.Controls.Clear();
+                // The old boxes are disposed, not only removed: an error icon left on a removed box
+                // keeps blinking and throws.
+                while (dynamicTableLayoutPanel.Controls.Count > 0)
+                {
+                    dynamicTableLayoutPanel.Controls[0].Dispose();
+                }
                 fieldTextBoxes.Clear();
                 if (IsAdd)
                 {
@@ -939,7 +944,7 @@ namespace ACHparser.Dialogs
         }
         private void cancelButton_Click(object sender, EventArgs e)
         {
-
+            this.Close();
         }
 
         private void dynamicTableLayoutPanel_Paint(object sender, PaintEventArgs e)

@@ -186,7 +186,12 @@ namespace ACHparser.Dialogs
             OriginalRecordText = record.RecordText;
 
             record.parent = entry;
-            dynamicTableLayoutPanel.Controls.Clear();
+            // The old boxes are disposed, not only removed: an error icon left on a removed box
+            // keeps blinking and throws.
+            while (dynamicTableLayoutPanel.Controls.Count > 0)
+            {
+                dynamicTableLayoutPanel.Controls[0].Dispose();
+            }
             // fieldTextBoxes then holds only the current tab's boxes, in field order, which
             // getRecordTextFromForm depends on.
             fieldTextBoxes.Clear();
