@@ -16,7 +16,7 @@ namespace ACHparser.Tests
 
         public void Dispose()
         {
-            File.Delete(ListPath);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OFACList.xml"), ListPath, true);
             OFACMgr._SDNList = null;
         }
 
