@@ -79,6 +79,8 @@ namespace ACHparser.Tests
 
         private static BlockingCollection<Action> StartUiThread()
         {
+            // Mono's file dialogs start on the desktop the first time and refuse to save while it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             BlockingCollection<Action> queue = new BlockingCollection<Action>();
             Thread thread = new Thread(delegate()
             {
