@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ACHparser.Classes;
@@ -359,6 +362,55 @@ namespace ACHparser.Tests
 
                 Assert.NotNull(Membership.GetUser("sa", "n3w", true));
                 Assert.Equal("ChangedPassword", LastAuditAction());
+
+                // A user store that cannot be written keeps the old password and logs no change.
+                string memData = Path.Combine(Application.StartupPath, "memData");
+                File.Delete(memData);
+                Directory.CreateDirectory(memData);
+                try
+                {
+                    int logged = AuditLogMgr.AuditData.Tables[0].Rows.Count;
+                    Ui.OnOpen<InputDialog>(delegate(InputDialog f)
+                    {
+                        Ui.Field<TextBox>(f, "firstTextBox").Text = "n4w";
+                        Ui.Field<TextBox>(f, "secondTextBox").Text = "n4w";
+                        Ui.Field<Button>(f, "okButton").PerformClick();
+                    });
+                    Ui.Click(main, "changeYourPasswordToolStripMenuItem");
+
+                    Assert.NotNull(Membership.GetUser("sa", "n3w", true));
+                    Assert.Equal(logged, AuditLogMgr.AuditData.Tables[0].Rows.Count);
+                }
+                finally
+                {
+                    Directory.Delete(memData);
+                }
+            });
+        }
+
+        [Fact]
+        public void AuditBackupsAreReadOnlyAsDataSets()
+        {
+            Ui.Run(delegate
+            {
+                Ui.StartMainWindow(true).Close();
+                string path = Path.Combine(Application.StartupPath, "aData");
+                Assert.True(AuditLogMgr.LoadBackUpAuditData(path));
+                Assert.Equal("LoginSuccess", LastAuditAction());
+
+                string other = Path.GetTempFileName();
+                try
+                {
+                    using (FileStream stream = File.Create(other))
+                    {
+                        new BinaryFormatter().Serialize(stream, new List<string>());
+                    }
+                    Assert.Throws<SerializationException>(delegate { AuditLogMgr.LoadBackUpAuditData(other); });
+                }
+                finally
+                {
+                    File.Delete(other);
+                }
             });
         }
 

@@ -60,6 +60,7 @@ namespace ACHparser.Classes
                     DataSet ds = new DataSet();
                     ds.RemotingFormat = SerializationFormat.Binary;
                     BinaryFormatter bf1 = new BinaryFormatter();
+                    bf1.Binder = new DataSetBinder();
                     fs.Position = 0;
                     _auditData = (DataSet)bf1.Deserialize(fs);
                     fs.Close();
@@ -81,6 +82,7 @@ namespace ACHparser.Classes
                     DataSet ds = new DataSet();
                     ds.RemotingFormat = SerializationFormat.Binary;
                     BinaryFormatter bf1 = new BinaryFormatter();
+                    bf1.Binder = new DataSetBinder();
                     fs.Position = 0;
                     _auditData = (DataSet)bf1.Deserialize(fs);
                     fs.Close();
@@ -1168,7 +1170,7 @@ namespace ACHparser.Classes
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType2))
                                             {
-                                                rtfSB.Add("Amount Type - ", tax.AmountType2);
+                                                rtfSB.Add("Amount Type 2 - ", tax.AmountType2);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount2))
                                             {
@@ -1182,17 +1184,17 @@ namespace ACHparser.Classes
 
                                                     double amount = System.Convert.ToDouble(a3);
 
-                                                    rtfSB.Add("Tax Amount - ",string.Format("{0:C}", amount));
+                                                    rtfSB.Add("Tax Amount 2 - ",string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.Add("Tax Amount - " ,tax.TaxAmount2);
+                                                    rtfSB.Add("Tax Amount 2 - " ,tax.TaxAmount2);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType3))
                                             {
-                                                rtfSB.Add("Amount Type - " ,tax.AmountType3);
+                                                rtfSB.Add("Amount Type 3 - " ,tax.AmountType3);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount3))
                                             {
@@ -1203,12 +1205,12 @@ namespace ACHparser.Classes
                                                     string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
                                                     double amount = System.Convert.ToDouble(a3);
-                                                    rtfSB.Add("Tax Amount - ",string.Format("{0:C}", amount));
+                                                    rtfSB.Add("Tax Amount 3 - ",string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.Add("Tax Amount - ",tax.TaxAmount3);
+                                                    rtfSB.Add("Tax Amount 3 - ",tax.TaxAmount3);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxPayerVerification))

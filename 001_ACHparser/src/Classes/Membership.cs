@@ -113,7 +113,11 @@ namespace ACHparser.Classes
 				if (curP!=encryptedpswd)
 				{
 					MembershipDataData.Tables[0].Rows[index]["password"] = encryptedpswd;
-					saveMembershipData();
+					if (!saveMembershipData())
+					{
+						MembershipDataData.Tables[0].Rows[index]["password"] = curP;
+						return false;
+					}
 					AuditLogMgr.LogEntry(Form1._LoginUser,AuditLogAction.ChangedPassword,DateTime.Now,"Changed Password");
 					return true;
 				}
@@ -133,7 +137,11 @@ namespace ACHparser.Classes
 				if (curP!=encryptedpswd)
 				{
 					MembershipDataData.Tables[0].Rows[index]["password"] = encryptedpswd;
-					saveMembershipData();
+					if (!saveMembershipData())
+					{
+						MembershipDataData.Tables[0].Rows[index]["password"] = curP;
+						return false;
+					}
 					AuditLogMgr.LogEntry(Form1._LoginUser,AuditLogAction.ChangedPassword,DateTime.Now,"Changed Password");
 					return true;
 				}
@@ -193,6 +201,7 @@ namespace ACHparser.Classes
 			using (Stream s=new FileStream(Application.StartupPath+"/memData",FileMode.Open,FileAccess.Read,FileShare.Read))
 			{
 				BinaryFormatter f	=	new BinaryFormatter();
+				f.Binder = new DataSetBinder();
 				s.Position = 0;
 				_memData = (DataSet)f.Deserialize(s);
 				s.Close();
