@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 using System.Text;
@@ -532,7 +533,7 @@ namespace ACHparser
                         if (amtStr.Length > 2)
                         {
                             string tmp = amtStr.Substring(0, amtStr.Length - 2) + "." + amtStr.Substring(amtStr.Length - 2, 2);
-                            amtStr = double.Parse(tmp).ToString("C");
+                            amtStr = double.Parse(tmp, CultureInfo.InvariantCulture).ToString("C");
                         }
                     }
                     EntryRow["Amount"] = amtStr;
@@ -817,7 +818,7 @@ namespace ACHparser
                     string currentValue = textBox.Text;
                     string temp = currentValue.Substring(0, currentValue.Length - 2) + "." +
                         currentValue.Substring(currentValue.Length - 2, 2);
-                    double amount = double.Parse(temp);
+                    double amount = double.Parse(temp, CultureInfo.InvariantCulture);
                     Control[] controls = Controls.Find(finfo.name + "lbl", true);
                     if (controls.Length > 0)
                     {

@@ -3,6 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
+using System.Globalization;
 using System.Collections.Generic;
 using ACHparser.Interfaces;
 
@@ -378,7 +379,7 @@ namespace ACHparser {
                         // shown as "$123.45" under a US culture. Non-numeric text, or text of two
                         // characters or fewer, is stored as typed.
                         string strAmt = amt.Substring(0, amt.Length - 2) + "." + amt.Substring(amt.Length - 2, 2);
-                        amt = double.Parse(strAmt).ToString("C");
+                        amt = double.Parse(strAmt, CultureInfo.InvariantCulture).ToString("C");
                     }
                     EntryRow["Amount"] = amt;
                 }
@@ -543,7 +544,7 @@ namespace ACHparser {
                 if (Rule.CheckIfNumeric(textBox.Text) && textBox.Text.Length == finfo.Length) {
                     string strAmt = textBox.Text;
                     string str = strAmt.Substring(0, strAmt.Length - 2) + "." + strAmt.Substring(strAmt.Length - 2, 2);
-                    double rAmt = double.Parse(str);
+                    double rAmt = double.Parse(str, CultureInfo.InvariantCulture);
                     // The label is found by the name buildForm gave it, the field name plus "lbl".
                     Control[] c1 = this.Controls.Find(finfo.name + "lbl", true);
                     if (c1.Length > 0) {

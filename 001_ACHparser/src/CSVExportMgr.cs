@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using System.Globalization;
 using System.Windows;
 using System.IO;
 using System.Windows.Forms;
@@ -311,9 +312,9 @@ namespace ACHparser
             if (long.TryParse(val, out d))
             {
                 DateTime dt = DateTime.Now;
-                // The date is rebuilt as month/day/year and parsed with the current culture.
-                // Output uses that culture's short date form.
-                if (DateTime.TryParse(month + "/" + day + "/" + year, out dt))
+                // The date is rebuilt as month/day/year and parsed in that order under any culture.
+                // Output uses the current culture's short date form.
+                if (DateTime.TryParse(month + "/" + day + "/" + year, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
                 {
                     return dt.ToShortDateString();
                 }
@@ -375,7 +376,7 @@ namespace ACHparser
                 string before = text.Substring(0, text.Length - 2);
                 string after = text.Substring(text.Length - 2, 2);
                 string dec = before + "." + after;
-                double ddec = System.Convert.ToDouble(dec);
+                double ddec = System.Convert.ToDouble(dec, CultureInfo.InvariantCulture);
 
                 return string.Format("{0:C}", ddec);
             }
@@ -537,7 +538,7 @@ namespace ACHparser
                      before = text.Substring(0, 10);
                      after = text.Substring(10, 2);
                      fdec = before + "." + after;
-                     ddec = System.Convert.ToDouble(fdec);
+                     ddec = System.Convert.ToDouble(fdec, CultureInfo.InvariantCulture);
 
                     return string.Format("{0:C}", ddec);
                 }
@@ -560,7 +561,7 @@ namespace ACHparser
                     before = text.Substring(0, 8);
                     after = text.Substring(8, 2);
                     fdec = before + "." + after;
-                    ddec = System.Convert.ToDouble(fdec);
+                    ddec = System.Convert.ToDouble(fdec, CultureInfo.InvariantCulture);
 
                     return string.Format("{0:C}", ddec);
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using System.Net;
 
 namespace ACHparser
@@ -162,12 +163,12 @@ namespace ACHparser
                 string modDateStr = resultRow["ChangeDate"].ToString();
                 // Assumes ChangeDate has at least six characters; a shorter value throws
                 // ArgumentOutOfRangeException. For example, 010203 becomes 01/02/03, which
-                // TryParse then reads in the current culture's date order.
+                // TryParse then reads as month/day/year whatever the culture.
                 modDateStr = modDateStr.Substring(0, 2) + "/" + modDateStr.Substring(2, 2) + "/" + modDateStr.Substring(4, 2);
                 string latestRevisionDate = "";
                 // If the value does not parse, the Revised line is left blank rather than raising
                 // an error.
-                if (DateTime.TryParse(modDateStr, out modDate))
+                if (DateTime.TryParse(modDateStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out modDate))
                 {
                     latestRevisionDate = modDate.ToLongDateString();
                 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -993,9 +994,8 @@ namespace ACHparser
 
             if (long.TryParse(effectiveEntryDate, out value))
             {
-                // The month/day/year string is parsed with the current culture, so a locale
-                // expecting day first can misread or reject it.
-                DateTime.TryParse(month + "/" + day + "/" + year, out resulrDate);
+                // The month/day/year string is parsed in that order whatever the culture.
+                DateTime.TryParse(month + "/" + day + "/" + year, CultureInfo.InvariantCulture, DateTimeStyles.None, out resulrDate);
             }
             return resulrDate;
             
@@ -1018,7 +1018,7 @@ namespace ACHparser
                 C1 = actualamtstring.Substring(0, actualamtstring.Length - 2);
                 C2 = actualamtstring.Substring(actualamtstring.Length - 2, 2);
                 D = C1 + "." + C2;
-                m = Convert.ToDouble(D);
+                m = Convert.ToDouble(D, CultureInfo.InvariantCulture);
                 // The {0:C} format uses the current culture, so only a "$" symbol is trimmed and
                 // other symbols are kept.
                 return String.Format("{0:C}", m).Trim(new[] {'$'});

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using System.Globalization;
 
 using Xheo.Licensing;
 using System.IO;
@@ -515,8 +516,8 @@ namespace ACHparser
         /// <summary>
         /// Expects YYMMDD. The substrings are taken before the numeric check, so input shorter than
         /// 6 characters throws rather than being returned. Example: "070315" becomes "03/15/07",
-        /// which is parsed with the current culture and shown as the short date, e.g. 3/15/2007
-        /// under en-US.
+        /// which is parsed as month/day/year and shown as the current culture's short date, e.g.
+        /// 3/15/2007 under en-US.
         /// </summary>
         public static string FormatDate(string val)
         {
@@ -528,7 +529,7 @@ namespace ACHparser
             if (Int64.TryParse(val, out l))
             {
                 DateTime date = DateTime.Now;
-                if (DateTime.TryParse(mm + @"/" + dd + @"/" + yy, out date))
+                if (DateTime.TryParse(mm + @"/" + dd + @"/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                 {
                     return date.ToShortDateString();
                 }
@@ -599,7 +600,7 @@ namespace ACHparser
                 string temp1 = total.Substring(0, total.Length - 2);
                 string temp2 = total.Substring(total.Length - 2, 2);
                 string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3);
+                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -633,7 +634,7 @@ namespace ACHparser
                 string temp1 = total.Substring(0, total.Length - 2);
                 string temp2 = total.Substring(total.Length - 2, 2);
                 string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3);
+                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -667,7 +668,7 @@ namespace ACHparser
                 string temp1 = total.Substring(0, total.Length - 2);
                 string temp2 = total.Substring(total.Length - 2, 2);
                 string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3);
+                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -701,7 +702,7 @@ namespace ACHparser
                 string temp1 = total.Substring(0, total.Length - 2);
                 string temp2 = total.Substring(total.Length - 2, 2);
                 string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3);
+                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -759,7 +760,7 @@ namespace ACHparser
                     string temp1 = total.Substring(0, 10);
                     string temp2 = total.Substring(10, 2);
                     string temp3 = temp1 + "." + temp2;
-                    double money = Convert.ToDouble(temp3);
+                    double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
                     return String.Format("{0:C}", money);
                 }
                 else
@@ -776,7 +777,7 @@ namespace ACHparser
                     string temp1 = total.Substring(0, 8);
                     string temp2 = total.Substring(8, 2);
                     string temp3 = temp1 + "." + temp2;
-                    double money = Convert.ToDouble(temp3);
+                    double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
                     return String.Format("{0:C}", money);
                 }
                 else

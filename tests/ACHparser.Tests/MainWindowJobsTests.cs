@@ -3,6 +3,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -286,6 +287,29 @@ namespace ACHparser.Tests
         }
 
         [Fact]
+        public void CsvExportUnderAGermanCultureKeepsTheAmountsAndDates()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "german_" + Guid.NewGuid() + ".csv");
+            try
+            {
+                Ui.RunInCulture("de-DE", delegate
+                {
+                    Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                    Ui.AnswerFileDialog(csv);
+                    Ui.Click(main, "fileToolStripMenuItem1");
+
+                    string text = File.ReadAllText(csv);
+                    Assert.Contains(",\"" + 1250.ToString("C") + "\",\"JANE Q SAMPLE", text);
+                    Assert.Contains("," + new DateTime(2026, 4, 28).ToShortDateString() + ",000004,\"" + 45.ToString("C") + "\",\"" + 2125.50.ToString("C") + "\"", text);
+                });
+            }
+            finally
+            {
+                File.Delete(csv);
+            }
+        }
+
+        [Fact]
         public void HtmlExportPrintsTheSelectedRecord()
         {
             string html = Path.Combine(Path.GetTempPath(), "print_" + Guid.NewGuid() + ".html");
@@ -301,6 +325,31 @@ namespace ACHparser.Tests
                     string text = File.ReadAllText(html);
                     Assert.Contains("WIDGET PARTS INC", text);
                     Assert.DoesNotContain("JANE Q SAMPLE", text);
+                });
+            }
+            finally
+            {
+                File.Delete(html);
+            }
+        }
+
+        [Fact]
+        public void HtmlExportUnderAGermanCulturePrintsTheAmountsAndDates()
+        {
+            string html = Path.Combine(Path.GetTempPath(), "print_" + Guid.NewGuid() + ".html");
+            try
+            {
+                Ui.RunInCulture("de-DE", delegate
+                {
+                    Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                    main.ACHTreeView.SelectedNode = main.rootNode.Nodes[0];
+                    Ui.AnswerFileDialog(html);
+                    Ui.Click(main, "aCHFileProToolStripMenuItem");
+
+                    string text = File.ReadAllText(html);
+                    Assert.Contains(WebUtility.HtmlEncode(1250.ToString("C")), text);
+                    Assert.Contains(WebUtility.HtmlEncode(2125.50.ToString("C")), text);
+                    Assert.Contains(new DateTime(2026, 4, 28).ToShortDateString(), text);
                 });
             }
             finally

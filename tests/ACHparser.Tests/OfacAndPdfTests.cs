@@ -166,6 +166,18 @@ namespace ACHparser.Tests
         }
 
         [Fact]
+        public void PdfReportUnderAGermanCultureHoldsTheAmountAndDate()
+        {
+            Ui.RunInCulture("de-DE", delegate
+            {
+                string text = Report(StartWithIatFile(true), "genaratePDFReportFToolStripMenuItem");
+
+                Assert.Contains("2.500,00", text);
+                Assert.Contains(new DateTime(2026, 4, 28).ToLongDateString(), text);
+            });
+        }
+
+        [Fact]
         public void PdfReportOfSelectedIatEntriesHoldsOnlyTheCheckedOnes()
         {
             Ui.Run(delegate

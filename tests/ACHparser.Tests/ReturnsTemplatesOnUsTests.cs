@@ -168,6 +168,26 @@ namespace ACHparser.Tests
         }
 
         [Fact]
+        public void TemplatePreviewUnderAGermanCultureShowsTheAmounts()
+        {
+            try
+            {
+                Ui.RunInCulture("de-DE", delegate
+                {
+                    Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                    TemplateDetails details = new TemplateDetails(TemplateMgr.SaveBatchAsTemplate(main.rootNode.ACHRecord.children[0], "Payroll", ""));
+
+                    Assert.Equal(2125.50.ToString("C"), Ui.Field<DataTable>(details, "batchTable").Select("Field = 'Total Credits'")[0]["Value"]);
+                    Assert.Equal(1250.ToString("C"), Ui.Field<DataTable>(details, "entryTable").Rows[0]["Amount"]);
+                });
+            }
+            finally
+            {
+                DeleteTemplates("BatchTemplates");
+            }
+        }
+
+        [Fact]
         public void EntrySavedAsTemplateIsAddedToABatchThenDeletedFromTheList()
         {
             try

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -71,6 +72,26 @@ namespace ACHparser.Tests
             {
                 throw new Exception(error.Message, error);
             }
+        }
+
+        /// <summary>
+        /// Runs the body as Run does, with the window thread in the named culture meanwhile.
+        /// </summary>
+        public static void RunInCulture(string culture, Action body)
+        {
+            Run(delegate
+            {
+                CultureInfo was = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                try
+                {
+                    body();
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = was;
+                }
+            });
         }
 
         // Mono posts every BackgroundWorker's completion to the thread of the process's first

@@ -3,6 +3,7 @@ using System;
   using System.Text;
   using System.IO;
 using System.Data;
+using System.Globalization;
 using System.Runtime.Serialization.Formatters.Binary;
 namespace ACHparser.Classes
 {
@@ -311,7 +312,7 @@ namespace ACHparser.Classes
                             string j2 = fhtotalDebits.Substring(10, 2);
 
                             string j3 = j1 + "." + j2;
-                            totalDebits = System.Convert.ToDouble(j3);
+                            totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
 
                         }
@@ -323,7 +324,7 @@ namespace ACHparser.Classes
                             string k2 = fhtotalCredits.Substring(10, 2);
 
                             string k3 = k1 + "." + k2;
-                            totalCredits = System.Convert.ToDouble(k3);
+                            totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
 
                         }
@@ -353,7 +354,7 @@ namespace ACHparser.Classes
                                 string j2 = fhtotalDebits.Substring(18, 2);
 
                                 string j3 = j1 + "." + j2;
-                                totalDebits = System.Convert.ToDouble(j3);
+                                totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
                             }
                             catch (Exception ex)
@@ -372,7 +373,7 @@ namespace ACHparser.Classes
                                 string k2 = fhtotalCredits.Substring(18, 2);
 
                                 string k3 = k1 + "." + k2;
-                                totalCredits = System.Convert.ToDouble(k3);
+                                totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
                             }
                             catch (Exception ex)
@@ -400,7 +401,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                 rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
 
@@ -421,7 +422,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(10, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -433,7 +434,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(10, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -456,7 +457,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                 rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
 
@@ -477,7 +478,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(18, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -489,7 +490,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(18, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -526,7 +527,7 @@ namespace ACHparser.Classes
                                 string b = amount1.Substring(10, 2);
 
                                 string c = a + "." + b;
-                                double amount = System.Convert.ToDouble(c);
+                                double amount = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Amount - " + string.Format("{0:C}", amount) );
 
                             }
@@ -543,7 +544,7 @@ namespace ACHparser.Classes
                                 string b = amount.Substring(8, 2);
 
                                 string c = a + "." + b;
-                                double amount1 = System.Convert.ToDouble(c);
+                                double amount1 = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Amount - " +  string.Format("{0:C}", amount1));
 
                             }
@@ -649,7 +650,7 @@ namespace ACHparser.Classes
                                                 if (long.TryParse(tax.TaxPeriodEndDate, out num1))
                                                 {
                                                     DateTime d = DateTime.Now;
-                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                                                     {
                                                         rtfSB.AppendLine("Tax Period EndDate - " + d.ToShortDateString());
 
@@ -671,7 +672,7 @@ namespace ACHparser.Classes
                                                     string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
 
                                                     string k3 = k1 + "." + k2;
-                                                    double amount = System.Convert.ToDouble(k3);
+                                                    double amount = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                                     rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
@@ -694,7 +695,7 @@ namespace ACHparser.Classes
                                                     string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
 
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
 
                                                     rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
@@ -716,7 +717,7 @@ namespace ACHparser.Classes
                                                     string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
                                                     string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
                                                     rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
@@ -797,7 +798,7 @@ namespace ACHparser.Classes
                             string j2 = fhtotalDebits.Substring(10, 2);
 
                             string j3 = j1 + "." + j2;
-                            totalDebits = System.Convert.ToDouble(j3);
+                            totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebits));
 
                         }
@@ -809,7 +810,7 @@ namespace ACHparser.Classes
                             string k2 = fhtotalCredits.Substring(10, 2);
 
                             string k3 = k1 + "." + k2;
-                            totalCredits = System.Convert.ToDouble(k3);
+                            totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
 
                         }
@@ -839,7 +840,7 @@ namespace ACHparser.Classes
                                 string j2 = fhtotalDebits.Substring(18, 2);
 
                                 string j3 = j1 + "." + j2;
-                                totalDebits = System.Convert.ToDouble(j3);
+                                totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebits));
                             }
                             catch (Exception ex)
@@ -858,7 +859,7 @@ namespace ACHparser.Classes
                                 string k2 = fhtotalCredits.Substring(18, 2);
 
                                 string k3 = k1 + "." + k2;
-                                totalCredits = System.Convert.ToDouble(k3);
+                                totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
                             }
                             catch (Exception ex)
@@ -886,7 +887,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
 
@@ -907,7 +908,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(10, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -919,7 +920,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(10, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -942,7 +943,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                 rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
 
@@ -963,7 +964,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(18, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -975,7 +976,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(18, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -1012,7 +1013,7 @@ namespace ACHparser.Classes
                                 string b = amount1.Substring(10, 2);
 
                                 string c = a + "." + b;
-                                double amount = System.Convert.ToDouble(c);
+                                double amount = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Amount - " + string.Format("{0:C}", amount), "Amount - " + string.Format("{0:C}", amount));
 
                             }
@@ -1029,7 +1030,7 @@ namespace ACHparser.Classes
                                 string b = amount.Substring(8, 2);
 
                                 string c = a + "." + b;
-                                double amount1 = System.Convert.ToDouble(c);
+                                double amount1 = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Amount - " ,string.Format("{0:C}",  amount1));
 
                             }
@@ -1135,7 +1136,7 @@ namespace ACHparser.Classes
                                                 if (long.TryParse(tax.TaxPeriodEndDate, out num1))
                                                 {
                                                     DateTime d = DateTime.Now;
-                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                                                     {
                                                         rtfSB.Add("Tax Period EndDate - ",d.ToShortDateString());
 
@@ -1157,7 +1158,7 @@ namespace ACHparser.Classes
                                                     string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
 
                                                     string k3 = k1 + "." + k2;
-                                                    double amount = System.Convert.ToDouble(k3);
+                                                    double amount = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                                     rtfSB.Add("Tax Amount - ",string.Format("{0:C}",   amount));
 
                                                 }
@@ -1180,7 +1181,7 @@ namespace ACHparser.Classes
                                                     string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
 
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
 
                                                     rtfSB.Add("Tax Amount - ",string.Format("{0:C}", amount));
 
@@ -1202,7 +1203,7 @@ namespace ACHparser.Classes
                                                     string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
                                                     string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
                                                     rtfSB.Add("Tax Amount - ",string.Format("{0:C}", amount));
 
                                                 }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Globalization;
 
 namespace ACHparser.Dialogs
 {
@@ -412,7 +413,7 @@ namespace ACHparser.Dialogs
           // The last two digits are cents, e.g. "0000012345" gives "00000123.45", shown with "C"
           // in the current culture.
           string dec_amt = amt.Substring(0, amt.Length - 2) + "." + amt.Substring(amt.Length - 2, 2);
-          double decTotAmt = double.Parse(dec_amt);
+          double decTotAmt = double.Parse(dec_amt, CultureInfo.InvariantCulture);
           Control[] lblList = Controls.Find(finfo.name + "lbl", true);
           if (lblList.Length > 0)
           {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using ACHparser.Classes;
 
 namespace ACHparser.Dialogs {
@@ -77,7 +78,7 @@ namespace ACHparser.Dialogs {
 						string td1 = td.Substring(0,td.Length-2);
 						string td2 = td.Substring(td.Length-2,2);
 						string td3 = td1+"."+td2;
-						Double dValue = Convert.ToDouble(td3);
+						Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
 						totalDebits = string.Format("{0:C}",dValue);
 						hash.Add("Total Debits",totalDebits);
 					}
@@ -88,7 +89,7 @@ namespace ACHparser.Dialogs {
 						string tc1 = tc.Substring(0,tc.Length-2);
 						string tc2 = tc.Substring(tc.Length-2,2);
 						string tc3 = tc1+"."+tc2;
-						Double dValue = Convert.ToDouble(tc3);
+						Double dValue = Convert.ToDouble(tc3, CultureInfo.InvariantCulture);
 						totalCredits = string.Format("{0:C}",dValue);
 						hash.Add("Total Credits",totalCredits);
 					}
@@ -110,7 +111,7 @@ namespace ACHparser.Dialogs {
 						string td1 = td.Substring(0,td.Length-2);
 						string td2 = td.Substring(td.Length-2,2);
 						string td3 = td1+"."+td2;
-						Double dValue = Convert.ToDouble(td3);
+						Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
 						totalDebits = string.Format("{0:C}",dValue);
 						hash.Add("Total Debits",totalDebits);
 					}
@@ -121,7 +122,7 @@ namespace ACHparser.Dialogs {
 						string tc1 = tc.Substring(0,tc.Length-2);
 						string tc2 = tc.Substring(tc.Length-2,2);
 						string tc3 = tc1+"."+tc2;
-						Double dValue = Convert.ToDouble(tc3);
+						Double dValue = Convert.ToDouble(tc3, CultureInfo.InvariantCulture);
 						totalCredits = string.Format("{0:C}",dValue);
 						hash.Add("Total Credits",totalCredits);
 					}
@@ -180,7 +181,7 @@ namespace ACHparser.Dialogs {
 							string td1 = td.Substring(0,td.Length-2);
 							string td2 = td.Substring(td.Length-2,2);
 							string td3 = td1+"."+td2;
-							Double dValue = Convert.ToDouble(td3);
+							Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
 							row["Amount"]=string.Format("{0:C}",dValue);
 						}
 					} else {
@@ -190,7 +191,7 @@ namespace ACHparser.Dialogs {
 							string td1 = td.Substring(0,td.Length-2);
 							string td2 = td.Substring(td.Length-2,2);
 							string td3 = td1+"."+td2;
-							Double dValue = Convert.ToDouble(td3);
+							Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
 							row["Amount"]=string.Format("{0:C}",dValue);
 						}
 					}
