@@ -3,6 +3,7 @@ using System;
   using System.Text;
   using System.IO;
 using System.Data;
+using System.Globalization;
 using System.Runtime.Serialization.Formatters.Binary;
 namespace ACHparser.Classes
 {
@@ -313,7 +314,7 @@ namespace ACHparser.Classes
                             string j2 = fhtotalDebits.Substring(10, 2);
 
                             string j3 = j1 + "." + j2;
-                            totalDebits = System.Convert.ToDouble(j3);
+                            totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
 
                         }
@@ -325,7 +326,7 @@ namespace ACHparser.Classes
                             string k2 = fhtotalCredits.Substring(10, 2);
 
                             string k3 = k1 + "." + k2;
-                            totalCredits = System.Convert.ToDouble(k3);
+                            totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
 
                         }
@@ -355,7 +356,7 @@ namespace ACHparser.Classes
                                 string j2 = fhtotalDebits.Substring(18, 2);
 
                                 string j3 = j1 + "." + j2;
-                                totalDebits = System.Convert.ToDouble(j3);
+                                totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
                             }
                             catch (Exception ex)
@@ -374,7 +375,7 @@ namespace ACHparser.Classes
                                 string k2 = fhtotalCredits.Substring(18, 2);
 
                                 string k3 = k1 + "." + k2;
-                                totalCredits = System.Convert.ToDouble(k3);
+                                totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
                             }
                             catch (Exception ex)
@@ -402,7 +403,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                 rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
 
@@ -423,7 +424,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(10, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -435,7 +436,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(10, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -458,7 +459,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                 rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
 
@@ -479,7 +480,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(18, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -491,7 +492,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(18, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -528,7 +529,7 @@ namespace ACHparser.Classes
                                 string b = amount1.Substring(10, 2);
 
                                 string c = a + "." + b;
-                                double amount = System.Convert.ToDouble(c);
+                                double amount = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Amount - " + string.Format("{0:C}", amount) );
 
                             }
@@ -545,7 +546,7 @@ namespace ACHparser.Classes
                                 string b = amount.Substring(8, 2);
 
                                 string c = a + "." + b;
-                                double amount1 = System.Convert.ToDouble(c);
+                                double amount1 = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.AppendLine("Amount - " +  string.Format("{0:C}", amount1));
 
                             }
@@ -651,7 +652,7 @@ namespace ACHparser.Classes
                                                 if (long.TryParse(tax.TaxPeriodEndDate, out num1))
                                                 {
                                                     DateTime d = DateTime.Now;
-                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                                                     {
                                                         rtfSB.AppendLine("Tax Period EndDate - " + d.ToShortDateString());
 
@@ -673,7 +674,7 @@ namespace ACHparser.Classes
                                                     string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
 
                                                     string k3 = k1 + "." + k2;
-                                                    double amount = System.Convert.ToDouble(k3);
+                                                    double amount = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                                     rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
@@ -696,7 +697,7 @@ namespace ACHparser.Classes
                                                     string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
 
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
 
                                                     rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
@@ -718,7 +719,7 @@ namespace ACHparser.Classes
                                                     string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
                                                     string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
                                                     rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
@@ -799,7 +800,7 @@ namespace ACHparser.Classes
                             string j2 = fhtotalDebits.Substring(10, 2);
 
                             string j3 = j1 + "." + j2;
-                            totalDebits = System.Convert.ToDouble(j3);
+                            totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebits));
 
                         }
@@ -811,7 +812,7 @@ namespace ACHparser.Classes
                             string k2 = fhtotalCredits.Substring(10, 2);
 
                             string k3 = k1 + "." + k2;
-                            totalCredits = System.Convert.ToDouble(k3);
+                            totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
 
                         }
@@ -841,7 +842,7 @@ namespace ACHparser.Classes
                                 string j2 = fhtotalDebits.Substring(18, 2);
 
                                 string j3 = j1 + "." + j2;
-                                totalDebits = System.Convert.ToDouble(j3);
+                                totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebits));
                             }
                             catch (Exception ex)
@@ -860,7 +861,7 @@ namespace ACHparser.Classes
                                 string k2 = fhtotalCredits.Substring(18, 2);
 
                                 string k3 = k1 + "." + k2;
-                                totalCredits = System.Convert.ToDouble(k3);
+                                totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
                             }
                             catch (Exception ex)
@@ -888,7 +889,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
 
@@ -909,7 +910,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(10, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -921,7 +922,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(10, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -944,7 +945,7 @@ namespace ACHparser.Classes
                         if (long.TryParse(effectiveDate, out number))
                         {
                             DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                             {
                                 rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
 
@@ -965,7 +966,7 @@ namespace ACHparser.Classes
                             string b = totalDebitEntryDollarAmount.Substring(18, 2);
 
                             string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c);
+                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebitEntry));
 
                         }
@@ -977,7 +978,7 @@ namespace ACHparser.Classes
                             string y = totalCreditEntryDollarAmount.Substring(18, 2);
 
                             string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z);
+                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
                             rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
 
                         }
@@ -1014,7 +1015,7 @@ namespace ACHparser.Classes
                                 string b = amount1.Substring(10, 2);
 
                                 string c = a + "." + b;
-                                double amount = System.Convert.ToDouble(c);
+                                double amount = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Amount - " + string.Format("{0:C}", amount), "Amount - " + string.Format("{0:C}", amount));
 
                             }
@@ -1031,7 +1032,7 @@ namespace ACHparser.Classes
                                 string b = amount.Substring(8, 2);
 
                                 string c = a + "." + b;
-                                double amount1 = System.Convert.ToDouble(c);
+                                double amount1 = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
                                 rtfSB.Add("Amount - " ,string.Format("{0:C}",  amount1));
 
                             }
@@ -1137,7 +1138,7 @@ namespace ACHparser.Classes
                                                 if (long.TryParse(tax.TaxPeriodEndDate, out num1))
                                                 {
                                                     DateTime d = DateTime.Now;
-                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, out d))
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                                                     {
                                                         rtfSB.Add("Tax Period EndDate - ",d.ToShortDateString());
 
@@ -1159,7 +1160,7 @@ namespace ACHparser.Classes
                                                     string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
 
                                                     string k3 = k1 + "." + k2;
-                                                    double amount = System.Convert.ToDouble(k3);
+                                                    double amount = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
                                                     rtfSB.Add("Tax Amount - ",string.Format("{0:C}",   amount));
 
                                                 }
@@ -1182,7 +1183,7 @@ namespace ACHparser.Classes
                                                     string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
 
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
 
                                                     rtfSB.Add("Tax Amount 2 - ",string.Format("{0:C}", amount));
 
@@ -1204,7 +1205,7 @@ namespace ACHparser.Classes
                                                     string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
                                                     string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
                                                     string a3 = a1 + "." + a2;
-                                                    double amount = System.Convert.ToDouble(a3);
+                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
                                                     rtfSB.Add("Tax Amount 3 - ",string.Format("{0:C}", amount));
 
                                                 }
