@@ -534,7 +534,7 @@ namespace ACHparser {
                         currentBatchNode.ACHRecord.controlRecord = record;
                         record.treeViewNode = currentBatchNode;
                         record.headerRecord = currentBatchNode.ACHRecord;
-                        currentBatchNode.ACHRecord.controlRecordRow = contentTable.Rows[i];
+                        currentBatchNode.ACHRecord.controlRecordRow = sourceRow;
                     }
                     else if (record.IsEntryDetail) {
                         record.parent = currentBatchNode.ACHRecord;
@@ -673,8 +673,11 @@ namespace ACHparser {
             // Restores the record text, rebuilds the editors from schema defaults and revalidates,
             // so the error grid matches the rebuilt fields.
             if (record != null) {
+                // buildForm makes a new header record; the entries still listed stay its children.
+                List<RecordBase> entries = record.children;
                 record.RecordText = OriginalRecordText;
                 buildForm(secCode, IsOrigination, IsReturn, returnType, IsNoc, nocType);
+                record.children = entries;
                 this.validateForm();
             }
         }
@@ -911,7 +914,7 @@ namespace ACHparser {
                 if (cal == null) {
                     cal = new MonthCalendar();
                     cal.MaxSelectionCount = 1;
-                    cal.Location = new Point(textBox.Location.Y, textBox.Location.X + 40);
+                    cal.Location = new Point(textBox.Location.X, textBox.Location.Y + 40);
                     this.Controls.Add(cal);
                     cal.DateSelected += new DateRangeEventHandler(effectiveEntryCalendar_DateSelected);
                     cal.DateChanged += new DateRangeEventHandler(cal_DateChanged);

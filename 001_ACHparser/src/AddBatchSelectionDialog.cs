@@ -156,6 +156,7 @@ namespace ACHparser
             // Blocks until the batch editor closes; this dialog then closes whatever the editor's
             // result.
             addBatchDialog.ShowDialog(this);
+            addBatchDialog.Dispose();
             this.Close();
         }
 

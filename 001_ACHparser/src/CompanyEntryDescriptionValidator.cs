@@ -67,9 +67,9 @@ namespace ACHparser
                         string tcode = child.getFieldText(2, 2);
                         if (tcode == "55")
                         {
-                            // The description must be exactly "REVERSAL" after trailing spaces are
-                            // removed, so longer texts such as "ACH REVERSAL" fail.
-                            if (value.TrimEnd(new char[0]) != "REVERSAL")
+                            // The description must contain "REVERSAL", so longer texts such as
+                            // "PB REVERSAL" pass.
+                            if (!value.Contains("REVERSAL"))
                             {
                                 ValidationErrorInfo info = new ValidationErrorInfo();
                                 info.Message = "BatchHeader's [" + fieldInfo.name + "] must contain “REVERSAL” (left justified) because there are entrys with TransactionCode '55'";

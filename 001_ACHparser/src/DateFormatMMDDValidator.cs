@@ -9,13 +9,12 @@ namespace ACHparser
         {
             bool isMMDD = false;
             string strippedValue = value.Trim();
-            // Month 00 or day 00 is still accepted, and day 31 is allowed for every month.
             if (strippedValue.Length == 4 && CheckIfNumeric(strippedValue))
             {
                 int Month = int.Parse(strippedValue.Substring(0, 2));
                 int Day = int.Parse(strippedValue.Substring(2, 2));
-                // These bounds are the only ones applied. For example "0230" passes.
-                if (Month <= 12 && Day <= 31)
+                // The day must exist in its month; February allows 29, as no year is given.
+                if (Month >= 1 && Month <= 12 && Day >= 1 && Day <= DateTime.DaysInMonth(2000, Month))
                 {
                     isMMDD = true;
                 }

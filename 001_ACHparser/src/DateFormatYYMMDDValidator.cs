@@ -19,8 +19,8 @@ namespace ACHparser
         }
 
         /// <summary>
-        /// The check is length and range only. Zero months or days pass, and so does "250231"
-        /// (February 31).
+        /// The date must exist, with the year read as 2000 onward: "250231" (February 31) and zero
+        /// months or days fail.
         /// </summary>
         public static bool IsYYMMDD(string value)
         {
@@ -33,8 +33,7 @@ namespace ACHparser
                 int Year = int.Parse(strippedValue.Substring(0, 2));
                 int Month = int.Parse(strippedValue.Substring(2, 2));
                 int Day = int.Parse(strippedValue.Substring(4, 2));
-                // No lower bound is applied, so "000000" is accepted.
-                if (Month <= 12 && Day <= 31)
+                if (Month >= 1 && Month <= 12 && Day >= 1 && Day <= DateTime.DaysInMonth(2000 + Year, Month))
                 {
                     isYYMMDD = true;
                 }

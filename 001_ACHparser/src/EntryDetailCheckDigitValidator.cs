@@ -17,10 +17,9 @@ namespace ACHparser
                 {
                     string routingNumber = record.getFieldText(4, 8);
                     routingNumber = routingNumber.Trim();
-                    int temp;
                     // The prefix must be exactly 8 digits after trimming, or the check is skipped.
-                    // CalculateCheckDigit indexes 8 characters.
-                    if (routingNumber.Length == 8 && int.TryParse(routingNumber, out temp))
+                    // CalculateCheckDigit indexes 8 characters, so a sign is not accepted.
+                    if (routingNumber.Length == 8 && CheckIfNumeric(routingNumber))
                     {
                         int computedCheckDigit = CalculateCheckDigit(routingNumber);
                         if (actualCheckDigit != computedCheckDigit)
@@ -65,8 +64,8 @@ namespace ACHparser
                 sum += tvalues[i];
             }
 
-            // When the sum is 0, this branch returns 10, not 0.
-            if(sum < 10)
+            // A sum of 0 takes the modulo branch and gives 0.
+            if(sum > 0 && sum < 10)
             {
                 checkDigit = 10 - sum;
             }

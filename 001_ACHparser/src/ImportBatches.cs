@@ -170,6 +170,8 @@ namespace ACHparser
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
+                WaitpictureBox.Visible = false;
+                button1.Enabled = true;
             }
             else if (e.Cancelled)
                 ;
@@ -238,7 +240,7 @@ namespace ACHparser
                         HeaderNode.ACHRecord.controlRecord = newRecord;
                         newRecord.treeViewNode = HeaderNode;
                         newRecord.headerRecord = HeaderNode.ACHRecord;
-                        HeaderNode.ACHRecord.controlRecordRow = importDT.Rows[i];
+                        HeaderNode.ACHRecord.controlRecordRow = drFileRecordRow;
                         // The batch node joins the tree only when its batch control is read.
                         mainForm.root.Nodes.Add(HeaderNode);
                     }

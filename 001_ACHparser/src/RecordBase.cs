@@ -790,7 +790,7 @@ namespace ACHparser
 
         public string getFieldText(string fieldName)
         {
-            foreach (FieldInfo fInfo in this.RecordSpecification.recordFields)
+            foreach (FieldInfo fInfo in SchemaMgr.getRecordInfo(this).recordFields)
             {
                 if (fInfo.name.Trim() == fieldName.Trim())
                 {
@@ -845,9 +845,9 @@ namespace ACHparser
         public void setFieldText(string fieldname, string val)
         {
 
-            // An unknown field name does nothing. A record with no spec throws, because
-            // RecordSpecification returns null.
-            foreach (FieldInfo fInfo in this.RecordSpecification.recordFields)
+            // An unknown field name does nothing. A record with no spec throws the schema's own
+            // error.
+            foreach (FieldInfo fInfo in SchemaMgr.getRecordInfo(this).recordFields)
             {
                 if (fInfo.name.Trim() == fieldname.Trim())
                 {

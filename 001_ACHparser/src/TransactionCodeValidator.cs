@@ -115,11 +115,11 @@ namespace ACHparser
                 // (5-9). For example "22" gives 2, a credit, and "27" gives 7, a debit.
                 string k = transCode.Substring(1, 1);
                 int transNum = 0;
-                // This compares the raw 10-character field without trimming, so a padded "REVERSAL
-                // " does not match and the ban still applies.
+                // A description containing "REVERSAL", padded or with more text, lifts the ban,
+                // as in the company entry description rule.
                 string inpBatchHeaderApp = record.parent.getFieldText(54, 10);
                 // A non-digit second character skips both the credit and the debit checks.
-                if (int.TryParse(k, out transNum) && (inpBatchHeaderApp != "REVERSAL"))
+                if (int.TryParse(k, out transNum) && !inpBatchHeaderApp.Contains("REVERSAL"))
                 {
                     // Credit codes are banned for these debit-only SEC codes unless the batch
                     // description marks a reversal.

@@ -111,6 +111,7 @@ namespace ACHparser.Tests
 
                 Ui.Click(main, "importBatchesToolStripMenuItem");
 
+                Assert.Same(main.ACHGridDataSource, main.root.ACHRecord.children[3].controlRecordRow.Table);
                 Assert.Empty(Validate(main));
                 Assert.Equal("File  [Batch Count: 4 ] | Batch (PPD) 3: 0 1 0 | Batch (CCD) 2: 1 0 | Batch (PPD) 2: 1 1 | Batch (PPD) 1: 1", Ui.Tree(main));
                 Assert.Contains("ImportedBatches", Audit());

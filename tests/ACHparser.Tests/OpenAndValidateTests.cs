@@ -59,6 +59,7 @@ namespace ACHparser.Tests
         [InlineData(8, 1, "6", 8, "invalid child element 'EntryDetail'")]
         [InlineData(5, 1, "4", 5, "invalid child element 'InvalidRecordIdentifier'")]
         [InlineData(1, 24, "261327", 1, "The [FileCreationDate](261327) is not the correct date format(YYMMDD)")]
+        [InlineData(3, 4, "+", 3, "[RDFI](+9100001) Should be numeric")]
         public void RuleFaultIsReportedOnItsLine(int line, int column, string text, int errorLine, string message)
         {
             string[] lines = File.ReadAllLines(Path.Combine(Output, "Samples", "ppd_ccd.ach"));
@@ -71,6 +72,24 @@ namespace ACHparser.Tests
                 Ui.Open(main, path);
 
                 Assert.Contains(Ui.Errors(main), delegate(string e) { return e.StartsWith(errorLine + ": ") && e.Contains(message); });
+            });
+        }
+
+        [Fact]
+        public void ReversalBatchesPassTheReversalRules()
+        {
+            string[] lines = File.ReadAllLines(Path.Combine(Output, "Samples", "ppd_ccd.ach"));
+            lines[1] = lines[1].Remove(50, 13).Insert(50, "WEBREVERSAL  ");
+            lines[7] = lines[7].Remove(53, 10).Insert(53, "B REVERSAL");
+            lines[8] = lines[8].Remove(1, 2).Insert(1, "55");
+            string path = Path.Combine(Output, "reversal.ach");
+            File.WriteAllLines(path, lines);
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.StartMainWindow(true);
+                Ui.Open(main, path);
+
+                Assert.DoesNotContain(Ui.Errors(main), delegate(string e) { return e.Contains("REVERSAL") || e.Contains("credit TransactionCodes"); });
             });
         }
 

@@ -283,9 +283,10 @@ namespace ACHparser.Classes
                     // verification slot at index 10. For example, "TXP*1*111*010118*T*1001***V123"
                     // splits into 9 fields, and "V123" moves from index 8 to index 10. The array
                     // is widened to 11 so that index exists. CopyTo throws if the split gave more
-                    // than 11 fields. Slots past the original count stay null, so their getters
-                    // return null rather than "".
+                    // than 11 fields. Slots past the original count are filled with "", like the
+                    // empty fields of the split.
                     var temp = new string[11];
+                    for (int i = fields.Length; i < temp.Length; i++) temp[i] = "";
                     fields.CopyTo(temp, 0);
                     fields = temp;
                     // The order matters here. Verification must be copied before AmountType3 is
