@@ -59,8 +59,8 @@ namespace ACHparser
             this.returnType = returnType;
             this.nocType = nocType;
             buildForm(secCode,IsOrigination, IsReturn, returnType, IsNoc,nocType);
-            // Shows only this entry's addenda. It depends on buildForm having set record.
-            entryContentGridView.DataSource = new DataView(batchForm.contentDataSet.Tables["Addenda"], "EntryID=" + this.record.recordRow["ID"].ToString(), "", DataViewRowState.CurrentRows);
+            // Shows only this entry's addenda.
+            entryContentGridView.DataSource = new DataView(batchForm.contentDataSet.Tables["Addenda"], "EntryID=" + EntryRow["ID"].ToString(), "", DataViewRowState.CurrentRows);
             // Column positions follow the Addenda table. Only column 1, the addenda text, is
             // shown.
             entryContentGridView.Columns[1].MinimumWidth = 500;
@@ -239,14 +239,17 @@ namespace ACHparser
             }
             catch (Exception ex)
             {
-                // Any failure while building is reported in headerLabel instead of being thrown.
+                // Any failure while building is reported in headerLabel instead of being thrown,
+                // and the form cannot then be saved or given addenda.
                 headerLabel.Text = ex.Message;
+                saveButton.Enabled = false;
+                addAddendaButton.Enabled = false;
             }
         }
 
         private void RecordDetails_Load(object sender, EventArgs e)
         {
-            headerLabel.Visible = false;
+            headerLabel.Visible = headerLabel.Text != "";
         }
 
         private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e)

@@ -27,7 +27,7 @@ namespace ACHparser {
             buildForm(secCode, IsOrigination, IsReturn, returnType, IsNoc, nocType);
             // Shows every current row of the Addenda table. Columns are addressed by position, so
             // this depends on that table's column order.
-            entryContentGridView.DataSource = new DataView(this.record.recordRow.Table.DataSet.Tables["Addenda"], "", "", DataViewRowState.CurrentRows);
+            entryContentGridView.DataSource = new DataView(EntryRow.Table.DataSet.Tables["Addenda"], "", "", DataViewRowState.CurrentRows);
             entryContentGridView.Columns[1].MinimumWidth = 500;
             entryContentGridView.Columns[0].Visible = false;
             entryContentGridView.Columns[1].HeaderText = "ADDENDA";
@@ -167,8 +167,10 @@ namespace ACHparser {
             }
             catch (Exception exc) {
                 // Any failure while building leaves the form partly built, with the message shown
-                // in headerLabel.
+                // in headerLabel; it cannot then be saved or given addenda.
                 headerLabel.Text = exc.Message;
+                saveButton.Enabled = false;
+                addAddendaButton.Enabled = false;
             }
         }
 
@@ -511,10 +513,10 @@ namespace ACHparser {
                 return;
             DataRow[] rows = this.record.recordRow.Table.DataSet.Tables["Addenda"].Select("ID=" + entryContentGridView.Rows[e.RowIndex].Cells["ID"].Value, "", DataViewRowState.CurrentRows);
             DataRow row = this.record.recordRow.Table.DataSet.Tables["Addenda"].Rows[e.RowIndex];
-            // IAT entries other than NOCs edit the Addenda table's first row; the rest edit the
-            // first row matched by the clicked ID.
+            // IAT entries other than NOCs edit all their addenda from this entry's first one; the
+            // rest edit the first row matched by the clicked ID.
             if (this.record.SecCode == "IAT" && !IsNoc) {
-                 row = this.record.recordRow.Table.DataSet.Tables["Addenda"].Rows[0];
+                 row = this.record.recordRow.Table.DataSet.Tables["Addenda"].Select("EntryID=" + this.record.recordRow["ID"].ToString())[0];
                 ACHparser.Dialogs.AddAddendaIAT addDialog = new ACHparser.Dialogs.AddAddendaIAT(this.secCode, IsOrigination, IsReturn, returnType.ToString(), IsNoc, ISCrossBorder, (nocType.ToString()), this, false, row);
                 addDialog.ShowDialog(this);
                 return;

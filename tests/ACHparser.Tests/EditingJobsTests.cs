@@ -72,6 +72,103 @@ namespace ACHparser.Tests
         }
 
         [Fact]
+        public void AddEntryToABatchOfAnUnknownSecCodeShowsWhyAndCannotSave()
+        {
+            string ach = Path.Combine(Path.GetTempPath(), "unknown_sec_" + Guid.NewGuid() + ".ach");
+            File.WriteAllText(ach, File.ReadAllText(Path.Combine(Ui.Samples, "ppd_ccd.ach")).Replace("1234567890PPDPAYROLL", "1234567890ZZZPAYROLL"));
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                Ui.Open(main, ach);
+                main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0];
+                string tree = Ui.Tree(main);
+                bool saveEnabled = true;
+                string header = "";
+                Ui.OnOpen<AddEntry2>(delegate(AddEntry2 d)
+                {
+                    saveEnabled = Find<Button>(d, "saveButton").Enabled;
+                    header = Find<Label>(d, "headerLabel").Text;
+                    Find<Button>(d, "cancelButton").PerformClick();
+                });
+
+                Ui.Click(main, "AddEntryToToolStripMenuItem");
+
+                Assert.False(saveEnabled);
+                Assert.Contains("ZZZ", header);
+                Assert.Equal(tree, Ui.Tree(main));
+            });
+        }
+
+        [Fact]
+        public void AddEntryKeepsIatAddendaSequenceNumbersWhenItsAddendaAreEdited()
+        {
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.OpenSample("iat.ach");
+                main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0];
+                Ui.OnOpen<AddAddendaIAT>(delegate(AddAddendaIAT a) { SaveUnchecked(a); });
+                Ui.OnOpen<AddAddendaIAT>(delegate(AddAddendaIAT a)
+                {
+                    Ui.Field<TabControl>(a, "addendaTabControl").SelectedIndex = 7;
+                    SaveUnchecked(a);
+                });
+                Ui.OnOpen<AddEntry2>(delegate(AddEntry2 d)
+                {
+                    d.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Find<Button>(d, "addAddendaButton").PerformClick();
+                        DoubleClickFirstRow(Find<DataGridView>(d, "entryContentGridView"));
+                        SaveUnchecked(d);
+                    });
+                });
+
+                Ui.Click(main, "AddEntryToToolStripMenuItem");
+
+                Assert.Equal("File  [Batch Count: 1 ] | Batch (IAT) 2: 7 9", Ui.Tree(main));
+                Assert.StartsWith("717", Line(main, 19));
+                Assert.Equal("0008", Line(main, 19).Substring(83, 4));
+            });
+        }
+
+        [Fact]
+        public void AddEntryToAnIatDishonoredReturnBatchWritesItsReturnAddenda()
+        {
+            string ach = Path.Combine(Path.GetTempPath(), "iat_dishonored_" + Guid.NewGuid() + ".ach");
+            List<string> lines = new List<string>(File.ReadAllLines(Path.Combine(Ui.Samples, "iat.ach")));
+            lines[2] = "621" + lines[2].Substring(3);
+            lines.Insert(10, "799R61076401250000001".PadRight(79) + "076401250000001");
+            File.WriteAllLines(ach, lines.ToArray());
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                Ui.Open(main, ach);
+                main.ACHTreeView.SelectedNode = main.ACHTreeView.Nodes[0].Nodes[0];
+                Ui.OnOpen<AddAddendaIAT>(delegate(AddAddendaIAT a)
+                {
+                    Ui.Field<TabControl>(a, "addendaTabControl").SelectedIndex = 9;
+                    foreach (Control box in a.Controls.Find("DishonoredReturnReasonCode", true))
+                    {
+                        box.Text = "R61";
+                    }
+                    SaveUnchecked(a);
+                });
+                Ui.OnOpen<AddEntry2>(delegate(AddEntry2 d)
+                {
+                    d.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Find<Button>(d, "addAddendaButton").PerformClick();
+                        SaveUnchecked(d);
+                    });
+                });
+
+                Ui.Click(main, "AddEntryToToolStripMenuItem");
+
+                Assert.Equal("File  [Batch Count: 1 ] | Batch (IAT) 2: 8 10", Ui.Tree(main));
+                Assert.StartsWith("799R61", Line(main, 22));
+            });
+        }
+
+        [Fact]
         public void AddAddendaGivesAReturnEntryItsMissingReturnAddenda()
         {
             Ui.Run(delegate
@@ -294,6 +391,20 @@ namespace ACHparser.Tests
             }
 
             Assert.Equal("076401250000008", Util.GetValidTraceNumber(batch));
+        }
+
+        /// <summary>
+        /// Saves an editor with its validation suppressed.
+        /// </summary>
+        private static void SaveUnchecked(Form form)
+        {
+            Find<CheckBox>(form, "suppressCheckBox").Checked = true;
+            Find<Button>(form, form is AddAddendaIAT ? "SaveButton" : "saveButton").PerformClick();
+        }
+
+        private static void DoubleClickFirstRow(DataGridView grid)
+        {
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
         }
 
         private static T Find<T>(Form form, string name) where T : Control

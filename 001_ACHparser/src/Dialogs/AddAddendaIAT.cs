@@ -501,6 +501,7 @@ namespace ACHparser.Dialogs
             this.IsOrigination = IsOrigination;
             this.IsReturn = IsReturn;
             this.IsNoc = IsNoc;
+            this.ISCrossBorder = ISCrossborder;
             this.returnType = returnType;
             this.nocType = nocType;
 
@@ -514,8 +515,9 @@ namespace ACHparser.Dialogs
         private void buildForm(string secCode, bool IsOrigination, bool IsReturn, string returnType, bool IsNoc, string nocType, int addendaNum)
         {
             if (!IsReturn){
-                // Hiding the page leaves it in TabPages, and validateForm still walks it.
-                addendaTabControl.TabPages[9].Hide();
+                // The return page is taken out of TabPages, so it is neither shown nor walked by
+                // validateForm.
+                addendaTabControl.TabPages.Remove(tabPage10);
             }
             try
             {
@@ -524,7 +526,7 @@ namespace ACHparser.Dialogs
                     EntryDetailInfo = SchemaMgr.getOriginationRecordInfo(secCode, "6", null);
                     AddendaInfo = SchemaMgr.getOriginationRecordInfo(secCode, "7", null);
                     IATAddendaInfo = SchemaMgr.getIATAddendaRecordInfo();
-                    // An empty entry is added so that index 9 exists for the tenth tab.
+                    // An empty entry is added so that index 9 exists, though the tenth tab is removed.
                     IATAddendaInfo.Add(new RecordInfo());
                     if (AddendaInfo == null)
                         { }
@@ -545,12 +547,14 @@ namespace ACHparser.Dialogs
                         EntryDetailInfo = SchemaMgr.getReturnRecordInfo(secCode, "6", ReturnType.DishonoredReturn);
                         AddendaInfo = SchemaMgr.getReturnRecordInfo(secCode, "7", ReturnType.DishonoredReturn);
                         IATAddendaInfo = SchemaMgr.getIATAddendaRecordInfo();
+                        IATAddendaInfo.Add(SchemaMgr.getReturnRecordInfo("IAT", "7", ReturnType.DishonoredReturn));
                     }
                     else if (returnType == "Contested Dishonored Return" || returnType == "ContestedDishonoredReturn")
                     {
                         EntryDetailInfo = SchemaMgr.getReturnRecordInfo(secCode, "6", ReturnType.ContestedDishonoredReturn);
                         AddendaInfo = SchemaMgr.getReturnRecordInfo(secCode, "7", ReturnType.ContestedDishonoredReturn);
                         IATAddendaInfo = SchemaMgr.getIATAddendaRecordInfo();
+                        IATAddendaInfo.Add(SchemaMgr.getReturnRecordInfo("IAT", "7", ReturnType.ContestedDishonoredReturn));
                     }
                 }
                 else if (IsNoc)
@@ -700,8 +704,8 @@ namespace ACHparser.Dialogs
             }
             if (finfo.name == "AddendaSequenceNumber")
             {
-                // In update mode the sequence number is one past the entry's current child count.
-                textBox.Text = Util.LeftpadNumeric(finfo, record.parent.children.Count + 1);
+                // In update mode the sequence number is the addenda's position too, which is its tab.
+                textBox.Text = Util.LeftpadNumeric(finfo, this.addendaTabControl.SelectedIndex + 1);
                 return;
             }
             if (finfo.name == "TraceNumber")
@@ -736,8 +740,7 @@ namespace ACHparser.Dialogs
             int selectedIndex = addendaTabControl.SelectedIndex;
             try
             {
-                // An index beyond the record list, such as the tenth tab when there is no return,
-                // falls back to the Stub-based record.
+                // An index beyond the record list falls back to the Stub-based record.
                 returnVal = AddendaRecords[selectedIndex];
             }
             catch (Exception)

@@ -105,6 +105,7 @@ namespace ACHparser.Dialogs
       this.IsOrigination = IsOrigination;
       this.IsReturn = IsReturn;
       this.IsNoc = IsNoc;
+      this.ISCrossBorder = ISCrossborder;
       this.returnType = returnType;
       this.nocType = nocType;
       buildForm(secCode, IsOrigination, IsReturn, returnType, IsNoc, nocType, 1);
