@@ -34,6 +34,7 @@ namespace ACHparser.Tests
             Ui.Run(delegate
             {
                 File.Delete(Path.Combine(Application.StartupPath, "memData"));
+                File.Delete(Path.Combine(Application.StartupPath, "aData"));
                 Membership._memData = null;
                 AuditLogMgr._auditData = null;
                 LoginForm login = new LoginForm();
