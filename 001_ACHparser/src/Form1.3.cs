@@ -311,11 +311,11 @@ namespace ACHparser
                         row[1] = AchRecordsInCurrentFile[count];
                         dttable.Rows.Add(row);
                     }
-                    catch (Exception exp)
+                    catch (Exception)
                     {
-                        // This runs on the worker thread, so the message box is not owned by the
-                        // form.
-                        MessageBox.Show(exp.Message + " ----- " + exp.StackTrace);
+                        // This runs on the worker thread: the error ends the load, and the
+                        // completed handler shows it instead of a table missing this record.
+                        throw;
                     }
                 }
                 i = i + 94;
@@ -402,7 +402,10 @@ namespace ACHparser
                 achTreeView.Nodes[0].Expand();
                 Valid = true;
                 this.validateToolStripButton.Enabled = true;
-                // A handler is attached each time a valid file loads.
+                // The handlers are detached first, so each is attached once however many files load.
+                root.TreeView.MouseMove -= new MouseEventHandler(TreeView_MouseMove);
+                root.TreeView.LostFocus -= new EventHandler(TreeView_Leave);
+                root.TreeView.MouseLeave -= new EventHandler(TreeView_MouseLeave);
                 root.TreeView.MouseMove += new MouseEventHandler(TreeView_MouseMove);
                 root.TreeView.LostFocus += new EventHandler(TreeView_Leave);
                 root.TreeView.MouseLeave += new EventHandler(TreeView_MouseLeave);
@@ -930,9 +933,10 @@ namespace ACHparser
                 }
 
             }
-            catch (Exception exp)
+            catch (Exception)
             {
-                MessageBox.Show(exp.Message + " ----- " + exp.StackTrace);
+                // A half-built tree is not returned: the completed handler shows the error.
+                throw;
             }
             // This runs outside the try, so a header-less file whose root has no ACHRecord fails
             // here and the exception reaches the worker's completion handler as e.Error.

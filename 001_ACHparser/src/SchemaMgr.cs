@@ -71,8 +71,8 @@ namespace ACHparser
         {
             string retVal="";
             // Record type identifiers are exactly one character, so null, empty or longer input is
-            // rejected before it is put into the XPath.
-            if (String.IsNullOrEmpty(recordTypeIdentifier) || recordTypeIdentifier.Length > 1)
+            // rejected before it is put into the XPath, as is a quote, which would end its string.
+            if (String.IsNullOrEmpty(recordTypeIdentifier) || recordTypeIdentifier.Length > 1 || recordTypeIdentifier == "'")
             {
                 throw new RecordTypeNotVaildException("The record type is not a  valid ACH record type identifier.");
             }
@@ -120,6 +120,8 @@ namespace ACHparser
             do
             {
             } while (reader.Read());
+            reader.Close();
+            sR.Close();
             return validationErrors;
         }
 

@@ -74,7 +74,7 @@ namespace ACHparser
 		public static string searchVal="";
 		#endregion
 
-        ACHParserTreeNode root = new ACHParserTreeNode("Results");
+        TreeNode root = new TreeNode("Results");
 
 		/// <summary>
 		/// Creates the search tool panel form
@@ -299,7 +299,7 @@ namespace ACHparser
             // AccountNumbertextBox
             // 
             this.AccountNumbertextBox.Location = new System.Drawing.Point(6, 159);
-            this.AccountNumbertextBox.MaxLength = 15;
+            this.AccountNumbertextBox.MaxLength = 17;
             this.AccountNumbertextBox.Name = "AccountNumbertextBox";
             this.AccountNumbertextBox.ReadOnly = true;
             this.AccountNumbertextBox.Size = new System.Drawing.Size(132, 20);
@@ -980,11 +980,17 @@ namespace ACHparser
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pictureBox1.Visible = false;
-            filterbutton.Enabled = true;   
+            filterbutton.Enabled = backgroundWorker1.IsBusy == false;   
             // Both workers finish here, because backgroundWorker2 is wired to this handler too. A
-            // search therefore also hides the busy picture and re-enables the filter button. The
-            // old root is dropped and replaced with the worker's tree.
-            root = (ACHParserTreeNode)e.Result;
+            // search therefore also hides the busy picture, and re-enables the filter button
+            // unless a filter run is still busy. A failed run shows its error and keeps the old
+            // tree; otherwise the old root is dropped and replaced with the worker's tree.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
+            root = (TreeNode)e.Result;
             // Nodes are built in a tree not attached to any control during DoWork. They join
             // treeView1 only here, on the UI thread.
             treeView1.Nodes.Clear();
@@ -1273,7 +1279,7 @@ namespace ACHparser
             else {
                 // This is reached only when no search flag is set. The tree then shows a single
                 // "No Results" node.
-                e.Result = new ACHParserTreeNode("No Results");
+                e.Result = new TreeNode("No Results");
                 return;
             }
 		}
@@ -1291,9 +1297,9 @@ namespace ACHparser
             searchAmount=AmountradioButton.Checked ;
             searchTraceNum=TraceNumberradioButton.Checked ;
 
-            // A search runs only with a loaded file and a non-empty box for the checked radio
-            // button. Otherwise the click does nothing.
-            if (Form1.MainForm.ACHGridDataSource != null)
+            // A search runs only with a loaded file, no search still running and a non-empty box
+            // for the checked radio button. Otherwise the click does nothing.
+            if (Form1.MainForm.ACHGridDataSource != null && backgroundWorker2.IsBusy == false)
             {
                 if (TraceNumberradioButton.Checked == true && string.IsNullOrEmpty(TraceNumbertextBox.Text) == false)
                 {

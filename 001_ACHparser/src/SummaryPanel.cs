@@ -40,9 +40,20 @@ namespace ACHparser
 
             RectangleF boundsRect = new RectangleF(Convert.ToSingle(0), Convert.ToSingle(0), Convert.ToSingle(this.Width), Convert.ToSingle(this.Height));
             // Setting the Region clips the control to the rounded shape, so mouse input and
-            // painting outside the 20-radius corners are cut off. A new Region is created on every
-            // paint.
-            this.Region = new Region(ePG.GetRoundedRect(boundsRect, 20));
+            // painting outside the 20-radius corners are cut off. Setting it repaints the panel, so
+            // a new Region is made only when the size has changed, and the old one is released.
+            if (this.Region == null || Rectangle.Round(this.Region.GetBounds(e.Graphics)) != Rectangle.Round(boundsRect))
+            {
+                Region oldRegion = this.Region;
+                using (System.Drawing.Drawing2D.GraphicsPath path = ePG.GetRoundedRect(boundsRect, 20))
+                {
+                    this.Region = new Region(path);
+                }
+                if (oldRegion != null)
+                {
+                    oldRegion.Dispose();
+                }
+            }
             ePG.FillRoundRectangle(System.Drawing.SystemBrushes.Window, 0, 0, this.Width, this.Height, 20);
 
             // The summary is drawn last so that it sits on top of the filled background. Record

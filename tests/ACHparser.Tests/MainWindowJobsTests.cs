@@ -1,10 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using ACHparser.Classes;
 using ACHparser.Dialogs;
@@ -254,6 +256,109 @@ namespace ACHparser.Tests
             });
         }
 
+        private static SearchPanelUserControl OpenSearchPanel(Form1 main)
+        {
+            Ui.Click(main, "filterToolStripMenuItem");
+            return Ui.Field<SearchPanelUserControl>(Ui.Field<SearchPanelDialog>(main, "searchFilterDialog"), "searchPanelUserControl1");
+        }
+
+        /// <summary>
+        /// Types the text into the box key by key, as the keyboard does.
+        /// </summary>
+        private static void Type(TextBox box, string text)
+        {
+            foreach (char c in text)
+            {
+                Message m = Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero);
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { m });
+            }
+        }
+
+        [Fact]
+        public void SearchDialogShowsAFailedAmountSearchAndIgnoresClicksOnNodesWithoutARecord()
+        {
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                SearchPanelUserControl panel = OpenSearchPanel(main);
+                TreeView results = Ui.Field<TreeView>(panel, "treeView1");
+                Raise(results, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(results.Nodes[0], MouseButtons.Left, 1, 5, 5));
+
+                Ui.Field<TabControl>(panel, "tabControl1").SelectedIndex = 1;
+                Ui.Field<RadioButton>(panel, "AmountradioButton").Checked = true;
+                TextBox amount = Ui.Field<TextBox>(panel, "AmounttextBox");
+                amount.Text = "-5";
+                Raise(amount, "OnLeave", EventArgs.Empty);
+                int shown = Ui.Messages.Count;
+                Ui.Field<Button>(panel, "SearchButton").PerformClick();
+                Ui.Pump(delegate { return Ui.Messages.Count > shown; });
+
+                Assert.False(Ui.Field<PictureBox>(panel, "pictureBox1").Visible);
+            });
+        }
+
+        [Fact]
+        public void SearchAndFilterClickedWhileTheirWorkersRunDoNotStartThemAgain()
+        {
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.OpenSample("ppd_ccd.ach");
+                SearchPanelUserControl panel = OpenSearchPanel(main);
+                TreeView results = Ui.Field<TreeView>(panel, "treeView1");
+                TabControl tabs = Ui.Field<TabControl>(panel, "tabControl1");
+                Button filter = Ui.Field<Button>(panel, "filterbutton");
+                // The filter's worker is held until the search has finished.
+                ManualResetEvent hold = new ManualResetEvent(false);
+                Ui.Field<BackgroundWorker>(panel, "backgroundWorker1").DoWork += delegate { hold.WaitOne(); };
+                try
+                {
+                    Ui.Field<RadioButton>(panel, "originationsradioButton").Checked = true;
+                    filter.PerformClick();
+                    tabs.SelectedIndex = 1;
+                    Ui.Field<TextBox>(panel, "TraceNumbertextBox").Text = "076401250000001";
+                    Ui.Field<Button>(panel, "SearchButton").PerformClick();
+                    Ui.Field<Button>(panel, "SearchButton").PerformClick();
+                    Ui.Pump(delegate { return results.Nodes[0].Text.StartsWith("Results ("); });
+                    tabs.SelectedIndex = 0;
+                    filter.PerformClick();
+                }
+                finally
+                {
+                    hold.Set();
+                }
+                Ui.Pump(delegate { return results.Nodes[0].Text.StartsWith("Originations"); });
+                Assert.True(filter.Enabled);
+            });
+        }
+
+        [Fact]
+        public void SearchFindsASeventeenCharacterAccountNumber()
+        {
+            string ach = Path.Combine(Path.GetTempPath(), "account_" + Guid.NewGuid() + ".ach");
+            File.WriteAllText(ach, File.ReadAllText(Sample("ppd_ccd.ach")).Replace("123456789        0000125000", "123456789012345670000125000"));
+            try
+            {
+                Ui.Run(delegate
+                {
+                    Form1 main = Ui.StartMainWindow(true);
+                    Ui.Open(main, ach);
+                    SearchPanelUserControl panel = OpenSearchPanel(main);
+                    TreeView results = Ui.Field<TreeView>(panel, "treeView1");
+                    Ui.Field<TabControl>(panel, "tabControl1").SelectedIndex = 1;
+                    Ui.Field<RadioButton>(panel, "AccountNumberradioButton").Checked = true;
+                    Type(Ui.Field<TextBox>(panel, "AccountNumbertextBox"), "12345678901234567");
+                    Ui.Field<Button>(panel, "SearchButton").PerformClick();
+                    Ui.Pump(delegate { return results.Nodes[0].Text.StartsWith("Results ("); });
+
+                    Assert.Equal("Results (1)", results.Nodes[0].Text);
+                });
+            }
+            finally
+            {
+                File.Delete(ach);
+            }
+        }
+
         [Fact]
         public void CsvExportKeepsTheColumnsOfA1234_56Entry()
         {
@@ -338,6 +443,8 @@ namespace ACHparser.Tests
 
                     Assert.Same(main.rootNode.ACHRecord, emailed);
                     Assert.Equal(link, File.ReadAllText(handed).Trim());
+                    // A mailto link carries no attachment: the file is not said to be sent.
+                    Assert.Contains(Ui.Messages, m => m.Contains("attach the file"));
                     Assert.Equal("EmailedFile", LastAuditAction());
                 });
             });

@@ -58,6 +58,7 @@ namespace ACHparser.Tests
         [InlineData(3, 2, "25", 3, "[TransactionCode](25) Must be one of the following values (21,22,23,24,26,")]
         [InlineData(8, 1, "6", 8, "invalid child element 'EntryDetail'")]
         [InlineData(5, 1, "4", 5, "invalid child element 'InvalidRecordIdentifier'")]
+        [InlineData(5, 1, "'", 5, "invalid child element 'InvalidRecordIdentifier'")]
         [InlineData(1, 24, "261327", 1, "The [FileCreationDate](261327) is not the correct date format(YYMMDD)")]
         public void RuleFaultIsReportedOnItsLine(int line, int column, string text, int errorLine, string message)
         {

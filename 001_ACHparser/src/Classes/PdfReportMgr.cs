@@ -180,6 +180,7 @@ namespace ACHparser.Classes
             // The four tabs rely on the Footer style's tab stops, set in DefineStyles as one
             // centred stop at 8cm.
             header.AddParagraph("\t\t\t\twww.reportsuite.example");
+            section.Footers.EvenPage.AddParagraph("\t\t\t\twww.reportsuite.example");
             
             // The even-page header is taken here but nothing is added to it; the page number
             // paragraph below is placed in the footers instead.

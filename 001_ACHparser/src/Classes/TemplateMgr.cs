@@ -398,7 +398,7 @@ namespace ACHparser.Classes
                                     // skipped, and the continue still disposes the reader.
                                     if (reader.ReadToFollowing("TemplateName"))
                                     {
-                                        templatename = reader.ReadInnerXml();
+                                        templatename = reader.ReadElementContentAsString();
                                     }
                                     else
                                     {
@@ -406,7 +406,7 @@ namespace ACHparser.Classes
                                     }
                                     if (reader.ReadToFollowing("Description"))
                                     {
-                                        descript = reader.ReadInnerXml();
+                                        descript = reader.ReadElementContentAsString();
                                     }
                                     else
                                     {

@@ -414,6 +414,7 @@ namespace ACHparser.Dialogs
        
         private void uploadButton_Click(object sender, EventArgs e)
         {
+            errorProvider1.Clear();
             //Validate e-mail address
             if (string.IsNullOrEmpty(ToEmailtextBox.Text.Trim()) || !isEmail(ToEmailtextBox.Text.Trim()))
             {
@@ -445,7 +446,7 @@ namespace ACHparser.Dialogs
                 // The audit entry is written only when the client was launched; any exception
                 // skips it and lands in the catch below.
                 ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.EmailedFile, DateTime.Now, "E-mail File Upload : Recepient -" + ToEmailtextBox.Text + " File Details -" + AuditLogMgr.RenderSummary(this.root));
-                MessageBox.Show("File Sent.");
+                MessageBox.Show("Your mail program was opened: attach the file to the message there and send it.");
             }
             catch (Exception ex)
             {
