@@ -23,14 +23,16 @@ namespace ACHparser
                 WebRequest req = WebRequest.Create(URL);
           // Specify the credentials to use for authentication.
                 req.Credentials = CredentialCache.DefaultCredentials;
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
-
-                Stream respStrm = resp.GetResponseStream();
-                StreamReader reader = new StreamReader(respStrm);
-                str = reader.ReadToEnd();
-                reader.Close();
-                respStrm.Close();
-                resp.Close();
+                // The using closes the response, and its stream with it, when the read throws too.
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+                {
+                    Stream respStrm = resp.GetResponseStream();
+                    StreamReader reader = new StreamReader(respStrm);
+                    str = reader.ReadToEnd();
+                    reader.Close();
+                    respStrm.Close();
+                    resp.Close();
+                }
                 
             }
             catch (Exception)

@@ -177,6 +177,8 @@ namespace ACHparser
             // The URL arrives as object because ParameterizedThreadStart passes its argument
             // untyped.
             string URL = _URL.ToString();
+            // Set when the download or the save fails, and shown before the window closes.
+            string failure = null;
             using (System.Net.WebClient Client = new WebClient())
             {
                 try
@@ -230,12 +232,15 @@ namespace ACHparser
                         else
                         {
                             Paticipants = "";
+                            failure = errorMsg;
                         }
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // Cancel closes the streams under the read, which is no failure to show.
+                    if (Paticipants != "Cancelled") { failure = ex.Message; }
                 }
                 finally
                 {
@@ -245,6 +250,7 @@ namespace ACHparser
                     {
                         // The form closes whether or not the work succeeded. Invoke can throw if
                         // the form is already gone, and that exception is swallowed.
+                        if (failure != null) { this.Invoke(new MethodInvoker(delegate { MessageBox.Show(this, failure, "Error"); })); }
                         this.Invoke(new CloseForm(CloseThis));
                     }
                     catch (Exception)
@@ -259,8 +265,9 @@ namespace ACHparser
         {
 
             downloadpictureBox.Visible = true;
-            // Integer percentage; for example, 51200 of 204800 bytes gives 25.
-            PercentProgress = Convert.ToInt32(((BytesRead * 100) / TotalBytes));
+            // Integer percentage; for example, 51200 of 204800 bytes gives 25. A response without a
+            // content length gives a total of -1, and the bar then stays at 0.
+            PercentProgress = TotalBytes > 0 ? Convert.ToInt32(((BytesRead * 100) / TotalBytes)) : 0;
             prgDownload.Value = PercentProgress;
 
             prgDownload.Update();
@@ -276,6 +283,9 @@ namespace ACHparser
         {
             PercentProgress = Convert.ToInt32(((current * 100) / total));
             prgDownload.Value = PercentProgress;
+            // The directory is being built and saved now; Cancel is off so that no abort cuts the
+            // file or the RDFI refresh short.
+            cancelButton.Enabled = false;
 
             prgDownload.Update();
 

@@ -17,7 +17,7 @@ namespace Velvotec.ParallelFramework
 		/// <summary>
 		/// A missing key yields null, so the typed getters throw on a missing bool or int.
 		/// </summary>
-		private Hashtable propertyBag = new Hashtable();
+		private Hashtable propertyBag = Hashtable.Synchronized(new Hashtable());
 
 		public void setProperty(string _key, object _value)
 		{

@@ -54,11 +54,12 @@ namespace Velvotec.ParallelFramework
 		public static void runTask(ParallelTask _task)
 		{
 			_task.setParentCallback(new ParallelTask.TaskParentCallback(endTask));
-			// Keeps the process alive while queued work exists.
-			queueRunner.IsBackground = false;
 			incrementTaskCounter();
 			lock(queue)
 			{
+				// Keeps the process alive while queued work exists; set inside the lock so the
+				// handler, finding the queue empty, cannot turn it back before the enqueue.
+				queueRunner.IsBackground = false;
 				queue.Enqueue(_task);
 				// Set inside the lock so the reset on empty cannot slip in between the enqueue and
 				// the signal.

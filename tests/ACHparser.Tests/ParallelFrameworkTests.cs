@@ -49,6 +49,28 @@ namespace ACHparser.Tests
         }
 
         [Fact]
+        public void TasksFillingOneSharedBagAtOnceKeepEveryProperty()
+        {
+            PropertybagState state = new PropertybagState();
+            Barrier start = new Barrier(2);
+            CountdownEvent done = new CountdownEvent(2);
+
+            ParallelDispatcher.dispatch(new object[] { 0, 1 }, state,
+                delegate(ParallelState s, object item)
+                {
+                    start.SignalAndWait();
+                    for (int i = 0; i < 100000; i++) ((PropertybagState)s).setProperty(item + "-" + i, i);
+                },
+                delegate(ParallelState s) { done.Signal(); });
+
+            Assert.True(done.Wait(30000));
+            for (int item = 0; item < 2; item++)
+            {
+                for (int i = 0; i < 100000; i++) Assert.Equal(i, state.getProperty(item + "-" + i));
+            }
+        }
+
+        [Fact]
         public void TaskPoolRunsQueuedTasksAndCountReturnsToZero()
         {
             int ran = 0;

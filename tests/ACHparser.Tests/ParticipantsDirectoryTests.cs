@@ -21,6 +21,7 @@ namespace ACHparser.Tests
         private readonly HttpListener server = new HttpListener();
         private readonly string link;
         private string directory;
+        private bool chunked;
         private readonly string savedLink = Settings.Default.ACHParticipantsDownloadLink;
         private readonly DateTime savedDate = Settings.Default.DateParticipantsDatabaseLastUpdated;
         private readonly bool savedInitialized = Settings.Default.IsParticipantsDatabaseInitialized;
@@ -59,7 +60,14 @@ namespace ACHparser.Tests
                 HttpListenerContext context = server.EndGetContext(ar);
                 server.BeginGetContext(Serve, null);
                 byte[] body = Encoding.ASCII.GetBytes(directory);
-                context.Response.ContentLength64 = body.Length;
+                if (chunked)
+                {
+                    context.Response.SendChunked = true;
+                }
+                else
+                {
+                    context.Response.ContentLength64 = body.Length;
+                }
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }
@@ -122,6 +130,20 @@ namespace ACHparser.Tests
                 string error = Assert.Single(DirectoryErrors(main));
                 Assert.Contains("new routing number (061000052)", error);
                 Assert.Contains("(061000049)", error);
+            });
+        }
+
+        [Fact]
+        public void ADirectoryServedWithoutItsLengthIsSavedAndLoaded()
+        {
+            chunked = true;
+            Ui.Run(delegate
+            {
+                Form1 main = Ui.StartMainWindow(true);
+                UpdateDirectory(main, Line("076401251", "1", "000000000"), Line("091000019", "2", "091000022"));
+
+                Assert.True(RDFIMgr.directoryUpdated);
+                Assert.Equal("091000022", RDFIMgr.RDFIWithNewRTNumTable["091000019"]);
             });
         }
 

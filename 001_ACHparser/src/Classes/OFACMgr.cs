@@ -67,6 +67,10 @@ namespace ACHparser.Classes
             catch (Velvotec.ParallelFramework.TaskFailedToRunException)
             {
                 Console.WriteLine("Task failed to start.");
+                // The chunks left unstarted send no markers, so the scan fails here, once the
+                // started ones are done and can no longer add to the next scan's results.
+                Velvotec.ParallelFramework.ParallelTaskManager.blockWhileTasksRunning();
+                throw;
             }
 
             Console.WriteLine("Waiting for tasks to finish.");
