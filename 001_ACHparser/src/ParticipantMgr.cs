@@ -22,8 +22,9 @@ namespace ACHparser {
             DataDataSet ds = new DataDataSet();
             ds.RemotingFormat= SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new ACHparser.Classes.DataSetBinder();
             fs.Position = 0;          
-            _participants = (DataDataSet)bf.Deserialize(fs);
+            _participants = (DataDataSet)ACHparser.Classes.DataSetBinder.Deserialize(bf, fs);
             fs.Close();
           }
         }

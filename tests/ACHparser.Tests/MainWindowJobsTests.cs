@@ -483,6 +483,7 @@ namespace ACHparser.Tests
                         Ui.Field<TextBox>(f, "fromEmailtextBox").Text = "me@example.com";
                         Ui.Field<TextBox>(f, "subjectTextBox").Text = "ACH file";
                         Ui.Field<TextBox>(f, "MsgTextBox").Text = "Attached";
+                        Ui.Field<CheckBox>(f, "EncryptCheckBox").Checked = true;
                         // Clicked after this answer returns, so its message box gets answered too.
                         f.BeginInvoke((MethodInvoker)delegate
                         {
@@ -495,9 +496,15 @@ namespace ACHparser.Tests
 
                     Assert.Same(main.rootNode.ACHRecord, emailed);
                     Assert.Equal(link, File.ReadAllText(handed).Trim());
-                    // A mailto link carries no attachment: the file is not said to be sent.
-                    Assert.Contains(Ui.Messages, m => m.Contains("attach the file"));
+                    // A mailto link carries no attachment: the encrypted copy is saved for the user to attach.
+                    string attachment = Path.GetFullPath("achfile.txt");
+                    Assert.Contains(Ui.Messages, m => m.Contains("attach the file " + attachment));
                     Assert.Equal("EmailedFile", LastAuditAction());
+                    string tree = Ui.Tree(main);
+                    Ui.Open(main, attachment);
+                    File.Delete(attachment);
+                    Assert.Empty(Ui.Errors(main));
+                    Assert.Equal(tree, Ui.Tree(main));
                 });
             });
         }
@@ -562,6 +569,17 @@ namespace ACHparser.Tests
                         new BinaryFormatter().Serialize(stream, new List<string>());
                     }
                     Assert.Throws<SerializationException>(delegate { AuditLogMgr.LoadBackUpAuditData(other); });
+
+                    // A table's own bytes are read by DataSet itself, and are checked too.
+                    DataSet backup = new DataSet();
+                    backup.Tables.Add("Log").ExtendedProperties["Kept"] = new List<string>();
+                    backup.RemotingFormat = SerializationFormat.Binary;
+                    using (FileStream stream = File.Create(other))
+                    {
+                        new BinaryFormatter().Serialize(stream, backup);
+                    }
+                    Exception refused = Record.Exception(delegate { AuditLogMgr.LoadBackUpAuditData(other); });
+                    Assert.IsType<SerializationException>(refused?.GetBaseException());
                 }
                 finally
                 {

@@ -63,7 +63,7 @@ namespace ACHparser.Classes
                     BinaryFormatter bf1 = new BinaryFormatter();
                     bf1.Binder = new DataSetBinder();
                     fs.Position = 0;
-                    _auditData = (DataSet)bf1.Deserialize(fs);
+                    _auditData = (DataSet)DataSetBinder.Deserialize(bf1, fs);
                     fs.Close();
                     return true;
                 }
@@ -85,7 +85,7 @@ namespace ACHparser.Classes
                     BinaryFormatter bf1 = new BinaryFormatter();
                     bf1.Binder = new DataSetBinder();
                     fs.Position = 0;
-                    _auditData = (DataSet)bf1.Deserialize(fs);
+                    _auditData = (DataSet)DataSetBinder.Deserialize(bf1, fs);
                     fs.Close();
                     return true;
                 }

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace ACHparser.Classes
 {
@@ -9,9 +11,27 @@ namespace ACHparser.Classes
     /// </summary>
     public class DataSetBinder : SerializationBinder
     {
-        private static readonly string[] allowed = { "System.Data.DataSet", "System.Data.SerializationFormat",
+        private static readonly string[] allowed = { "System.Data.DataSet", "System.Data.DataTable",
+            "ACHparser.DataDataSet", "ACHparser.DataDataSet+ACHDirectoryStagingDataTable",
+            "System.Data.SerializationFormat", "System.Data.MappingType", "System.Data.DataSetDateTime",
             "System.Data.PropertyCollection", "System.Version", "System.Collections.ArrayList",
-            "System.Collections.BitArray", "System.Collections.Hashtable" };
+            "System.Collections.BitArray", "System.Collections.Hashtable", "System.UnitySerializationHolder" };
+
+        private bool tablesOnly;
+
+        /// <summary>
+        /// Reads a DataSet with the formatter given. DataSet reads each table's own bytes with a
+        /// BinaryFormatter of its own, which no binder reaches, so those bytes are read here first.
+        /// </summary>
+        public static object Deserialize(BinaryFormatter formatter, Stream stream)
+        {
+            long start = stream.Position;
+            BinaryFormatter check = new BinaryFormatter();
+            check.Binder = new DataSetBinder { tablesOnly = true };
+            check.Deserialize(stream);
+            stream.Position = start;
+            return formatter.Deserialize(stream);
+        }
 
         public override Type BindToType(string assemblyName, string typeName)
         {
@@ -19,7 +39,32 @@ namespace ACHparser.Classes
             {
                 throw new SerializationException("The data file holds a type that is not allowed: " + typeName);
             }
+            if (tablesOnly && typeName.EndsWith("DataSet"))
+            {
+                return typeof(TableCheck);
+            }
             return Type.GetType(typeName + ", " + assemblyName);
+        }
+
+        [Serializable]
+        private class TableCheck : ISerializable
+        {
+            private TableCheck(SerializationInfo info, StreamingContext context)
+            {
+                foreach (SerializationEntry entry in info)
+                {
+                    if (entry.Value is byte[])
+                    {
+                        BinaryFormatter table = new BinaryFormatter(null, new StreamingContext(context.State, false));
+                        table.Binder = new DataSetBinder();
+                        table.Deserialize(new MemoryStream((byte[])entry.Value));
+                    }
+                }
+            }
+
+            public void GetObjectData(SerializationInfo info, StreamingContext context)
+            {
+            }
         }
     }
 }

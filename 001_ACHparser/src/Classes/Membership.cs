@@ -193,8 +193,9 @@ namespace ACHparser.Classes
 						return true;
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show("The user data file could not be created: " + ex.Message);
 				}
 				return false;
 			}
@@ -203,7 +204,7 @@ namespace ACHparser.Classes
 				BinaryFormatter f	=	new BinaryFormatter();
 				f.Binder = new DataSetBinder();
 				s.Position = 0;
-				_memData = (DataSet)f.Deserialize(s);
+				_memData = (DataSet)DataSetBinder.Deserialize(f, s);
 				s.Close();
 				return true;
 			}

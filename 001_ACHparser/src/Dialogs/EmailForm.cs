@@ -394,6 +394,12 @@ namespace ACHparser.Dialogs
                 }
 
             }
+            // The marker the program looks for at the end of an encrypted file.
+            if (encrypt)
+            {
+                byte[] marker = uniEncoding.GetBytes("EncryptedFile");
+                m.Write(marker, 0, marker.Length);
+            }
             //Write it
             using (StreamWriter sw = new StreamWriter(m))
             {
@@ -432,21 +438,23 @@ namespace ACHparser.Dialogs
 			}
 
                 try {
+                string attachment = getTempAttachmentPath(EncryptCheckBox.Checked);
                 {
                     // Only subject and body are percent-escaped; the recipient goes in as typed,
                     // relying on isEmail having limited it to letters, digits and the characters
                     // the pattern allows.
                     string mailTo = "mailto:" + ToEmailtextBox.Text.Trim() + "?subject=" + Uri.EscapeDataString(subjectTextBox.Text) + "&body=" + Uri.EscapeDataString(MsgTextBox.Text.Trim());
                     // The mailto URI goes to the shell, which opens the default mail client; it
-                    // returns once the client is launched, and the file itself is not attached.
+                    // returns once the client is launched. A mailto link cannot carry the file, so the
+                    // copy saved above is named for the user to attach.
                     Util.ShellOpen(mailTo);
                 }
                 progressBar1.Visible = false;
                 progresslabel.Visible = false;
                 // The audit entry is written only when the client was launched; any exception
                 // skips it and lands in the catch below.
-                ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.EmailedFile, DateTime.Now, "E-mail File Upload : Recepient -" + ToEmailtextBox.Text + " File Details -" + AuditLogMgr.RenderSummary(this.root));
-                MessageBox.Show("Your mail program was opened: attach the file to the message there and send it.");
+                ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.EmailedFile, DateTime.Now, "E-mail opened to attach " + (EncryptCheckBox.Checked ? "ENCRYPTED " : "") + "[" + attachment + "] : Recepient -" + ToEmailtextBox.Text + " File Details -" + AuditLogMgr.RenderSummary(this.root));
+                MessageBox.Show("Your mail program was opened: attach the file " + attachment + " to the message there and send it.");
             }
             catch (Exception ex)
             {
