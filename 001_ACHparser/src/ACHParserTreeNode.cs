@@ -10,9 +10,9 @@ namespace ACHparser
     public class ACHParserTreeNode:TreeNode
     {
         public ACHParserTreeNode(string text):base(text){}
-        public ACHParserTreeNode(string text, ACHParserTreeNode[] children):base(text,(TreeNode[]) children){}
+        public ACHParserTreeNode(string text, ACHParserTreeNode[] children):base(text,children){}
         public ACHParserTreeNode(string text,int imageIndex,int selectedImageIndex):base(text,imageIndex,selectedImageIndex){}
-        public ACHParserTreeNode(string text,int imageIndex,int selectedImageIndex,ACHParserTreeNode[] children):base(text,imageIndex,selectedImageIndex,(TreeNode[]) children){}
+        public ACHParserTreeNode(string text,int imageIndex,int selectedImageIndex,ACHParserTreeNode[] children):base(text,imageIndex,selectedImageIndex,children){}
 
         private RecordBase _record;
 

@@ -522,7 +522,7 @@ namespace ACHparser {
                     // into the tree.
                     RecordBase record = new RecordBase(sourceRow);
                     if (record.IsBatchHeader) {
-                        currentBatchNode = new ACHParserTreeNode("Batch (" + record.SecCode + ")", 1, 7);
+                        currentBatchNode = new ACHParserTreeNode("Batch (" + record.SecCode + ")", (int)RecordDataType.Batch, 7);
                         currentBatchNode.ACHRecord = record;
                         record.treeViewNode = currentBatchNode;
                         record.parent = mainForm.root.ACHRecord;
@@ -539,7 +539,7 @@ namespace ACHparser {
                     else if (record.IsEntryDetail) {
                         record.parent = currentBatchNode.ACHRecord;
                         record.parent.children.Add(record);
-                        currentEntryNode = new ACHParserTreeNode("EntryDetail (" + record.SecCode + ")", 2, 7);
+                        currentEntryNode = new ACHParserTreeNode("EntryDetail (" + record.SecCode + ")", (int)RecordDataType.EntryDetail, 7);
                         currentEntryNode.ACHRecord = record;
                         record.treeViewNode = currentEntryNode;
                         currentBatchNode.Nodes.Add(currentEntryNode);
@@ -548,7 +548,7 @@ namespace ACHparser {
                     else if (record.IsAddenda) {
                         record.parent = currentEntryNode.ACHRecord;
                         record.parent.children.Add(record);
-                        ACHParserTreeNode currentAddendaNode = new ACHParserTreeNode("Addenda (" + record.SecCode + ")", 3, 6);
+                        ACHParserTreeNode currentAddendaNode = new ACHParserTreeNode("Addenda (" + record.SecCode + ")", (int)RecordDataType.Addendum, 6);
                         currentAddendaNode.ACHRecord = record;
                         record.treeViewNode = currentAddendaNode;
                         currentEntryNode.Nodes.Add(currentAddendaNode);

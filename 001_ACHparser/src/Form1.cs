@@ -109,7 +109,7 @@ namespace ACHparser
                 }
 
                 // An ACH file is a flat file with fixed length (94 byte) lines
-                if (achFile.Length % 94 != 0)
+                if (achFile.Length % FileConstants.FILE_RECORD_LENGTH != 0)
                 {
                     MessageBox.Show(this, "File length is not a multiple of 94.", "Error");
                     return;
@@ -201,7 +201,7 @@ namespace ACHparser
             }
 
             // An ACH file is a flat file with fixed length (94 byte) lines
-            if (achFile.Length % 94 != 0)
+            if (achFile.Length % FileConstants.FILE_RECORD_LENGTH != 0)
             {
                 MessageBox.Show(this, "File length is not a multiple of 94.", "Error");
                 return;
@@ -246,7 +246,7 @@ namespace ACHparser
             long count = 0;
             // Integer division is safe here because callers reject lengths that are not a multiple
             // of 94.
-            long totalcount = (sr.Length / 94);
+            long totalcount = (sr.Length / FileConstants.FILE_RECORD_LENGTH);
             AchRecordsInCurrentFile = new string[totalcount];
             long Repeat = sr.Length - 1;
             int i = 0;
@@ -271,7 +271,7 @@ namespace ACHparser
             while (i < Repeat)
             {
 
-                AchRecordsInCurrentFile[count] = sr.Substring(i, 94);
+                AchRecordsInCurrentFile[count] = sr.Substring(i, FileConstants.FILE_RECORD_LENGTH);
 
                 // A record starting with this run of nines is tagged "Padding" and never reaches
                 // the record-type lookup, so it cannot be reported as an invalid identifier.
@@ -318,7 +318,7 @@ namespace ACHparser
                         throw;
                     }
                 }
-                i = i + 94;
+                i = i + FileConstants.FILE_RECORD_LENGTH;
                 count++;
 
                 // Progress is reported in tenths. With totalcount = 25, totalcount / 10 is 2, so

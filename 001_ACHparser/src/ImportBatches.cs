@@ -34,7 +34,7 @@ namespace ACHparser
                 string targetFile = od.FileName;
                 if (!File.Exists(targetFile))
                 {
-                    MessageBox.Show((IWin32Window)this, "File does not exist.", "Error");
+                    MessageBox.Show(this, "File does not exist.", "Error");
                     return;
                 }
 
@@ -56,9 +56,9 @@ namespace ACHparser
 
                 // Every record is 94 characters once line breaks are gone, so any remainder means
                 // a truncated or malformed record.
-                if (text.Length % 94 != 0)
+                if (text.Length % FileConstants.FILE_RECORD_LENGTH != 0)
                 {
-                    MessageBox.Show((IWin32Window)this, "File length is not a multiple of 94.", "Error");
+                    MessageBox.Show(this, "File length is not a multiple of 94.", "Error");
                     return;
                 }
 
@@ -82,9 +82,9 @@ namespace ACHparser
         {
             String content = e.Argument.ToString();
             Int64 lineCount = 0;
-            Int64 numberOfLines = content.Length / 94;
+            Int64 numberOfLines = content.Length / FileConstants.FILE_RECORD_LENGTH;
             String[] lines = new String[numberOfLines];
-            Int32 stride = 94;
+            Int32 stride = FileConstants.FILE_RECORD_LENGTH;
             Int32 position = 0;
             
 
@@ -229,7 +229,7 @@ namespace ACHparser
                     if (newRecord.IsBatchHeader)
                     {
                         totalBatchesAdded += 1;
-                        HeaderNode = new ACHParserTreeNode("Batch (" + newRecord.SecCode + ")", 1, 7);
+                        HeaderNode = new ACHParserTreeNode("Batch (" + newRecord.SecCode + ")", (int)RecordDataType.Batch, 7);
                         HeaderNode.ACHRecord = newRecord;
                         newRecord.treeViewNode = HeaderNode;
                         newRecord.parent = mainForm.root.ACHRecord;
@@ -248,7 +248,7 @@ namespace ACHparser
                     {
                         newRecord.parent = HeaderNode.ACHRecord;
                         newRecord.parent.children.Add(newRecord);
-                        DetailNode = new ACHParserTreeNode("EntryDetail (" + newRecord.SecCode + ")", 2, 7);
+                        DetailNode = new ACHParserTreeNode("EntryDetail (" + newRecord.SecCode + ")", (int)RecordDataType.EntryDetail, 7);
                         DetailNode.ACHRecord = newRecord;
                         newRecord.treeViewNode = DetailNode;
                         HeaderNode.Nodes.Add(DetailNode);
@@ -257,7 +257,7 @@ namespace ACHparser
                     {
                         newRecord.parent = DetailNode.ACHRecord;
                         newRecord.parent.children.Add(newRecord);
-                        ACHParserTreeNode AddendaNode = new ACHParserTreeNode("Addenda (" + newRecord.SecCode + ")", 3, 6);
+                        ACHParserTreeNode AddendaNode = new ACHParserTreeNode("Addenda (" + newRecord.SecCode + ")", (int)RecordDataType.Addendum, 6);
                         AddendaNode.ACHRecord = newRecord;
                         newRecord.treeViewNode = AddendaNode;
                         DetailNode.Nodes.Add(AddendaNode);

@@ -33,11 +33,11 @@ namespace ACHparser
                 if (recordRow != null)
                 {
                     string str = recordRow[1].ToString();
-                    if (str.Length != 94)
+                    if (str.Length != FileConstants.FILE_RECORD_LENGTH)
                     {
                         StringBuilder temp = new StringBuilder(str);
 
-                        while (temp.Length < 94)
+                        while (temp.Length < FileConstants.FILE_RECORD_LENGTH)
                         {
                             temp.Append(' ');
                         }
@@ -217,7 +217,7 @@ namespace ACHparser
                     // The record-type branches check for exactly 94 characters, but the getter
                     // pads shorter text to 94. Only text longer than 94 fails these tests and
                     // falls through.
-                    if ((this.RecordText.Length == 94) && (IsFileHeader))
+                    if ((this.RecordText.Length == FileConstants.FILE_RECORD_LENGTH) && (IsFileHeader))
                     {
                         if (IsADV)
                         {
@@ -225,13 +225,13 @@ namespace ACHparser
                         }
                         else return "";
                     }
-                    else if ((this.RecordText.Length == 94) && (IsFileControl))
+                    else if ((this.RecordText.Length == FileConstants.FILE_RECORD_LENGTH) && (IsFileControl))
                     {
                         // These lookups depend on the links set when the tree is built.
                         // headerRecord is null unless it was set, so the call throws.
                         return this.headerRecord.SecCode;
                     }
-                    else if ((this.RecordText.Length == 94) && (IsBatchHeader)) // batch Record
+                    else if ((this.RecordText.Length == FileConstants.FILE_RECORD_LENGTH) && (IsBatchHeader)) // batch Record
                     {
 
                         // In a batch header, the SEC code sits at zero-based offset 50, which is
@@ -239,7 +239,7 @@ namespace ACHparser
                         return this.RecordText.Substring(50, 3);
 
                     }
-                    else if ((this.RecordText.Length == 94) && (IsBatchControl)) // batch Record
+                    else if ((this.RecordText.Length == FileConstants.FILE_RECORD_LENGTH) && (IsBatchControl)) // batch Record
                     {
 
                         return this.headerRecord.SecCode;
@@ -268,7 +268,7 @@ namespace ACHparser
                 if (!string.IsNullOrEmpty(this.RecordText))
                 {
 
-                    if ((this.RecordText.Length == 94) && (IsFileHeader))
+                    if ((this.RecordText.Length == FileConstants.FILE_RECORD_LENGTH) && (IsFileHeader))
                     {
                         // The last 8 characters of a file header (positions 87 to 94) mark an ADV
                         // file. Otherwise the file counts as ADV when any child batch has SEC code

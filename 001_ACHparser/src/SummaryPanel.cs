@@ -38,7 +38,7 @@ namespace ACHparser
             ExtendedGraphics ePG = new ExtendedGraphics(e.Graphics);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
-            RectangleF boundsRect = new RectangleF(Convert.ToSingle(0), Convert.ToSingle(0), Convert.ToSingle(this.Width), Convert.ToSingle(this.Height));
+            RectangleF boundsRect = new RectangleF(0, 0, this.Width, this.Height);
             // Setting the Region clips the control to the rounded shape, so mouse input and
             // painting outside the 20-radius corners are cut off. Setting it repaints the panel, so
             // a new Region is made only when the size has changed, and the old one is released.

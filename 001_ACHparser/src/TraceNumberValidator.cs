@@ -30,7 +30,7 @@ namespace ACHparser
                 {
                     // Reference comparison skips only this record, so a duplicate line with equal
                     // text is still caught.
-                    if ((object)e != (object)record)
+                    if (e != record)
                     {
                         // The sibling's raw trace is not trimmed, while this record's value is
                         // trimmed before the comparison.

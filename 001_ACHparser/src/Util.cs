@@ -111,7 +111,7 @@ namespace ACHparser
         {
             var rstring = new StringBuilder();
 
-            for (int i = 0; i < 94; i++)
+            for (int i = 0; i < FileConstants.FILE_RECORD_LENGTH; i++)
             {
                 rstring.Append('9');
             }

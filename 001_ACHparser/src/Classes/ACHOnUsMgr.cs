@@ -295,7 +295,7 @@ namespace ACHparser.Classes
         {
           StringBuilder rowString = new StringBuilder(row[1].ToString());
           // Each record is right-padded to 94 characters and written with no line breaks.
-          while (rowString.Length < 94)
+          while (rowString.Length < FileConstants.FILE_RECORD_LENGTH)
           {
             rowString.Append(' ');
           }

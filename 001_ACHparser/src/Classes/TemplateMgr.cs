@@ -539,15 +539,15 @@ namespace ACHparser.Classes
 
 
 
-                        long RecordsCount = BatchText.Length / 94;
+                        long RecordsCount = BatchText.Length / FileConstants.FILE_RECORD_LENGTH;
 
                         // Steps through the text in 94-character slices. If the length is not a
                         // multiple of 94, the final Substring throws and the method returns null.
                         // For example, 282 characters give 3 records.
-                        for (int i = 0, index = 0; i < BatchText.Length - 1; i = i + 94, index++)
+                        for (int i = 0, index = 0; i < BatchText.Length - 1; i = i + FileConstants.FILE_RECORD_LENGTH, index++)
                         {
                             DataRow r = dt.NewRow();
-                            string val = BatchText.Substring(i, 94);
+                            string val = BatchText.Substring(i, FileConstants.FILE_RECORD_LENGTH);
                             r["Record Contents"] = val;
                             // The first character of each record is its record type code.
                             r["Record Type"] = SchemaMgr.getXMLTranslationTag(val[0].ToString());
