@@ -51,17 +51,17 @@ namespace ACHparser
                 values[i] = int.Parse(chars[i].ToString());
             }
 
-            int[] trdigits = new int[] { 3, 7, 1, 3, 7, 1, 3, 7 };
-            int[] tvalues = new int[8];
+            int[] weights = new int[] { 3, 7, 1, 3, 7, 1, 3, 7 };
+            int[] weightedValues = new int[8];
             for (int i = 0; i < 8; i++)
             {
-                tvalues[i] = trdigits[i] *  values[i];
+                weightedValues[i] = weights[i] *  values[i];
             }
 
             int sum = 0;
             for(int i = 0; i < 8; i++)
             {
-                sum += tvalues[i];
+                sum += weightedValues[i];
             }
 
             // A sum of 0 takes the modulo branch and gives 0.

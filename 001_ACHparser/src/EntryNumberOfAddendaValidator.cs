@@ -10,12 +10,12 @@ namespace ACHparser
             if (!record.IsEntryDetail)
                 return true;
 
-            int num = 0;
-            if (int.TryParse(value.Trim(), out num))
+            int declaredAddendaCount = 0;
+            if (int.TryParse(value.Trim(), out declaredAddendaCount))
             {
                 // The declared count must equal the number of addenda records actually parsed
                 // under the entry.
-                if (num != record.children.Count)
+                if (declaredAddendaCount != record.children.Count)
                 {
                     ValidationErrorInfo info = new ValidationErrorInfo();
                     info.Message = "EntryDetail's [" + fieldInfo.name + "](" + value + ") does not match the count of addenda records(" + Util.LeftpadNumeric(fieldInfo, record.children.Count) + ")";

@@ -35,7 +35,7 @@ namespace ACHparser
         {
 
 
-            ExtendedGraphics ePG = new ExtendedGraphics(e.Graphics);
+            ExtendedGraphics extendedGraphics = new ExtendedGraphics(e.Graphics);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
             RectangleF boundsRect = new RectangleF(0, 0, this.Width, this.Height);
@@ -45,7 +45,7 @@ namespace ACHparser
             if (this.Region == null || Rectangle.Round(this.Region.GetBounds(e.Graphics)) != Rectangle.Round(boundsRect))
             {
                 Region oldRegion = this.Region;
-                using (System.Drawing.Drawing2D.GraphicsPath path = ePG.GetRoundedRect(boundsRect, 20))
+                using (System.Drawing.Drawing2D.GraphicsPath path = extendedGraphics.GetRoundedRect(boundsRect, 20))
                 {
                     this.Region = new Region(path);
                 }
@@ -54,7 +54,7 @@ namespace ACHparser
                     oldRegion.Dispose();
                 }
             }
-            ePG.FillRoundRectangle(System.Drawing.SystemBrushes.Window, 0, 0, this.Width, this.Height, 20);
+            extendedGraphics.FillRoundRectangle(System.Drawing.SystemBrushes.Window, 0, 0, this.Width, this.Height, 20);
 
             // The summary is drawn last so that it sits on top of the filled background. Record
             // may still be null here if it was never assigned.

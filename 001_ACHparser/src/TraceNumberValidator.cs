@@ -19,8 +19,8 @@ namespace ACHparser
             if (strippedValue.Length == 15 && record.IsEntryDetail)
             {
                 string bhODFI = record.parent.getFieldText(80, 8);
-                string midstr = strippedValue.Substring(0, 8);
-                if (bhODFI == midstr)
+                string traceOdfi = strippedValue.Substring(0, 8);
+                if (bhODFI == traceOdfi)
                 {
                     validOdfi = true;
                 }

@@ -292,26 +292,26 @@ namespace ACHparser
         }
 
         /// <summary>
-        /// Accepts a batch header or batch control; any other record leaves ResponseRecord null and
+        /// Accepts a batch header or batch control; any other record leaves batchHeader null and
         /// the loop throws NullReferenceException.
         /// </summary>
         public static long ComputeBatchEntryHash(RecordBase rec)
         {
-            RecordBase ResponseRecord = null;
+            RecordBase batchHeader = null;
 
             if (rec.IsBatchHeader)
             {
-                ResponseRecord = rec;
+                batchHeader = rec;
             }
             else {
                 if (rec.IsBatchControl)
                 {
-                    ResponseRecord = rec.headerRecord;
+                    batchHeader = rec.headerRecord;
                 }
             }
 
             long hash = 0;
-            foreach (RecordBase child in ResponseRecord.children)
+            foreach (RecordBase child in batchHeader.children)
             {
                 // Sums the 8-character field at offset 4 of each child; children whose field is
                 // not numeric are skipped silently.
@@ -323,11 +323,11 @@ namespace ACHparser
                 }
             }
 
-            string str = hash.ToString();
+            string hashText = hash.ToString();
             // Keeps only the rightmost 10 digits, e.g. a sum of 12345678901 becomes 2345678901.
-            if (str.Length > 10)
+            if (hashText.Length > 10)
             {
-                string rightSubString = str.Substring(str.Length - 10, 10);
+                string rightSubString = hashText.Substring(hashText.Length - 10, 10);
                 return long.Parse(rightSubString);
             }
 
@@ -336,30 +336,30 @@ namespace ACHparser
 
         /// <summary>
         /// Rewrites the file control totals from the current batches. Only a file header or file
-        /// control is accepted; anything else leaves req null and fails on the schema lookup.
+        /// control is accepted; anything else leaves fileControl null and fails on the schema lookup.
         /// </summary>
         public static void FixFileControl(RecordBase rec)
         {
-            RecordBase req = null;
+            RecordBase fileControl = null;
             if (rec.IsFileHeader)
             {
-                req = rec.controlRecord;
+                fileControl = rec.controlRecord;
             }
             else
             {
                 if (rec.IsFileControl)
                 {
-                    req = rec;
+                    fileControl = rec;
                 }
             }
 
-            RecordInfo recInfo = SchemaMgr.getRecordInfo(req);
+            RecordInfo recInfo = SchemaMgr.getRecordInfo(fileControl);
 
             foreach (FieldInfo fInfo in recInfo.recordFields)
             {
                 if (fInfo.name == "BatchCount")
                 {
-                    req.setFieldText(fInfo,LeftpadNumeric(fInfo,req.headerRecord.children.Count));
+                    fileControl.setFieldText(fInfo,LeftpadNumeric(fInfo,fileControl.headerRecord.children.Count));
                     continue;
                 }
 
@@ -368,17 +368,17 @@ namespace ACHparser
                     // Counts every row in the table, including padding rows, and divides by 10
                     // with integer truncation, so 23 rows give 2 blocks. FixPadding should run
                     // first so the count is a multiple of 10.
-                    int numOfLines = req.recordRow.Table.Rows.Count;
+                    int numOfLines = fileControl.recordRow.Table.Rows.Count;
                     int numOfBlocks = numOfLines / 10;
-                    req.setFieldText(fInfo,LeftpadNumeric(fInfo,numOfBlocks));
+                    fileControl.setFieldText(fInfo,LeftpadNumeric(fInfo,numOfBlocks));
                     continue;
                 }
 
                 if (fInfo.name == "EntryAddendaCount")
                 {
-                    int entries = FileEntryAddendaCountValidator.getEntryAddendaCountFromFile(req);
+                    int entries = FileEntryAddendaCountValidator.getEntryAddendaCountFromFile(fileControl);
 
-                    req.setFieldText(fInfo, LeftpadNumeric(fInfo, entries));
+                    fileControl.setFieldText(fInfo, LeftpadNumeric(fInfo, entries));
                     continue;
                 }
 
@@ -387,13 +387,13 @@ namespace ACHparser
                     long entryHash = 0;
                     // Adds up each batch control's stored hash, so batch controls must be fixed
                     // before this runs for the file hash to be current.
-                    foreach (RecordBase batch in req.headerRecord.children)
+                    foreach (RecordBase batch in fileControl.headerRecord.children)
                     {
-                        var str = batch.controlRecord.getFieldText(11, 10);
-                        long sum;
-                        if (long.TryParse(str.Trim(), out sum))
+                        var batchHashText = batch.controlRecord.getFieldText(11, 10);
+                        long batchHash;
+                        if (long.TryParse(batchHashText.Trim(), out batchHash))
                         {
-                            entryHash = entryHash + sum;
+                            entryHash = entryHash + batchHash;
                         }
                     }
 
@@ -401,26 +401,26 @@ namespace ACHparser
                     if (entryHashcheckstring.Length > 10)
                     {
                         string rightSubString = entryHashcheckstring.Substring(entryHashcheckstring.Length - 10, 10);
-                        req.setFieldText(fInfo, LeftpadNumeric(fInfo, long.Parse(rightSubString)));
+                        fileControl.setFieldText(fInfo, LeftpadNumeric(fInfo, long.Parse(rightSubString)));
                     }
                     else
                     {
-                        req.setFieldText(fInfo, LeftpadNumeric(fInfo, entryHash));
+                        fileControl.setFieldText(fInfo, LeftpadNumeric(fInfo, entryHash));
                     }
                     continue;
                 }
 
                 if (fInfo.name == "DebitTotalAmount")
                 {
-                    long total = FileTotalDebitsValidator.getTotalDebitsForFile(req);
-                    req.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
+                    long total = FileTotalDebitsValidator.getTotalDebitsForFile(fileControl);
+                    fileControl.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
                     continue;
                 }
 
                 if (fInfo.name == "CreditTotalAmount")
                 {
-                    long total = FileTotalCreditsValidator.getTotalCreditsForFile(req);
-                    req.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
+                    long total = FileTotalCreditsValidator.getTotalCreditsForFile(fileControl);
+                    fileControl.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
                     continue;
                 }
             }
@@ -432,69 +432,69 @@ namespace ACHparser
         /// </summary>
         public static void FixBatchControl(RecordBase rec)
         {
-            RecordBase req = null;
+            RecordBase batchControl = null;
             if (rec.IsBatchHeader)
             {
-                req = rec.controlRecord;
+                batchControl = rec.controlRecord;
             }
             else
             {
                 if (rec.IsBatchControl)
                 {
-                    req = rec;
+                    batchControl = rec;
                 }
             }
 
-            RecordInfo recInfo = SchemaMgr.getRecordInfo(req);
+            RecordInfo recInfo = SchemaMgr.getRecordInfo(batchControl);
 
             foreach (FieldInfo fInfo in recInfo.recordFields)
             {
                 if (fInfo.name == "EntryAddendaCount")
                 {
-                    int entries = BatchEntryAddendaCountValidator.getChildCount(req.headerRecord);
+                    int entries = BatchEntryAddendaCountValidator.getChildCount(batchControl.headerRecord);
                     
-                    req.setFieldText(fInfo, LeftpadNumeric(fInfo, entries));
+                    batchControl.setFieldText(fInfo, LeftpadNumeric(fInfo, entries));
                     continue;
                 }
 
                 if (fInfo.name == "EntryHash")
                 {
-                    // Despite its name, this flag ends up true only if every entry's routing field
+                    // This flag ends up true only if every entry's routing field
                     // parsed; a single non-numeric entry leaves the stored hash unchanged.
-                    bool hasError = true;
+                    bool allRoutingPrefixesNumeric = true;
                     long entryHash = 0;
-                    foreach (RecordBase entry in req.headerRecord.children)
+                    foreach (RecordBase entry in batchControl.headerRecord.children)
                     {
-                        var str = entry.getFieldText(4, 8);
+                        var routingPrefix = entry.getFieldText(4, 8);
                         long RoutingNumberFirst8Dig;
-                        if (long.TryParse(str.Trim(), out RoutingNumberFirst8Dig))
+                        if (long.TryParse(routingPrefix.Trim(), out RoutingNumberFirst8Dig))
                         {
                             entryHash = entryHash + RoutingNumberFirst8Dig;
                         }
                         else{
-                            hasError = false;
+                            allRoutingPrefixesNumeric = false;
                         }
                     }
 
-                    if(hasError)
+                    if(allRoutingPrefixesNumeric)
                     {
                         long hashvalue = BatchEntryHashValidator.formatEntryHash(entryHash);
-                        req.setFieldText(fInfo, LeftpadNumeric(fInfo, hashvalue));
+                        batchControl.setFieldText(fInfo, LeftpadNumeric(fInfo, hashvalue));
                     }
                     continue;
                 }
 
                 if (fInfo.name == "DebitTotalAmount")
                 {
-                    long total = BatchTotalDebitsValidator.getTotalDeditsForBatchEntries(req);
-                    req.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
+                    long total = BatchTotalDebitsValidator.getTotalDeditsForBatchEntries(batchControl);
+                    batchControl.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
                     continue;
                 }
 
                 if (fInfo.name == "CreditTotalAmount")
                 {
-                    long total = BatchTotalCreditsValidator.getTotalCreditsForBatchEntries(req);
-                    req.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
+                    long total = BatchTotalCreditsValidator.getTotalCreditsForBatchEntries(batchControl);
+                    batchControl.setFieldText(fInfo, LeftpadNumeric(fInfo, total));
                     continue;
                 }
             }
@@ -502,9 +502,9 @@ namespace ACHparser
             // Named fields are copied after the loop, so they match the header regardless of the
             // schema field order. The ODFI is read by position, as IAT headers name it
             // GO-Identification/ODFI.
-            req.setFieldText("BatchNumber", req.headerRecord.getFieldText("BatchNumber"));
-            req.setFieldText("ServiceClassCode", req.headerRecord.getFieldText("ServiceClassCode"));
-            req.setFieldText("ODFI", req.headerRecord.getFieldText(80, 8));
+            batchControl.setFieldText("BatchNumber", batchControl.headerRecord.getFieldText("BatchNumber"));
+            batchControl.setFieldText("ServiceClassCode", batchControl.headerRecord.getFieldText("ServiceClassCode"));
+            batchControl.setFieldText("ODFI", batchControl.headerRecord.getFieldText(80, 8));
         }
 
         /// <summary>
@@ -570,8 +570,8 @@ namespace ACHparser
         {
             // Matches only the exact two-character codes listed; case and surrounding spaces are
             // not normalised.
-            string f = batch.getFieldText(21, 2);
-            if (f == "FF" || f == "VF" || f == "FV")
+            string foreignExchangeIndicator = batch.getFieldText(21, 2);
+            if (foreignExchangeIndicator == "FF" || foreignExchangeIndicator == "VF" || foreignExchangeIndicator == "FV")
             {
                 return true;
             }
@@ -802,15 +802,15 @@ namespace ACHparser
 
                 // Matching nodes are collected first and removed afterwards, since removing
                 // children while iterating ChildNodes would skip nodes.
-                List<XmlNode> issueNodeLst = new List<XmlNode>();
+                List<XmlNode> duplicateNodes = new List<XmlNode>();
                 foreach (XmlNode xn in x_FilesRoot.ChildNodes)
                 {
                     if (xn.Name == "File" && xn.Attributes != null && xn.Attributes["path"] != null && xn.Attributes["path"].Value == filePath)
                     {
-                        issueNodeLst.Add(xn);
+                        duplicateNodes.Add(xn);
                     }
                 }
-                foreach (XmlNode xn in issueNodeLst)
+                foreach (XmlNode xn in duplicateNodes)
                 {
                     x_DOC.DocumentElement.RemoveChild(xn);
                 }
@@ -1009,19 +1009,19 @@ namespace ACHparser
         public static string getAmount(string amount)
         {
             long intAmount;
-            string D, C1, C2;
-            double m;
+            string amountText, dollars, cents;
+            double amountValue;
             try
             {
                 intAmount = Convert.ToInt64(amount);
                 var actualamtstring = intAmount.ToString().PadLeft(3, '0');
-                C1 = actualamtstring.Substring(0, actualamtstring.Length - 2);
-                C2 = actualamtstring.Substring(actualamtstring.Length - 2, 2);
-                D = C1 + "." + C2;
-                m = Convert.ToDouble(D, CultureInfo.InvariantCulture);
+                dollars = actualamtstring.Substring(0, actualamtstring.Length - 2);
+                cents = actualamtstring.Substring(actualamtstring.Length - 2, 2);
+                amountText = dollars + "." + cents;
+                amountValue = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                 // The {0:C} format uses the current culture, so only a "$" symbol is trimmed and
                 // other symbols are kept.
-                return String.Format("{0:C}", m).Trim(new[] {'$'});
+                return String.Format("{0:C}", amountValue).Trim(new[] {'$'});
             }
             catch (Exception)
             {
@@ -1152,15 +1152,15 @@ namespace ACHparser
             }
             try
             {
-                int r3 = Int32.Parse(rt.Substring(0, 1));
-                int r6 = Int32.Parse(rt.Substring(1, 1));
-                int r9 = Int32.Parse(rt.Substring(2, 1));
-                int r12 = Int32.Parse(rt.Substring(3, 1));
-                int r15 = Int32.Parse(rt.Substring(4, 1));
-                int r18 = Int32.Parse(rt.Substring(5, 1));
-                int r21 = Int32.Parse(rt.Substring(6, 1));
-                int r24 = Int32.Parse(rt.Substring(7, 1));
-                int summation = 3*(r3 + r12 + r21) + 7*(r6 + r15 + r24) + (r9 + r18);
+                int digit1 = Int32.Parse(rt.Substring(0, 1));
+                int digit2 = Int32.Parse(rt.Substring(1, 1));
+                int digit3 = Int32.Parse(rt.Substring(2, 1));
+                int digit4 = Int32.Parse(rt.Substring(3, 1));
+                int digit5 = Int32.Parse(rt.Substring(4, 1));
+                int digit6 = Int32.Parse(rt.Substring(5, 1));
+                int digit7 = Int32.Parse(rt.Substring(6, 1));
+                int digit8 = Int32.Parse(rt.Substring(7, 1));
+                int summation = 3*(digit1 + digit4 + digit7) + 7*(digit2 + digit5 + digit8) + (digit3 + digit6);
                 // A sum ending in 0 would give 10, which is mapped to 0 so the result is always a
                 // single digit.
                 int CheckDigit = 10 - (summation%10);

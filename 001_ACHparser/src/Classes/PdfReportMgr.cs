@@ -175,16 +175,16 @@ namespace ACHparser.Classes
             // first transaction page shows 1.
             section.PageSetup.StartingNumber = 1;
 
-            // Despite the variable name, this is the primary (odd-page) footer, not a header.
-            HeaderFooter header = section.Footers.Primary;
+            // This is the primary (odd-page) footer, not a header.
+            HeaderFooter headerFooter = section.Footers.Primary;
             // The four tabs rely on the Footer style's tab stops, set in DefineStyles as one
             // centred stop at 8cm.
-            header.AddParagraph("\t\t\t\twww.reportsuite.example");
+            headerFooter.AddParagraph("\t\t\t\twww.reportsuite.example");
             section.Footers.EvenPage.AddParagraph("\t\t\t\twww.reportsuite.example");
             
             // The even-page header is taken here but nothing is added to it; the page number
             // paragraph below is placed in the footers instead.
-            header = section.Headers.EvenPage;
+            headerFooter = section.Headers.EvenPage;
             // The paragraph is built on its own instead of through a footer's AddParagraph, so
             // that it can be added to one footer and then cloned for the other.
             Paragraph paragraph = new Paragraph();

@@ -302,20 +302,17 @@ namespace ACHparser.Dialogs
           // The last 7 of the 15 characters, e.g. "123456780000042" gives "0000042". This box
           // stays enabled.
           string edTrace = this.record.parent.getFieldText(80, 15);
-          string s = edTrace.Substring(8, 7);
-          textBox.Text = s;
+          textBox.Text = edTrace.Substring(8, 7);
         return;
       }
       else if (finfo.name == "AddendaSequenceNumber" && IsAdd)
       {
           // Counts the children that already exist. In add mode these records join only on save,
           // so every tab gets the same value.
-          string s = Util.LeftpadNumeric(finfo, record.parent.children.Count + 1);
-          textBox.Text = s;
+          textBox.Text = Util.LeftpadNumeric(finfo, record.parent.children.Count + 1);
       }
       else if (finfo.name == "TraceNumber") {
-          string s = this.record.parent.getFieldText(80, 15);
-          textBox.Text = s;
+          textBox.Text = this.record.parent.getFieldText(80, 15);
           textBox.Enabled = false;
       }
     }
@@ -327,14 +324,12 @@ namespace ACHparser.Dialogs
     /// </summary>
     public RecordInfo getRecordInfoForCurrentTab()
     {
-      int idx = addendaTabControl.SelectedIndex;
-      return IATAddendaInfo[idx];
+      return IATAddendaInfo[addendaTabControl.SelectedIndex];
     }
 
     public RecordBase getRecordForCurrentTab()
     {
-      int idx = addendaTabControl.SelectedIndex;
-      return AddendaRecords[idx];
+      return AddendaRecords[addendaTabControl.SelectedIndex];
     }
 
     /// <summary>
@@ -449,8 +444,7 @@ namespace ACHparser.Dialogs
       {
         // The boxes shown and record always belong to the same tab, even after validateForm has
         // moved through the tabs.
-        string textForRecord = getRecordTextFromForm();
-        record.RecordText = textForRecord;
+        record.RecordText = getRecordTextFromForm();
         // Only new records are attached to the parent entry; existing ones already belong to it.
         if (IsAdd)
         {
@@ -492,7 +486,7 @@ namespace ACHparser.Dialogs
             buildForm(secCode, IsOrigination, IsReturn, returnType, IsNoc, nocType, 1);
             // Marks where this tab's errors start, so that only those entries get this tab's
             // index.
-            int idxLastValidation = errorInfo.Count;
+            int firstTabErrorIndex = errorInfo.Count;
             foreach (FieldInfoTextboxHolder holder in fieldTextBoxes)
             {
                 if (holder.fInfo.name != "AddendaSequenceNumber")
@@ -508,11 +502,11 @@ namespace ACHparser.Dialogs
                     }
                 }
             }
-            foreach (ValidationErrorInfo ev in errorInfo)
+            foreach (ValidationErrorInfo error in errorInfo)
             {
-                if (errorInfo.IndexOf(ev) >= idxLastValidation)
+                if (errorInfo.IndexOf(error) >= firstTabErrorIndex)
                 {
-                    ev.ExtraData = addendaTabControl.SelectedIndex;
+                    error.ExtraData = addendaTabControl.SelectedIndex;
                 }
             }
         }

@@ -75,10 +75,10 @@ namespace ACHparser.Dialogs {
 						// The field holds cents with an implied decimal point, so the last two
 						// digits become the fraction: "000000012345" becomes "0000000123.45" and
 						// shows as $123.45 in the current culture's currency format.
-						string td1 = td.Substring(0,td.Length-2);
-						string td2 = td.Substring(td.Length-2,2);
-						string td3 = td1+"."+td2;
-						Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
+						string dollars = td.Substring(0,td.Length-2);
+						string cents = td.Substring(td.Length-2,2);
+						string amountText = dollars+"."+cents;
+						Double dValue = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 						totalDebits = string.Format("{0:C}",dValue);
 						hash.Add("Total Debits",totalDebits);
 					}
@@ -86,10 +86,10 @@ namespace ACHparser.Dialogs {
 					string totalCredits = "";
 					string tc = batchRec.controlRecord.getFieldText(41,20);
 					if (Int64.TryParse(tc,out lonVal)) {
-						string tc1 = tc.Substring(0,tc.Length-2);
-						string tc2 = tc.Substring(tc.Length-2,2);
-						string tc3 = tc1+"."+tc2;
-						Double dValue = Convert.ToDouble(tc3, CultureInfo.InvariantCulture);
+						string dollars = tc.Substring(0,tc.Length-2);
+						string cents = tc.Substring(tc.Length-2,2);
+						string amountText = dollars+"."+cents;
+						Double dValue = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 						totalCredits = string.Format("{0:C}",dValue);
 						hash.Add("Total Credits",totalCredits);
 					}
@@ -108,10 +108,10 @@ namespace ACHparser.Dialogs {
 					string td = batchRec.controlRecord.getFieldText(21,12);
 					Int64 lonVal;
 					if (Int64.TryParse(td,out lonVal)) {
-						string td1 = td.Substring(0,td.Length-2);
-						string td2 = td.Substring(td.Length-2,2);
-						string td3 = td1+"."+td2;
-						Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
+						string dollars = td.Substring(0,td.Length-2);
+						string cents = td.Substring(td.Length-2,2);
+						string amountText = dollars+"."+cents;
+						Double dValue = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 						totalDebits = string.Format("{0:C}",dValue);
 						hash.Add("Total Debits",totalDebits);
 					}
@@ -119,10 +119,10 @@ namespace ACHparser.Dialogs {
 					string totalCredits = "";
 					string tc = batchRec.controlRecord.getFieldText(33,12);
 					if (Int64.TryParse(tc,out lonVal)) {
-						string tc1 = tc.Substring(0,tc.Length-2);
-						string tc2 = tc.Substring(tc.Length-2,2);
-						string tc3 = tc1+"."+tc2;
-						Double dValue = Convert.ToDouble(tc3, CultureInfo.InvariantCulture);
+						string dollars = tc.Substring(0,tc.Length-2);
+						string cents = tc.Substring(tc.Length-2,2);
+						string amountText = dollars+"."+cents;
+						Double dValue = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 						totalCredits = string.Format("{0:C}",dValue);
 						hash.Add("Total Credits",totalCredits);
 					}
@@ -175,23 +175,23 @@ namespace ACHparser.Dialogs {
 					//Amount
 					//For ADV amounts start at 29
 					if (rec.SecCode == "ADV") {
-						string td = rec.getFieldText(28,12);
+						string amountText = rec.getFieldText(28,12);
 						Int64 lonVal;
-						if (Int64.TryParse(td,out lonVal)) {
-							string td1 = td.Substring(0,td.Length-2);
-							string td2 = td.Substring(td.Length-2,2);
-							string td3 = td1+"."+td2;
-							Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
+						if (Int64.TryParse(amountText,out lonVal)) {
+							string dollars = amountText.Substring(0,amountText.Length-2);
+							string cents = amountText.Substring(amountText.Length-2,2);
+							string decimalAmountText = dollars+"."+cents;
+							Double dValue = Convert.ToDouble(decimalAmountText, CultureInfo.InvariantCulture);
 							row["Amount"]=string.Format("{0:C}",dValue);
 						}
 					} else {
-						string td = rec.getFieldText(30,10);
+						string amountText = rec.getFieldText(30,10);
 						Int64 lonVal;
-						if (Int64.TryParse(td,out lonVal)) {
-							string td1 = td.Substring(0,td.Length-2);
-							string td2 = td.Substring(td.Length-2,2);
-							string td3 = td1+"."+td2;
-							Double dValue = Convert.ToDouble(td3, CultureInfo.InvariantCulture);
+						if (Int64.TryParse(amountText,out lonVal)) {
+							string dollars = amountText.Substring(0,amountText.Length-2);
+							string cents = amountText.Substring(amountText.Length-2,2);
+							string decimalAmountText = dollars+"."+cents;
+							Double dValue = Convert.ToDouble(decimalAmountText, CultureInfo.InvariantCulture);
 							row["Amount"]=string.Format("{0:C}",dValue);
 						}
 					}
