@@ -14,8 +14,7 @@ namespace ACHparser
             {
                 // Characters at offset 4, length 3, hold the return reason code, for example
                 // "R69".
-                string rrc = record.getFieldText(4, 3);
-                if (rrc == "R69" && string.IsNullOrEmpty(value.Trim()))
+                if (record.getFieldText(4, 3) == "R69" && string.IsNullOrEmpty(value.Trim()))
                 {
                     ValidationErrorInfo info = new ValidationErrorInfo();
                     info.Message = "Addenda's [" + fieldInfo.name + "]is a mandatory field in cases where the dishonored return bears Return Reason Code R69";

@@ -38,7 +38,7 @@ namespace ACHparser
         /// </summary>
         private static String[] AchRecordsInCurrentFile;
         private String filePath;
-        public ACHparser.Dialogs.DeriveReturnsDetails dlg;
+        public ACHparser.Dialogs.DeriveReturnsDetails deriveReturnsDetailsDialog;
 
         RecordBase selectThis = null;
         private ACHParserTreeNode Lastnode;

@@ -242,13 +242,13 @@ namespace ACHparser
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
-            string sr = e.Argument.ToString();
+            string achFile = e.Argument.ToString();
             long count = 0;
             // Integer division is safe here because callers reject lengths that are not a multiple
             // of 94.
-            long totalcount = (sr.Length / FileConstants.FILE_RECORD_LENGTH);
+            long totalcount = (achFile.Length / FileConstants.FILE_RECORD_LENGTH);
             AchRecordsInCurrentFile = new string[totalcount];
-            long Repeat = sr.Length - 1;
+            long lastIndex = achFile.Length - 1;
             int i = 0;
             
             MemoryStream mems = new MemoryStream();
@@ -268,10 +268,10 @@ namespace ACHparser
             xmlWriter.WriteStartElement("File");
             // This steps 94 characters at a time over the whole string; count indexes
             // AchRecordsInCurrentFile in step with i.
-            while (i < Repeat)
+            while (i < lastIndex)
             {
 
-                AchRecordsInCurrentFile[count] = sr.Substring(i, FileConstants.FILE_RECORD_LENGTH);
+                AchRecordsInCurrentFile[count] = achFile.Substring(i, FileConstants.FILE_RECORD_LENGTH);
 
                 // A record starting with this run of nines is tagged "Padding" and never reaches
                 // the record-type lookup, so it cannot be reported as an invalid identifier.
@@ -289,16 +289,16 @@ namespace ACHparser
                 {
                     // The first character of each 94-character record selects its record type and
                     // its XML tag name.
-                    string Achrec = AchRecordsInCurrentFile[count][0].ToString();
+                    string recordType = AchRecordsInCurrentFile[count][0].ToString();
                     try
                     {
                         // The XML written here holds one empty element per record, in file order.
                         // The schema check sees only the sequence of record types, never the field
                         // contents.
-                        xmlWriter.WriteStartElement(SchemaMgr.getXMLTranslationTag(Achrec));
+                        xmlWriter.WriteStartElement(SchemaMgr.getXMLTranslationTag(recordType));
                         xmlWriter.WriteEndElement();
                         DataRow row = dttable.NewRow();
-                        row[0] = SchemaMgr.getXMLTranslationTag(Achrec);
+                        row[0] = SchemaMgr.getXMLTranslationTag(recordType);
                         row[1] = AchRecordsInCurrentFile[count];
                         dttable.Rows.Add(row);
                     }
@@ -608,18 +608,16 @@ namespace ACHparser
                 DateTime lastTimeUpdated = Properties.Settings.Default.DateParticipantsDatabaseLastUpdated;
                 if (reminderIntervalString == "Once a day")
                 {
-                    DateTime now = DateTime.Now;
                     // Each reminder fires only when the last update is strictly older than the
                     // interval; "Once a month" counts 30 days.
-                    if (now.AddDays(-1) > lastTimeUpdated)
+                    if (DateTime.Now.AddDays(-1) > lastTimeUpdated)
                     {
                         MessageBox.Show("You have not updated the ACH participants directory\n In the last 24 hrs");
                     }
                 }
                 else if (reminderIntervalString == "Once a week")
                 {
-                    DateTime now = DateTime.Now;
-                    if (now.AddDays(-7) > lastTimeUpdated)
+                    if (DateTime.Now.AddDays(-7) > lastTimeUpdated)
                     {
                         MessageBox.Show("Its been over a week since you updated the ACH participant directory");
 
@@ -662,12 +660,12 @@ namespace ACHparser
             // An addenda is removed from its parent's children, its tree node and the grid table
             // so that all three views stay consistent; the entry's addenda indicator and count then
             // follow the addenda left.
-            RecordBase eD = addenda.parent;
-            eD.children.Remove(addenda);
+            RecordBase entry = addenda.parent;
+            entry.children.Remove(addenda);
             addenda.treeViewNode.Parent.Nodes.Remove(addenda.treeViewNode);
             this.ACHGridDataSource.Rows.Remove(addenda.recordRow);
-            eD.setFieldText("AddendaRecordIndicator", eD.children.Count > 0 ? "1" : "0");
-            eD.setFieldText("NumberOfAddendaRecords", Util.LeftpadNumeric(4, eD.children.Count));
+            entry.setFieldText("AddendaRecordIndicator", entry.children.Count > 0 ? "1" : "0");
+            entry.setFieldText("NumberOfAddendaRecords", Util.LeftpadNumeric(4, entry.children.Count));
         }
 
         public void UpdateRDFIComplete(IAsyncResult result)
@@ -844,8 +842,8 @@ namespace ACHparser
             ACHParserTreeNode root = new ACHParserTreeNode("File", 0, 0);
             // Placeholder nodes stand in for batch and entry detail until the first real header
             // appears; records before any header attach to these.
-            ACHParserTreeNode batach = new ACHParserTreeNode("", 0, 0);
-            ACHParserTreeNode enddet = new ACHParserTreeNode("", 0, 0);
+            ACHParserTreeNode batchNode = new ACHParserTreeNode("", 0, 0);
+            ACHParserTreeNode entryNode = new ACHParserTreeNode("", 0, 0);
 
             try
             {
@@ -878,40 +876,40 @@ namespace ACHparser
                     else if (record.IsBatchHeader)
                     {
 
-                        batach = new ACHParserTreeNode("Batch (" + record.SecCode + ")", (int)RecordDataType.Batch, 7);
-                        batach.ACHRecord = record;
-                        record.treeViewNode = batach;
+                        batchNode = new ACHParserTreeNode("Batch (" + record.SecCode + ")", (int)RecordDataType.Batch, 7);
+                        batchNode.ACHRecord = record;
+                        record.treeViewNode = batchNode;
                         record.parent = root.ACHRecord;
                         record.parent.children.Add(record);
-                        root.Nodes.Add(batach);
+                        root.Nodes.Add(batchNode);
                     }
                     else if (record.IsBatchControl)
                     {
-                        batach.ACHRecord.controlRecord = record;
-                        record.treeViewNode = batach;
-                        record.headerRecord = batach.ACHRecord;
+                        batchNode.ACHRecord.controlRecord = record;
+                        record.treeViewNode = batchNode;
+                        record.headerRecord = batchNode.ACHRecord;
 
-                        batach.ACHRecord.controlRecordRow = ACHGridDataSource.Rows[i];
+                        batchNode.ACHRecord.controlRecordRow = ACHGridDataSource.Rows[i];
                     }
                     else if (record.IsEntryDetail)
                     {
-                        record.parent = batach.ACHRecord;
+                        record.parent = batchNode.ACHRecord;
                         record.parent.children.Add(record);
-                        enddet = new ACHParserTreeNode("EntryDetail (" + record.SecCode + ")", (int)RecordDataType.EntryDetail, 7);
-                        enddet.ACHRecord = record;
-                        record.treeViewNode = enddet;
-                        batach.Nodes.Add(enddet);
+                        entryNode = new ACHParserTreeNode("EntryDetail (" + record.SecCode + ")", (int)RecordDataType.EntryDetail, 7);
+                        entryNode.ACHRecord = record;
+                        record.treeViewNode = entryNode;
+                        batchNode.Nodes.Add(entryNode);
                     }
                     else if (record.IsAddenda)
                     {
                         // An addenda attaches to the most recent entry detail seen, so it relies
                         // on file order.
-                        record.parent = enddet.ACHRecord;
+                        record.parent = entryNode.ACHRecord;
                         record.parent.children.Add(record);
                         ACHParserTreeNode addendaNode = new ACHParserTreeNode("Addenda (" + record.SecCode + ")", (int)RecordDataType.Addendum, 6);
                         addendaNode.ACHRecord = record;
                         record.treeViewNode = addendaNode;
-                        enddet.Nodes.Add(addendaNode);
+                        entryNode.Nodes.Add(addendaNode);
                     }
 
                     count++;

@@ -28,10 +28,10 @@ namespace ACHparser
 
         private void button1_Click(object sender, EventArgs e)
         {
-            OpenFileDialog od = new OpenFileDialog();
-            if (od.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                string targetFile = od.FileName;
+                string targetFile = openFileDialog.FileName;
                 if (!File.Exists(targetFile))
                 {
                     MessageBox.Show(this, "File does not exist.", "Error");
@@ -88,23 +88,23 @@ namespace ACHparser
             Int32 position = 0;
             
 
-            Int64 sizeOfString = content.Length - 1;
+            Int64 lastIndex = content.Length - 1;
             StringBuilder sb = new StringBuilder();
 
 
             MemoryStream ms = new MemoryStream();
-            XmlWriterSettings xws = new XmlWriterSettings();
-            xws.Indent = true;
-            xws.ConformanceLevel = ConformanceLevel.Auto;
-            XmlWriter w = XmlTextWriter.Create(ms, xws);
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.Indent = true;
+            settings.ConformanceLevel = ConformanceLevel.Auto;
+            XmlWriter xmlWriter = XmlWriter.Create(ms, settings);
             XmlDocument doc = new XmlDocument();
             DataTable dtContent = new DataTable();
             dtContent.Columns.Add("Record Type");
             dtContent.Columns.Add("Record Contents");
-            w.WriteStartElement("File");
+            xmlWriter.WriteStartElement("File");
             // Content is a whole multiple of 94 here, so every Substring fits. Empty content
             // writes an empty File element.
-            while (position < sizeOfString)
+            while (position < lastIndex)
             {
                 lines[lineCount] = content.Substring(position, stride);
                 // A line starting with this run of nines is padding and is not looked up by its
@@ -114,8 +114,8 @@ namespace ACHparser
                     String recordType = lines[lineCount][0].ToString();
                     try
                     {
-                         w.WriteStartElement(SchemaMgr.getXMLTranslationTag(recordType));
-                         w.WriteEndElement();
+                         xmlWriter.WriteStartElement(SchemaMgr.getXMLTranslationTag(recordType));
+                         xmlWriter.WriteEndElement();
 
                          DataRow dtContentRow = dtContent.NewRow();
                          dtContentRow[0] = SchemaMgr.getXMLTranslationTag(recordType);
@@ -127,23 +127,23 @@ namespace ACHparser
                     {
                         // An unknown record type still gets an element and a row, so the validator
                         // sees it at its own position.
-                        w.WriteStartElement("InvalidRecordIdentifier");
-                        w.WriteEndElement();
+                        xmlWriter.WriteStartElement("InvalidRecordIdentifier");
+                        xmlWriter.WriteEndElement();
 
                         DataRow dtContentRow = dtContent.NewRow();
                         dtContentRow[0] = "InvalidRecordIdentifier";
                         dtContentRow[1] = lines[lineCount];
                         dtContent.Rows.Add(dtContentRow);
                     }
-                    catch (Exception exx)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show(exx.Message + " ----- " + exx.StackTrace);
+                        MessageBox.Show(ex.Message + " ----- " + ex.StackTrace);
                     }
                 }
                 else
                 {
-                    w.WriteStartElement("Padding");
-                    w.WriteEndElement();
+                    xmlWriter.WriteStartElement("Padding");
+                    xmlWriter.WriteEndElement();
 
                     DataRow dtContentRow = dtContent.NewRow();
                     dtContentRow[0] = "Padding";
@@ -153,9 +153,9 @@ namespace ACHparser
                 position += stride;
                 lineCount += 1;
             }
-            w.WriteEndElement();
+            xmlWriter.WriteEndElement();
             // Flush before validating so the stream holds the whole document.
-            w.Flush();
+            xmlWriter.Flush();
 
             Object[] finalResult = new Object[3];
             List<ValidationErrorInfo> errorLines = SchemaMgr.validate(ms);

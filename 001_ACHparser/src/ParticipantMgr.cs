@@ -41,29 +41,29 @@ namespace ACHparser {
     public static DataView ExecuteQuery(string name, string routingNum, string state) {
       DataDataSet.ACHDirectoryStagingDataTable adt = Participants.ACHDirectoryStaging;
       bool bFirst = true;
-      string partitionby = "";
+      string rowFilter = "";
       if (!string.IsNullOrEmpty(name)) {
-        partitionby += "CustomerName Like '*" + EscapeLike(name) + "*' ";
+        rowFilter += "CustomerName Like '*" + EscapeLike(name) + "*' ";
         bFirst = false;
       } 
       if (!string.IsNullOrEmpty(routingNum)) {
         string routing = EscapeValue(routingNum);
         if (bFirst) {
-          partitionby += " (RoutingNumber = '" + routing + "' or NewRoutingNumber = '" + routing + "') ";
+          rowFilter += " (RoutingNumber = '" + routing + "' or NewRoutingNumber = '" + routing + "') ";
           bFirst = false;
         } else {
-          partitionby += "and (RoutingNumber = '" + routing + "' or NewRoutingNumber = '" + routing + "') ";
+          rowFilter += "and (RoutingNumber = '" + routing + "' or NewRoutingNumber = '" + routing + "') ";
         }    
       }
       if (!string.IsNullOrEmpty(state)) {
         if (bFirst) {
-          partitionby += " StateCode = '" + EscapeValue(state) + "' ";
+          rowFilter += " StateCode = '" + EscapeValue(state) + "' ";
           bFirst = false;
         } else {
-          partitionby += " and StateCode = '" + EscapeValue(state) + "' ";
+          rowFilter += " and StateCode = '" + EscapeValue(state) + "' ";
         }
       }
-      return new DataView(adt, partitionby, "", DataViewRowState.CurrentRows);
+      return new DataView(adt, rowFilter, "", DataViewRowState.CurrentRows);
     }
 
     /// <summary>

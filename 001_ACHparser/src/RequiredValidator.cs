@@ -12,14 +12,12 @@ namespace ACHparser
     {
         public override bool Validate(RecordBase record, FieldInfo fieldInfo, string value, List<ValidationErrorInfo> errors)
         {
-            string val = value.Trim();
             // Only surrounding spaces are ignored; any other difference fails.
-            Boolean result = val.Equals(requiredValue);
+            Boolean result = value.Trim().Equals(requiredValue);
             if (!result)
             {
-                string strValidationErrorMsg = "[" + fieldInfo.name + "](" + value + ") Should be " + requiredValue;
                 ValidationErrorInfo error = new ValidationErrorInfo();
-                error.Message = strValidationErrorMsg;
+                error.Message = "[" + fieldInfo.name + "](" + value + ") Should be " + requiredValue;
                 error.LineNumber = record.LineNumber;
                 errors.Add(error);
             }

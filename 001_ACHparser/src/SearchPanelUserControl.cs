@@ -1078,14 +1078,14 @@ namespace ACHparser
 
                 foreach (RecordBase batch in temproot.ACHRecord.children) // batch children are individual ACHRecords
                 {
-                    foreach (RecordBase edar in batch.children )
+                    foreach (RecordBase entryDetail in batch.children )
                     {
                         // The RDFI search compares 8 characters at offset 4 of each entry. Fewer
                         // digits in the box never match.
-                        if (edar.getFieldText (4,8)==searchVal )
+                        if (entryDetail.getFieldText (4,8)==searchVal )
                         {
-                            ACHParserTreeNode node = new ACHParserTreeNode("[" + edar.SecCode + "]", 2, 2);
-                            node.ACHRecord = edar;
+                            ACHParserTreeNode node = new ACHParserTreeNode("[" + entryDetail.SecCode + "]", 2, 2);
+                            node.ACHRecord = entryDetail;
                             temproot.Nodes.Add(node);
                             count++;
                         
@@ -1107,14 +1107,14 @@ namespace ACHparser
 
                 foreach (RecordBase batch in temproot.ACHRecord.children) // batch children are individual ACHRecords
                 {
-                    foreach (RecordBase edar in batch.children) // children are entry detail records
+                    foreach (RecordBase entryDetail in batch.children) // children are entry detail records
                     {
                         // The trace number is the 15 characters at offset 80, matched exactly. The
                         // text box MaxLength of 15 matches this width.
-                        if (edar.getFieldText(80, 15) == searchVal)
+                        if (entryDetail.getFieldText(80, 15) == searchVal)
                         {
-                            ACHParserTreeNode node = new ACHParserTreeNode("[" + edar.SecCode + "]", 2, 2);
-                            node.ACHRecord = edar;
+                            ACHParserTreeNode node = new ACHParserTreeNode("[" + entryDetail.SecCode + "]", 2, 2);
+                            node.ACHRecord = entryDetail;
                             temproot.Nodes.Add(node);
                             count++;
                         }
@@ -1144,15 +1144,15 @@ namespace ACHparser
                 int count = 0;
 				foreach (RecordBase batch in temproot.ACHRecord.children) // batch children are individual ACHRecords
 				{
-					foreach (RecordBase edar in batch.children) // children are entry detail records
+					foreach (RecordBase entryDetail in batch.children) // children are entry detail records
 					{
 						
 						// Contains is an exact match on the two characters at offset 2. With "22,
 						// 27" the list is {"22","27"}, and a search for "2" matches nothing.
-						if (list.Contains (edar.getFieldText(2, 2)))
+						if (list.Contains (entryDetail.getFieldText(2, 2)))
 						{
-							ACHParserTreeNode node = new ACHParserTreeNode("[" + edar.SecCode + "]", 2, 2);
-							node.ACHRecord = edar;
+							ACHParserTreeNode node = new ACHParserTreeNode("[" + entryDetail.SecCode + "]", 2, 2);
+							node.ACHRecord = entryDetail;
 							temproot.Nodes.Add(node);
 							count++;
 						}
@@ -1172,14 +1172,14 @@ namespace ACHparser
                 int count = 0;
                 foreach (RecordBase batch in temproot.ACHRecord.children) // batch children are individual ACHRecords
                 {
-                    foreach (RecordBase edar in batch.children) // children are entry detail records
+                    foreach (RecordBase entryDetail in batch.children) // children are entry detail records
                     {
                         // The SEC code match is case-sensitive. The text box forces upper case,
                         // which is how typed codes line up with the record.
-                        if (edar.SecCode == searchVal)
+                        if (entryDetail.SecCode == searchVal)
                         {
-							ACHParserTreeNode node = new ACHParserTreeNode("[" + edar.SecCode + "]", 2, 2);
-							node.ACHRecord = edar;
+							ACHParserTreeNode node = new ACHParserTreeNode("[" + entryDetail.SecCode + "]", 2, 2);
+							node.ACHRecord = entryDetail;
                             temproot.Nodes.Add(node);
 							count++;
                         }
@@ -1205,33 +1205,33 @@ namespace ACHparser
                 foreach (RecordBase batch in temproot.ACHRecord.children) // batch children are individual ACHRecords
                 {
                   
-                        foreach (RecordBase edar in batch.children) // children are entry detail records
+                        foreach (RecordBase entryDetail in batch.children) // children are entry detail records
                         {
-                            string searchstring = "";
+                            string amountText = "";
                             // ADV entries carry a 12-character amount at offset 28, and all other
                             // entries a 10-character amount at offset 30. Both are compared as
                             // whole cents.
-                            if ( edar.SecCode=="ADV"  )
+                            if ( entryDetail.SecCode=="ADV"  )
                             {
-                                searchstring = edar.getFieldText(28, 12);
+                                amountText = entryDetail.getFieldText(28, 12);
 				
                             }
                             else
                             {
-                                searchstring = edar.getFieldText(30, 10);
+                                amountText = entryDetail.getFieldText(30, 10);
                             }
 					
                             // Non-numeric amount fields are skipped so long.Parse cannot throw on
                             // them. Parsing to long also ignores leading zeros, so "0000012345"
                             // matches a search for 12345.
-                            if (Rule.CheckIfNumeric(searchstring) == true )
+                            if (Rule.CheckIfNumeric(amountText) == true )
                             {
                         
                                 // Only exact equality counts; there is no range or tolerance.
-                                if (long.Parse(searchstring) == amt)
+                                if (long.Parse(amountText) == amt)
                                 {
-									ACHParserTreeNode node = new ACHParserTreeNode("[" + edar.SecCode + "]", 2, 2);
-									node.ACHRecord = edar;
+									ACHParserTreeNode node = new ACHParserTreeNode("[" + entryDetail.SecCode + "]", 2, 2);
+									node.ACHRecord = entryDetail;
                                     temproot.Nodes.Add(node);
 									count++;
                                 }
@@ -1252,15 +1252,15 @@ namespace ACHparser
                 int count = 0;
                 foreach (RecordBase batch in temproot.ACHRecord.children) // batch children are individual ACHRecords
                 {
-                    foreach (RecordBase edar in batch.children) // children are entry detail records
+                    foreach (RecordBase entryDetail in batch.children) // children are entry detail records
                     {
                         // The account field is 17 characters at offset 13. Both sides are trimmed,
                         // so padding in the record does not matter, but a partial number never
                         // matches.
-                        if (edar.getFieldText(13, 17).Trim () == searchVal.Trim() )
+                        if (entryDetail.getFieldText(13, 17).Trim () == searchVal.Trim() )
                         {
-							ACHParserTreeNode node = new ACHParserTreeNode("[" + edar.SecCode + "]", 2, 2);
-							node.ACHRecord = edar;
+							ACHParserTreeNode node = new ACHParserTreeNode("[" + entryDetail.SecCode + "]", 2, 2);
+							node.ACHRecord = entryDetail;
                             temproot.Nodes.Add(node);
 							count++;
                         }
@@ -1372,10 +1372,10 @@ namespace ACHparser
         // checks if the values are numeric
         private void TransactionCodetextBox_Leave(object sender, EventArgs e)
         {
-            string names = TransactionCodetextBox.Text;
-			if (string.IsNullOrEmpty(names) == false)
+            string transactionCodes = TransactionCodetextBox.Text;
+			if (string.IsNullOrEmpty(transactionCodes) == false)
 			{
-				string[] words = names.Split(',');
+				string[] words = transactionCodes.Split(',');
 				foreach (string s in words)
 				{
 					// A single non-numeric part empties the whole list and marks the box with an

@@ -41,8 +41,8 @@ namespace ACHparser.Tests
             Assert.True(main.ACHTreeView.CheckBoxes);
             entry.Checked = true;
             Ui.Field<Button>(Ui.Field<DeriveReturn>(main, "deriveReturnDialog"), "nextButton").PerformClick();
-            Ui.Pump(delegate { return main.dlg != null && main.dlg.Visible; });
-            return main.dlg;
+            Ui.Pump(delegate { return main.deriveReturnsDetailsDialog != null && main.deriveReturnsDetailsDialog.Visible; });
+            return main.deriveReturnsDetailsDialog;
         }
 
         private static deriveReturnControl ReturnControl(DeriveReturnsDetails details, string code, string dateOfDeath)

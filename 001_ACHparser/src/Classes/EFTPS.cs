@@ -285,10 +285,10 @@ namespace ACHparser.Classes
                     // is widened to 11 so that index exists. CopyTo throws if the split gave more
                     // than 11 fields. Slots past the original count are filled with "", like the
                     // empty fields of the split.
-                    var temp = new string[11];
-                    for (int i = fields.Length; i < temp.Length; i++) temp[i] = "";
-                    fields.CopyTo(temp, 0);
-                    fields = temp;
+                    var widened = new string[11];
+                    for (int i = fields.Length; i < widened.Length; i++) widened[i] = "";
+                    fields.CopyTo(widened, 0);
+                    fields = widened;
                     // The order matters here. Verification must be copied before AmountType3 is
                     // cleared, or the value is lost.
                     TaxPayerVerification = AmountType3;

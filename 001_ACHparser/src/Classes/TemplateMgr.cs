@@ -622,13 +622,13 @@ namespace ACHparser.Classes
 
             StringBuilder text = new StringBuilder();
             text.Append(record.RecordText);
-            foreach (RecordBase r in record.children)
+            foreach (RecordBase entry in record.children)
             {
 
-                text.Append(r.RecordText);
-                foreach (RecordBase adden in r.children)
+                text.Append(entry.RecordText);
+                foreach (RecordBase addenda in entry.children)
                 {
-                    text.Append(adden.RecordText);
+                    text.Append(addenda.RecordText);
                 }
             }
 

@@ -47,8 +47,8 @@ namespace ACHparser.Dialogs
             }
 
             detailsOpened = true;
-            Form1.MainForm.dlg = new DeriveReturnsDetails(entries);
-            Form1.MainForm.dlg.Show(Form1.MainForm);
+            Form1.MainForm.deriveReturnsDetailsDialog = new DeriveReturnsDetails(entries);
+            Form1.MainForm.deriveReturnsDetailsDialog.Show(Form1.MainForm);
             this.Close();
         }
 
