@@ -68,35 +68,35 @@ namespace ACHparser {
         public AddBatch(string secCode, bool IsOrigination, bool IsReturn, string returnType, bool IsNoc, string nocType,bool crossBorder, Form1 mainForm) {
             InitializeComponent();
             contentDataSet = new DataSet();
-            var t1 = new DataTable();
-            t1.TableName = "Batch";
-            t1.Columns.Add(new DataColumn("ID", typeof(int)));
-            t1.Columns["ID"].AutoIncrement = true;
-            t1.Columns.Add(new DataColumn("Contents"));
-            this.contentDataSet.Tables.Add(t1);
+            var batchTable = new DataTable();
+            batchTable.TableName = "Batch";
+            batchTable.Columns.Add(new DataColumn("ID", typeof(int)));
+            batchTable.Columns["ID"].AutoIncrement = true;
+            batchTable.Columns.Add(new DataColumn("Contents"));
+            this.contentDataSet.Tables.Add(batchTable);
 
-            var t2 = new DataTable();
-            t2.TableName = "EntryDetail";
-            t2.Columns.Add(new DataColumn("ID", typeof(int)));
-            t2.Columns["ID"].AutoIncrement = true;
-            t2.Columns.Add(new DataColumn("Contents"));
-            t2.Columns.Add(new DataColumn("Transaction Code"));
-            t2.Columns.Add(new DataColumn("DFI AccountNumber"));
-            t2.Columns.Add(new DataColumn("Receiving ABA"));
-            t2.Columns.Add(new DataColumn("Amount"));
-            this.contentDataSet.Tables.Add(t2);
+            var entryDetailTable = new DataTable();
+            entryDetailTable.TableName = "EntryDetail";
+            entryDetailTable.Columns.Add(new DataColumn("ID", typeof(int)));
+            entryDetailTable.Columns["ID"].AutoIncrement = true;
+            entryDetailTable.Columns.Add(new DataColumn("Contents"));
+            entryDetailTable.Columns.Add(new DataColumn("Transaction Code"));
+            entryDetailTable.Columns.Add(new DataColumn("DFI AccountNumber"));
+            entryDetailTable.Columns.Add(new DataColumn("Receiving ABA"));
+            entryDetailTable.Columns.Add(new DataColumn("Amount"));
+            this.contentDataSet.Tables.Add(entryDetailTable);
 
-            var t3 = new DataTable();
-            t3.TableName = "Addenda";
-            t3.Columns.Add(new DataColumn("ID", typeof(int)));
-            t3.Columns["ID"].AutoIncrement = true;
-            t3.Columns.Add(new DataColumn("Contents"));
-            t3.Columns.Add(new DataColumn("EntryID", typeof(int)));
-            this.contentDataSet.Tables.Add(t3);
+            var addendaTable = new DataTable();
+            addendaTable.TableName = "Addenda";
+            addendaTable.Columns.Add(new DataColumn("ID", typeof(int)));
+            addendaTable.Columns["ID"].AutoIncrement = true;
+            addendaTable.Columns.Add(new DataColumn("Contents"));
+            addendaTable.Columns.Add(new DataColumn("EntryID", typeof(int)));
+            this.contentDataSet.Tables.Add(addendaTable);
             // Addenda.EntryID refers to EntryDetail.ID. The save loop and deleteAddenda find an
             // entry's addenda through this link. An addenda row whose EntryID names no entry is
             // refused by the constraint the relation creates.
-            this.contentDataSet.Relations.Add("EntryAddendaRel", t2.Columns["ID"], t3.Columns["EntryID"]);
+            this.contentDataSet.Relations.Add("EntryAddendaRel", entryDetailTable.Columns["ID"], addendaTable.Columns["EntryID"]);
             this.batchContentGridView.DataSource = this.contentDataSet.Tables["EntryDetail"];
             // Columns 0 and 1 are the ID and raw Contents columns.
             this.batchContentGridView.Columns[0].Visible = false;
@@ -407,13 +407,13 @@ namespace ACHparser {
                     foreach (DataRow addendaRow in this.contentDataSet.Tables["Addenda"].Select("EntryID=" + dr["ID"].ToString())) {
                         if (addendaRow["EntryID"].ToString() == dr["ID"].ToString()) {
                             RecordBase addendaRecord = new RecordBase(addendaRow);
-                            DataRow hendaRecordRow = contentTable.NewRow();
-                            hendaRecordRow["Record Type"] = "Addenda";
-                            hendaRecordRow["Record Contents"] = addendaRecord.RecordText;
-                            contentTable.Rows.Add(hendaRecordRow);
+                            DataRow addendaRecordRow = contentTable.NewRow();
+                            addendaRecordRow["Record Type"] = "Addenda";
+                            addendaRecordRow["Record Contents"] = addendaRecord.RecordText;
+                            contentTable.Rows.Add(addendaRecordRow);
 
 
-                            addendaRecord = new RecordBase(hendaRecordRow);
+                            addendaRecord = new RecordBase(addendaRecordRow);
                             entryRecord.children.Add(addendaRecord);
                             addendaRecord.parent = entryRecord;
                         }
@@ -741,8 +741,7 @@ namespace ACHparser {
 
         private void addEntryButton_Click(object sender, EventArgs e) {
 
-            string headerText = getRecordTextFromForm();
-            record.RecordText = headerText;
+            record.RecordText = getRecordTextFromForm();
             // A form without an ODFI field yields an empty string here, which then fails the
             // 8-digit check.
             string odfi = this.getFieldValueFromForm("ODFI").Trim();

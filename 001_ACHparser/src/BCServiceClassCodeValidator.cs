@@ -14,11 +14,11 @@ namespace ACHparser
             {
                 // The header's code is read from its fixed-width text at offset 2, three
                 // characters long, and compared as an exact string.
-                string text = record.headerRecord.getFieldText(2, 3);
-                if (text != value)
+                string headerServiceClassCode = record.headerRecord.getFieldText(2, 3);
+                if (headerServiceClassCode != value)
                 {
                     ValidationErrorInfo info = new ValidationErrorInfo();
-                    info.Message =  "The [" + fieldInfo.name + "] " + value + " is not the same as the batch header's Service class code (" + text + ")";        
+                    info.Message =  "The [" + fieldInfo.name + "] " + value + " is not the same as the batch header's Service class code (" + headerServiceClassCode + ")";        
                     info.LineNumber = record.LineNumber;
                     errors.Add(info);
                     return false;

@@ -20,56 +20,54 @@ namespace ACHparser
         {
             if (record.IsFileHeader)
             {
-                string str = PrintFileRecursive(record);
-                return str;
+                return PrintFileRecursive(record);
             }
             if (record.IsBatchHeader)
             {
-                string str = PrintBatchRecursive(record);
-                string str2 = PrintFileNonRecursive(record.parent);
+                string batchText = PrintBatchRecursive(record);
+                string fileText = PrintFileNonRecursive(record.parent);
 
 
                 // The batch text goes where the file template left the token. The file itself is
                 // printed without children, so only this one batch appears.
-                str2 = str2.Replace(PrintMgr.RecurseReplaceTokens, str);
-                return str2;
+                fileText = fileText.Replace(PrintMgr.RecurseReplaceTokens, batchText);
+                return fileText;
             }
 
             if (record.IsEntryDetail)
             {
                 // Build from the inside out: entry, then batch, then file. Each level's token is
                 // filled with the level below.
-                string str = PrintEntryRecursive(record);
-                string str1 = PrintBatchNonRecursive(record.parent);
-                str1 = str1.Replace(PrintMgr.RecurseReplaceTokens, str);
+                string entryText = PrintEntryRecursive(record);
+                string batchText = PrintBatchNonRecursive(record.parent);
+                batchText = batchText.Replace(PrintMgr.RecurseReplaceTokens, entryText);
 
-                string str2 = PrintFileNonRecursive(record.parent.parent);
-                str2 = str2.Replace(PrintMgr.RecurseReplaceTokens, str1);
-                return str2;
+                string fileText = PrintFileNonRecursive(record.parent.parent);
+                fileText = fileText.Replace(PrintMgr.RecurseReplaceTokens, batchText);
+                return fileText;
             }
 
             if (record.IsAddenda)
             {
                 // Three levels of wrapping. Addenda sit under entry, batch and file, so each
                 // parent step climbs one more link up.
-                string str = PrintAddenda(record);
-                string str1 = PrintEntryNonRecursive(record.parent);
-                str1 = str1.Replace(PrintMgr.RecurseReplaceTokens, str);
+                string addendaText = PrintAddenda(record);
+                string entryText = PrintEntryNonRecursive(record.parent);
+                entryText = entryText.Replace(PrintMgr.RecurseReplaceTokens, addendaText);
 
-                string str2 = PrintBatchNonRecursive(record.parent.parent);
-                str2 = str2.Replace(PrintMgr.RecurseReplaceTokens, str1);
+                string batchText = PrintBatchNonRecursive(record.parent.parent);
+                batchText = batchText.Replace(PrintMgr.RecurseReplaceTokens, entryText);
 
-                string str3 = PrintFileNonRecursive(record.parent.parent.parent);
-                str3 = str3.Replace(PrintMgr.RecurseReplaceTokens, str2);
-                return str3;
+                string fileText = PrintFileNonRecursive(record.parent.parent.parent);
+                fileText = fileText.Replace(PrintMgr.RecurseReplaceTokens, batchText);
+                return fileText;
 
             }
             if (record.IsFileControl)
             {
                 // A file control record has no own layout here. It prints through its header,
                 // which is the file header.
-                string str = PrintFileRecursive(record.headerRecord);
-                return str;
+                return PrintFileRecursive(record.headerRecord);
 
             }
 
@@ -77,10 +75,10 @@ namespace ACHparser
             {
                 // A batch control prints the whole batch through its header and is then placed
                 // under the file.
-                string str = PrintBatchRecursive(record.headerRecord);
-                string str2 = PrintFileNonRecursive(record.headerRecord.parent);
-                str2 = str2.Replace(PrintMgr.RecurseReplaceTokens, str);
-                return str2;
+                string batchText = PrintBatchRecursive(record.headerRecord);
+                string fileText = PrintFileNonRecursive(record.headerRecord.parent);
+                fileText = fileText.Replace(PrintMgr.RecurseReplaceTokens, batchText);
+                return fileText;
             }
             return "";
         }
@@ -106,9 +104,9 @@ namespace ACHparser
             StringBuilder sb;
 
             sb = new StringBuilder();
-            foreach (RecordBase k in record.children)
+            foreach (RecordBase batch in record.children)
             {
-                sb.Append(PrintBatchRecursive(k));
+                sb.Append(PrintBatchRecursive(batch));
             }
 
             // Format runs before the token is replaced. Child text may hold braces, and
@@ -138,11 +136,8 @@ namespace ACHparser
 
 
 
-            string s = string.Format(FilePrintTemplate, ImmediateDestination, ImmediateOrigin, CreateDate, CreateTime,
+            return string.Format(FilePrintTemplate, ImmediateDestination, ImmediateOrigin, CreateDate, CreateTime,
                                      FileIDModifier, BatchCount, TotalDebits, TotalCredits);
-
-
-            return s;
         }
         static public string PrintBatchRecursive(RecordBase record)
         {
@@ -164,9 +159,9 @@ namespace ACHparser
             string TotalCredits = getTotalCreditsBatch(record);
 
             StringBuilder sb = new StringBuilder();
-            foreach (RecordBase k in record.children)
+            foreach (RecordBase entry in record.children)
             {
-                sb.Append(PrintEntryRecursive(k));
+                sb.Append(PrintEntryRecursive(entry));
             }
             string s = string.Format(BatchStringTemplate, record.SecCode, iBatchNo.ToString(), CompanyName, CompanyIdentification,
                                      ODFI, EffectiveEntryDate, EntryAddendaCount, TotalDebits, TotalCredits);
@@ -192,10 +187,8 @@ namespace ACHparser
             string TotalCredits = getTotalCreditsBatch(record);
 
 
-            string s = string.Format(BatchStringTemplate, record.SecCode, iBatchNo.ToString(), CompanyName, CompanyIdentification,
+            return string.Format(BatchStringTemplate, record.SecCode, iBatchNo.ToString(), CompanyName, CompanyIdentification,
                                      ODFI, EffectiveEntryDate, EntryAddendaCount, TotalDebits, TotalCredits);
-
-            return s;
         }
         /// <summary>
         /// Prints one entry and all its addenda in the order held in children.
@@ -222,9 +215,9 @@ namespace ACHparser
             TraceID = record.getFieldText(80, 15);
             Name = GetName(record);
             StringBuilder sb = new StringBuilder();
-            foreach (RecordBase k in record.children)
+            foreach (RecordBase addenda in record.children)
             {
-                sb.Append(PrintAddenda(k));
+                sb.Append(PrintAddenda(addenda));
             }
 
             // Placeholder {7} carries the bank name. It is empty unless the licence check in
@@ -243,7 +236,6 @@ namespace ACHparser
             string Amount;
             string Name;
             string TraceID;
-            StringBuilder s;
 
             TransactionCode = record.getFieldText(2, 2);
             RDFIdfifirst9 = record.getFieldText(4, 9);
@@ -256,9 +248,8 @@ namespace ACHparser
             Name = GetName(record);
 
 
-            s = new StringBuilder(string.Format(EntryTemplate, record.SecCode, TransactionCode, RDFIdfifirst9, AccountNumber, Amount, Name, TraceID,
-                                     getBankDetails(RDFIdfifirst9), PrintMgr.GetIdentification(record)));
-            return s.ToString();
+            return string.Format(EntryTemplate, record.SecCode, TransactionCode, RDFIdfifirst9, AccountNumber, Amount, Name, TraceID,
+                                     getBankDetails(RDFIdfifirst9), PrintMgr.GetIdentification(record));
         }
         /// <summary>
         /// Lists the addenda fields as name,value lines. RecordTypeCode and RESERVED are skipped.
@@ -270,20 +261,20 @@ namespace ACHparser
             s.AppendLine("");
             s.AppendLine(",,, Addenda (" + record.SecCode + "),,,");
 
-            RecordInfo rec=null;
+            RecordInfo recordInfo=null;
             // A failed schema lookup is treated like no schema. The addenda then falls back to its
             // raw record text.
             try
             {
-                rec = SchemaMgr.getRecordInfo(record);
+                recordInfo = SchemaMgr.getRecordInfo(record);
             }
             catch (Exception ex)
             { 
             }
 
-            if (rec != null)
+            if (recordInfo != null)
             {
-                foreach (FieldInfo info in rec.recordFields)
+                foreach (FieldInfo info in recordInfo.recordFields)
                 {
                     if (info.name != "RecordTypeCode" && info.name != "RESERVED")
                     {
@@ -375,10 +366,10 @@ namespace ACHparser
             {
                 string before = text.Substring(0, text.Length - 2);
                 string after = text.Substring(text.Length - 2, 2);
-                string dec = before + "." + after;
-                double ddec = System.Convert.ToDouble(dec, CultureInfo.InvariantCulture);
+                string amountText = before + "." + after;
+                double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 
-                return string.Format("{0:C}", ddec);
+                return string.Format("{0:C}", amount);
             }
             else
             {
@@ -521,26 +512,26 @@ namespace ACHparser
         /// </summary>
         public static string GetAmountEntry(RecordBase record)
         {
-            long dec;
+            long parsedAmount;
 
             if (record.SecCode == "ADV")
             {
                 string before;
                 string after;
-                string fdec;
-                double ddec;
+                string amountText;
+                double amount;
                 string text;
                 text = record.getFieldText(28, 12);
 
                 // Non-numeric amount text is returned unformatted.
-                if (long.TryParse(text, out dec))
+                if (long.TryParse(text, out parsedAmount))
                 {
                      before = text.Substring(0, 10);
                      after = text.Substring(10, 2);
-                     fdec = before + "." + after;
-                     ddec = System.Convert.ToDouble(fdec, CultureInfo.InvariantCulture);
+                     amountText = before + "." + after;
+                     amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 
-                    return string.Format("{0:C}", ddec);
+                    return string.Format("{0:C}", amount);
                 }
                 else
                 {
@@ -551,19 +542,19 @@ namespace ACHparser
             {
                 string before;
                 string after;
-                string fdec;
-                double ddec;
+                string amountText;
+                double amount;
                 string text;
                 text = record.getFieldText(30, 10);
 
-                if (long.TryParse(text, out dec))
+                if (long.TryParse(text, out parsedAmount))
                 {
                     before = text.Substring(0, 8);
                     after = text.Substring(8, 2);
-                    fdec = before + "." + after;
-                    ddec = System.Convert.ToDouble(fdec, CultureInfo.InvariantCulture);
+                    amountText = before + "." + after;
+                    amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 
-                    return string.Format("{0:C}", ddec);
+                    return string.Format("{0:C}", amount);
                 }
                 else
                 {

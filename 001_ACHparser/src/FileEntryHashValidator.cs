@@ -19,10 +19,10 @@ namespace ACHparser
                     // Every batch under the file header must have a control record. Offset 11,
                     // length 10, is that batch's entry hash.
                     string valueStr = batch.controlRecord.getFieldText(11, 10);
-                    long LongValue;
-                    if (long.TryParse(valueStr.Trim(), out LongValue))
+                    long batchEntryHash;
+                    if (long.TryParse(valueStr.Trim(), out batchEntryHash))
                     {
-                        computedEntryHash += LongValue;
+                        computedEntryHash += batchEntryHash;
                     }
                     else
                     {
@@ -35,16 +35,16 @@ namespace ACHparser
                     }
                 }
 
-                long num;
-                if (long.TryParse(value.Trim(), out num))//if value is not numeric, FieldValidator will catch this
+                long controlEntryHash;
+                if (long.TryParse(value.Trim(), out controlEntryHash))//if value is not numeric, FieldValidator will catch this
                 {
-                    long num2 = formatEntryHash(computedEntryHash);
-                    if (num2 == num)//check the actual entry hash from control against computed entry hash
+                    long formattedEntryHash = formatEntryHash(computedEntryHash);
+                    if (formattedEntryHash == controlEntryHash)//check the actual entry hash from control against computed entry hash
                         return true;
                     else
                     {
                         ValidationErrorInfo info = new ValidationErrorInfo();
-                        info.Message = "FileControl's [" + fieldInfo.name + "](" + value + ") does not match the computed EntryHash(" + Util.LeftpadNumeric(fieldInfo, num2) + ")";
+                        info.Message = "FileControl's [" + fieldInfo.name + "](" + value + ") does not match the computed EntryHash(" + Util.LeftpadNumeric(fieldInfo, formattedEntryHash) + ")";
                         info.LineNumber = record.LineNumber;
                         errors.Add(info);
                         return false;
@@ -63,8 +63,7 @@ namespace ACHparser
             string strValue = value.ToString();
             if (strValue.Length > 10)
             {
-                string strNew = strValue.Substring(strValue.Length - 10, 10);
-                return long.Parse(strNew);
+                return long.Parse(strValue.Substring(strValue.Length - 10, 10));
             }
             return value;
         }

@@ -28,9 +28,8 @@ namespace ACHparser
             }
             if (!isMatching)
             {
-                string strValidationErrorMsg = "[" + fieldInfo.name + "](" + value + ") Must be one of the following values (" + set + ")";
                 ValidationErrorInfo error = new ValidationErrorInfo();
-                error.Message = strValidationErrorMsg;
+                error.Message = "[" + fieldInfo.name + "](" + value + ") Must be one of the following values (" + set + ")";
                 error.LineNumber = record.LineNumber;
                 errors.Add(error);
             }

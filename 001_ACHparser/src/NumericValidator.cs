@@ -37,10 +37,8 @@ namespace ACHparser
                 Boolean isMatch = CheckIfNumeric(val);
                 if (!isMatch)
                 {
-                    string strValidationErrorMsg = "[" + fieldInfo.name + "](" + value + ") Should be numeric, " + fieldInfo.Length + " digits" + getMsg(fieldInfo);
-
                     ValidationErrorInfo error = new ValidationErrorInfo();
-                    error.Message = strValidationErrorMsg;
+                    error.Message = "[" + fieldInfo.name + "](" + value + ") Should be numeric, " + fieldInfo.Length + " digits" + getMsg(fieldInfo);
                     error.LineNumber = record.LineNumber;
                     errors.Add(error);
                 }

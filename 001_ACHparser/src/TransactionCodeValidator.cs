@@ -110,20 +110,20 @@ namespace ACHparser
                 }
 
                 //NACHA - Credit Transaction Codes are not permitted for use with certain SECCodes
-                List<string> validSources = new List<string>(new string[]{"ARC", "BOC", "POP", "RCK", "TEL", "WEB", "XCK"});
+                List<string> debitOnlySecCodes = new List<string>(new string[]{"ARC", "BOC", "POP", "RCK", "TEL", "WEB", "XCK"});
                 // The second digit of the transaction code separates credits (0-4) from debits
                 // (5-9). For example "22" gives 2, a credit, and "27" gives 7, a debit.
-                string k = transCode.Substring(1, 1);
+                string secondDigit = transCode.Substring(1, 1);
                 int transNum = 0;
                 // A description containing "REVERSAL", padded or with more text, lifts the ban,
                 // as in the company entry description rule.
-                string inpBatchHeaderApp = record.parent.getFieldText(54, 10);
+                string companyEntryDescription = record.parent.getFieldText(54, 10);
                 // A non-digit second character skips both the credit and the debit checks.
-                if (int.TryParse(k, out transNum) && !inpBatchHeaderApp.Contains("REVERSAL"))
+                if (int.TryParse(secondDigit, out transNum) && !companyEntryDescription.Contains("REVERSAL"))
                 {
                     // Credit codes are banned for these debit-only SEC codes unless the batch
                     // description marks a reversal.
-                    if (transNum <= 4 && validSources.Contains(record.SecCode))
+                    if (transNum <= 4 && debitOnlySecCodes.Contains(record.SecCode))
                     {
                         ValidationErrorInfo info = new ValidationErrorInfo();
                         info.Message = "ACH credit TransactionCodes are not permitted for use with " + record.SecCode;

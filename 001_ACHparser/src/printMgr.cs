@@ -260,34 +260,33 @@ namespace ACHparser
         public static string PrintFileRecursive(RecordBase record)
         {
             #region FILE_HEADER
-            string d1 = record.getFieldText(4, 10);
-            string d2 = record.getFieldText(14, 10);
-            string d3 = FormatDate(record.getFieldText(24, 6));
-            string d4 = FormatTime(record.getFieldText(30, 4));
-            string d5 = record.getFieldText(34, 1);
+            string immediateDestination = record.getFieldText(4, 10);
+            string immediateOrigin = record.getFieldText(14, 10);
+            string createDate = FormatDate(record.getFieldText(24, 6));
+            string createTime = FormatTime(record.getFieldText(30, 4));
+            string fileIDModifier = record.getFieldText(34, 1);
             #endregion
 
             #region FILE_CONTROL
-            string d6;
-            string d7;
-            string d8;
+            string batchCount;
+            string totalDebits;
+            string totalCredits;
             // The count is of the batches the parser attached, not the count stored in the control
             // record.
-            d6 = record.children.Count.ToString();
-            d7 = getTotalDebitsFile(record);
-            d8 = getTotalCreditsFile(record);
+            batchCount = record.children.Count.ToString();
+            totalDebits = getTotalDebitsFile(record);
+            totalCredits = getTotalCreditsFile(record);
             #endregion
 
             #region FILE_CHILDREN
             StringBuilder batchString = new StringBuilder();
             foreach (RecordBase child in record.children)
             {
-                string childString = PrintBatchRecursive(child);
-                batchString.Append(childString);
+                batchString.Append(PrintBatchRecursive(child));
             }
             #endregion
 
-            string result = String.Format(FilePrintTemplate, HtmlText(d1), HtmlText(d2), HtmlText(d3), HtmlText(d4), HtmlText(d5), HtmlText(d6), HtmlText(d7), HtmlText(d8));
+            string result = String.Format(FilePrintTemplate, HtmlText(immediateDestination), HtmlText(immediateOrigin), HtmlText(createDate), HtmlText(createTime), HtmlText(fileIDModifier), HtmlText(batchCount), HtmlText(totalDebits), HtmlText(totalCredits));
             result = result.Replace("1XXXXXXXXXXVVVVVVVVVV1", batchString.ToString());
             return result;
         }
@@ -299,23 +298,23 @@ namespace ACHparser
         public static string PrintFileNonRecursive(RecordBase record)
         {
             #region FILE_HEADER
-            string d1 = record.getFieldText(4, 10);
-            string d2 = record.getFieldText(14, 10);
-            string d3 = FormatDate(record.getFieldText(24, 6));
-            string d4 = FormatTime(record.getFieldText(30, 4));
-            string d5 = record.getFieldText(34, 1);
+            string immediateDestination = record.getFieldText(4, 10);
+            string immediateOrigin = record.getFieldText(14, 10);
+            string createDate = FormatDate(record.getFieldText(24, 6));
+            string createTime = FormatTime(record.getFieldText(30, 4));
+            string fileIDModifier = record.getFieldText(34, 1);
             #endregion
 
             #region FILE_CONTROL
-            string d6;
-            string d7;
-            string d8;
-            d6 = record.children.Count.ToString();
-            d7 = getTotalDebitsFile(record);
-            d8 = getTotalCreditsFile(record);
+            string batchCount;
+            string totalDebits;
+            string totalCredits;
+            batchCount = record.children.Count.ToString();
+            totalDebits = getTotalDebitsFile(record);
+            totalCredits = getTotalCreditsFile(record);
             #endregion
 
-            return String.Format(FilePrintTemplate, HtmlText(d1), HtmlText(d2), HtmlText(d3), HtmlText(d4), HtmlText(d5), HtmlText(d6), HtmlText(d7), HtmlText(d8));
+            return String.Format(FilePrintTemplate, HtmlText(immediateDestination), HtmlText(immediateOrigin), HtmlText(createDate), HtmlText(createTime), HtmlText(fileIDModifier), HtmlText(batchCount), HtmlText(totalDebits), HtmlText(totalCredits));
         }
 
         public static string PrintBatchRecursive(RecordBase record)
@@ -324,30 +323,29 @@ namespace ACHparser
             // record not in that list gives IndexOf -1, so it shows as batch 0.
             int batchNumber = record.parent.children.IndexOf(record) + 1;
             #region BATCH_HEADER
-            string b2 = record.getFieldText(5, 16);
-            string b3 = record.getFieldText(41, 10);
-            string b4 = record.getFieldText(80, 8);
-            string b5 = FormatDate(record.getFieldText(70, 6));
+            string companyName = record.getFieldText(5, 16);
+            string companyIdentification = record.getFieldText(41, 10);
+            string odfi = record.getFieldText(80, 8);
+            string effectiveEntryDate = FormatDate(record.getFieldText(70, 6));
             #endregion
 
             #region BATCH_CONTROL
             // EntryAddendaCount is taken verbatim from the batch control record, not counted from
             // the children.
-            string b6 = record.controlRecord.getFieldText(5, 6);
-            string b7 = getTotalDebitsBatch(record);
-            string b8 = getTotalCreditsBatch(record);
+            string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
+            string totalDebits = getTotalDebitsBatch(record);
+            string totalCredits = getTotalCreditsBatch(record);
             #endregion
 
             #region BATCH_CHILDREN
             StringBuilder entryString = new StringBuilder();
             foreach (RecordBase child in record.children)
             {
-                string childString = PrintEntryRecursive(child);
-                entryString.Append(childString);
+                entryString.Append(PrintEntryRecursive(child));
             }
             #endregion
 
-            string result = String.Format(BatchStringTemplate, HtmlText(record.SecCode), batchNumber, HtmlText(b2), HtmlText(b3), HtmlText(b4), HtmlText(b5), HtmlText(b6), HtmlText(b7), HtmlText(b8));
+            string result = String.Format(BatchStringTemplate, HtmlText(record.SecCode), batchNumber, HtmlText(companyName), HtmlText(companyIdentification), HtmlText(odfi), HtmlText(effectiveEntryDate), HtmlText(entryAddendaCount), HtmlText(totalDebits), HtmlText(totalCredits));
             result = result.Replace("1XXXXXXXXXXVVVVVVVVVV1", entryString.ToString());
             return result;
         }
@@ -359,57 +357,56 @@ namespace ACHparser
         {
             int batchNumber = record.parent.children.IndexOf(record) + 1;
             #region BATCH_HEADER
-            string b2 = record.getFieldText(5, 16);
-            string b3 = record.getFieldText(41, 10);
-            string b4 = record.getFieldText(80, 8);
-            string b5 = FormatDate(record.getFieldText(70, 6));
+            string companyName = record.getFieldText(5, 16);
+            string companyIdentification = record.getFieldText(41, 10);
+            string odfi = record.getFieldText(80, 8);
+            string effectiveEntryDate = FormatDate(record.getFieldText(70, 6));
             #endregion
 
             #region BATCH_CONTROL
-            string b6 = record.controlRecord.getFieldText(5, 6);
-            string b7 = getTotalDebitsBatch(record);
-            string b8 = getTotalCreditsBatch(record);
+            string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
+            string totalDebits = getTotalDebitsBatch(record);
+            string totalCredits = getTotalCreditsBatch(record);
             #endregion
 
-            return String.Format(BatchStringTemplate, HtmlText(record.SecCode), batchNumber, HtmlText(b2), HtmlText(b3), HtmlText(b4), HtmlText(b5), HtmlText(b6), HtmlText(b7), HtmlText(b8));
+            return String.Format(BatchStringTemplate, HtmlText(record.SecCode), batchNumber, HtmlText(companyName), HtmlText(companyIdentification), HtmlText(odfi), HtmlText(effectiveEntryDate), HtmlText(entryAddendaCount), HtmlText(totalDebits), HtmlText(totalCredits));
         }
 
         public static string PrintEntryRecursive(RecordBase record)
         {
-            string e1 = record.getFieldText(2, 2);
-            string e2 = record.getFieldText(4, 9);
-            string e3 = "";
+            string transactionCode = record.getFieldText(2, 2);
+            string rdfi = record.getFieldText(4, 9);
+            string accountNumber = "";
             // ADV entries have a 15-character account field; all other SEC codes use 17 characters
             // from the same start.
             if (record.SecCode == "ADV")
             {
-                e3 = record.getFieldText(13, 15);
+                accountNumber = record.getFieldText(13, 15);
             }
             else
             {
-                e3 = record.getFieldText(13, 17);
+                accountNumber = record.getFieldText(13, 17);
             }
-            string e4 = GetAmountEntry(record);
-            string e5 = record.getFieldText(80, 15);
-            string e6 = GetName(record);
+            string amount = GetAmountEntry(record);
+            string traceNumber = record.getFieldText(80, 15);
+            string name = GetName(record);
 
             StringBuilder addendaString = new StringBuilder();
             foreach (RecordBase child in record.children)
             {
-                string childString = PrintAddenda(child);
-                addendaString.Append(childString);
+                addendaString.Append(PrintAddenda(child));
             }
 
             // Argument order must match the slot numbers in EntryTemplate: name ({5}) comes before
             // the trace number ({6}), and identification is {8}.
             string result = String.Format(EntryTemplate, HtmlText(record.SecCode),
-                HtmlText(e1),
-                HtmlText(e2),
-                HtmlText(e3),
-                HtmlText(e4),
-                HtmlText(e6),
-                HtmlText(e5),
-                HtmlText(getBankDetails(e2)),
+                HtmlText(transactionCode),
+                HtmlText(rdfi),
+                HtmlText(accountNumber),
+                HtmlText(amount),
+                HtmlText(name),
+                HtmlText(traceNumber),
+                HtmlText(getBankDetails(rdfi)),
                 HtmlText(GetIdentification(record))
                 );
             result = result.Replace("1XXXXXXXXXXVVVVVVVVVV1", addendaString.ToString());
@@ -422,32 +419,31 @@ namespace ACHparser
         /// </summary>
         public static string PrintEntryNonRecursive(RecordBase record)
         {
-            string e1 = record.getFieldText(2, 2);
-            string e2 = record.getFieldText(4, 9);
-            string e3 = "";
+            string transactionCode = record.getFieldText(2, 2);
+            string rdfi = record.getFieldText(4, 9);
+            string accountNumber = "";
             if (record.SecCode == "ADV")
             {
-                e3 = record.getFieldText(13, 15);
+                accountNumber = record.getFieldText(13, 15);
             }
             else
             {
-                e3 = record.getFieldText(13, 17);
+                accountNumber = record.getFieldText(13, 17);
             }
-            string e4 = GetAmountEntry(record);
-            string e5 = record.getFieldText(80, 15);
-            string e6 = GetName(record);
+            string amount = GetAmountEntry(record);
+            string traceNumber = record.getFieldText(80, 15);
+            string name = GetName(record);
 
-            string result = String.Format(EntryTemplate, HtmlText(record.SecCode),
-                 HtmlText(e1),
-                 HtmlText(e2),
-                 HtmlText(e3),
-                 HtmlText(e4),
-                 HtmlText(e6),
-                 HtmlText(e5),
-                 HtmlText(getBankDetails(e2)),
+            return String.Format(EntryTemplate, HtmlText(record.SecCode),
+                 HtmlText(transactionCode),
+                 HtmlText(rdfi),
+                 HtmlText(accountNumber),
+                 HtmlText(amount),
+                 HtmlText(name),
+                 HtmlText(traceNumber),
+                 HtmlText(getBankDetails(rdfi)),
                  HtmlText(GetIdentification(record))
                 );
-            return result;
         }
 
         public static string PrintAddenda(RecordBase record)
@@ -461,22 +457,22 @@ namespace ACHparser
                                 <strong>Addenda (" + HtmlText(record.SecCode) + @")</strong></td>
                         </tr>");
 
-            // If the schema lookup throws, the exception is swallowed and si stays null. The
+            // If the schema lookup throws, the exception is swallowed and recordInfo stays null. The
             // addenda then falls back to one row holding the raw record text.
-            RecordInfo si = null;
+            RecordInfo recordInfo = null;
             try
             {
-                si = SchemaMgr.getRecordInfo(record);
+                recordInfo = SchemaMgr.getRecordInfo(record);
             }
             catch (Exception) { }
 
-            if (si != null)
+            if (recordInfo != null)
             {
-                foreach (FieldInfo fi in si.recordFields)
+                foreach (FieldInfo field in recordInfo.recordFields)
                 {
                     // The record type code and reserved filler are left out; every other schema
                     // field gets its own row, in schema order.
-                    if (fi.name != "RecordTypeCode" && fi.name != "RESERVED")
+                    if (field.name != "RecordTypeCode" && field.name != "RESERVED")
                     {
                         sb.Append(String.Format(@"
                         <tr>
@@ -484,7 +480,7 @@ namespace ACHparser
                                 <strong>{0}</strong></td>
                             <td style='height: 14px'>
                                 {1}</td>
-                        </tr>", HtmlText(fi.name), HtmlText(record.getFieldText(fi))));
+                        </tr>", HtmlText(field.name), HtmlText(record.getFieldText(field))));
                     }
                 }
             }
@@ -597,10 +593,10 @@ namespace ACHparser
             string total = record.controlRecord.getFieldText(posStart, length);
             if (Int64.TryParse(total, out l))
             {
-                string temp1 = total.Substring(0, total.Length - 2);
-                string temp2 = total.Substring(total.Length - 2, 2);
-                string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
+                string dollars = total.Substring(0, total.Length - 2);
+                string cents = total.Substring(total.Length - 2, 2);
+                string amountText = dollars + "." + cents;
+                double money = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -631,10 +627,10 @@ namespace ACHparser
             string total = record.controlRecord.getFieldText(posStart, length);
             if (Int64.TryParse(total, out l))
             {
-                string temp1 = total.Substring(0, total.Length - 2);
-                string temp2 = total.Substring(total.Length - 2, 2);
-                string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
+                string dollars = total.Substring(0, total.Length - 2);
+                string cents = total.Substring(total.Length - 2, 2);
+                string amountText = dollars + "." + cents;
+                double money = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -665,10 +661,10 @@ namespace ACHparser
             string total = record.controlRecord.getFieldText(posStart, length);
             if (Int64.TryParse(total, out l))
             {
-                string temp1 = total.Substring(0, total.Length - 2);
-                string temp2 = total.Substring(total.Length - 2, 2);
-                string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
+                string dollars = total.Substring(0, total.Length - 2);
+                string cents = total.Substring(total.Length - 2, 2);
+                string amountText = dollars + "." + cents;
+                double money = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -699,10 +695,10 @@ namespace ACHparser
             string total = record.controlRecord.getFieldText(posStart, length);
             if (Int64.TryParse(total, out l))
             {
-                string temp1 = total.Substring(0, total.Length - 2);
-                string temp2 = total.Substring(total.Length - 2, 2);
-                string temp3 = temp1 + "." + temp2;
-                double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
+                string dollars = total.Substring(0, total.Length - 2);
+                string cents = total.Substring(total.Length - 2, 2);
+                string amountText = dollars + "." + cents;
+                double money = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                 return String.Format("{0:C}", money);
             }
             else
@@ -757,10 +753,10 @@ namespace ACHparser
                 long l;
                 if (Int64.TryParse(total, out l))
                 {
-                    string temp1 = total.Substring(0, 10);
-                    string temp2 = total.Substring(10, 2);
-                    string temp3 = temp1 + "." + temp2;
-                    double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
+                    string dollars = total.Substring(0, 10);
+                    string cents = total.Substring(10, 2);
+                    string amountText = dollars + "." + cents;
+                    double money = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                     return String.Format("{0:C}", money);
                 }
                 else
@@ -774,10 +770,10 @@ namespace ACHparser
                 long l;
                 if (Int64.TryParse(total, out l))
                 {
-                    string temp1 = total.Substring(0, 8);
-                    string temp2 = total.Substring(8, 2);
-                    string temp3 = temp1 + "." + temp2;
-                    double money = Convert.ToDouble(temp3, CultureInfo.InvariantCulture);
+                    string dollars = total.Substring(0, 8);
+                    string cents = total.Substring(8, 2);
+                    string amountText = dollars + "." + cents;
+                    double money = Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
                     return String.Format("{0:C}", money);
                 }
                 else

@@ -88,30 +88,30 @@ namespace ACHparser.Classes
       OnUsResult = new ACHOnUsResults();
       OtherData = new ACHOnUsResults();
 
-      string xrdfi;
+      string shortRdfi;
       if (rdfi.Length == 9)
       {
-        xrdfi = rdfi.Substring(0, 8);
+        shortRdfi = rdfi.Substring(0, 8);
       }
       else
       {
-        xrdfi = rdfi;
+        shortRdfi = rdfi;
       }
 
-      string xodfi;
+      string shortOdfi;
       if (odfi.Length == 9)
       {
-        xodfi = odfi.Substring(0, 8);
+        shortOdfi = odfi.Substring(0, 8);
       }
       else
       {
-        xodfi = odfi;
+        shortOdfi = odfi;
       }
 
       // Each pass builds its own copy of the table, so the on-us pass cannot affect the other
       // pass.
-      OnUsResult = GetAchOnUs(file, xrdfi, xodfi, true, ref result);
-      OtherData = GetAchOnUs(file, xrdfi, xodfi, false, ref result);
+      OnUsResult = GetAchOnUs(file, shortRdfi, shortOdfi, true, ref result);
+      OtherData = GetAchOnUs(file, shortRdfi, shortOdfi, false, ref result);
 
       return result;
     }
@@ -142,17 +142,17 @@ namespace ACHparser.Classes
     {
       ACHOnUsResults returnValue = new ACHOnUsResults();
       // A copy is taken so that deletions never touch the caller's table.
-      DataTable wt = file.recordRow.Table.Copy();
+      DataTable workTable = file.recordRow.Table.Copy();
       RecordBase root = new RecordBase(null); 
       RecordBase batch = new RecordBase(null);
       RecordBase entry = new RecordBase(null);
 
       //populate tree
-      for (int i = 0; i < wt.Rows.Count; i++)
+      for (int i = 0; i < workTable.Rows.Count; i++)
       {
         // Rows are expected in file order. Batch controls, entries and addenda attach to the most
         // recent header or entry before them.
-        RecordBase node = new RecordBase(wt.Rows[i]); 
+        RecordBase node = new RecordBase(workTable.Rows[i]); 
 
         if(node.IsFileHeader)
         {
@@ -163,7 +163,7 @@ namespace ACHparser.Classes
           root.controlRecord = node;
           node.headerRecord = root;
 
-          root.controlRecordRow = wt.Rows[i]; 
+          root.controlRecordRow = workTable.Rows[i]; 
         }
 
         else if (node.IsBatchHeader){
@@ -176,7 +176,7 @@ namespace ACHparser.Classes
           batch.controlRecord = node;
           node.headerRecord = batch;
           
-          batch.controlRecordRow = wt.Rows[i];
+          batch.controlRecordRow = workTable.Rows[i];
         }
 
         else if(node.IsEntryDetail) {
@@ -196,29 +196,29 @@ namespace ACHparser.Classes
       //we can now navigate this tree! 
       List<RecordBase> DeleteMe = new List<RecordBase>();
 
-      bool IsInCorrectBatch;
+      bool IsForeignBatch;
       foreach (RecordBase batchOut in root.children)
       {
-        IsInCorrectBatch = false;
+        IsForeignBatch = false;
         // The flag is set when an ODFI is given and the batch's field differs from it. Such a
         // batch counts as foreign, so its entries are dropped from the on-us file and kept in the
         // other one. An empty odfi never sets the flag.
         if (odfi.Length > 0 && batchOut.getFieldText(80, 8) != odfi)
         {
-          IsInCorrectBatch = true;
+          IsForeignBatch = true;
         }
         foreach (RecordBase entryOut in batchOut.children)
         {
           if (isOnUs)
           {
-            if (entryOut.getFieldText(4, 8) != rdfi || IsInCorrectBatch)
+            if (entryOut.getFieldText(4, 8) != rdfi || IsForeignBatch)
             {
               DeleteMe.Add(entryOut);
             }
           }
           else
           {
-            if (entryOut.getFieldText(4, 8) == rdfi && !IsInCorrectBatch)
+            if (entryOut.getFieldText(4, 8) == rdfi && !IsForeignBatch)
             {
               DeleteMe.Add(entryOut);
             }
@@ -236,7 +236,7 @@ namespace ACHparser.Classes
 
 
       //fix file control record...
-      if (wt.Rows.Count == 0)
+      if (workTable.Rows.Count == 0)
       {
         result = false;
       }
@@ -261,15 +261,15 @@ namespace ACHparser.Classes
 
         // The row count is padded up to a multiple of ten, with at least ten rows in all. For
         // example, 23 rows get 7 padding rows and 4 rows get 6.
-        int numberOfNineRows = root.recordRow.Table.Rows.Count; 
+        int numberOfRows = root.recordRow.Table.Rows.Count; 
         int numberToAdd = 0;
-        if (numberOfNineRows < 10)
+        if (numberOfRows < 10)
         {
-          numberToAdd =  10-numberOfNineRows;
+          numberToAdd =  10-numberOfRows;
         }
-        else if(numberOfNineRows % 10 != 0)
+        else if(numberOfRows % 10 != 0)
         {
-          numberToAdd = 10 - numberOfNineRows % 10;
+          numberToAdd = 10 - numberOfRows % 10;
         }
 
         for (int i = 0; i < numberToAdd; i++)
@@ -291,7 +291,7 @@ namespace ACHparser.Classes
         reNumberBatches(root);
 
         StringBuilder sb = new StringBuilder();
-        foreach (DataRow row in wt.Rows)
+        foreach (DataRow row in workTable.Rows)
         {
           StringBuilder rowString = new StringBuilder(row[1].ToString());
           // Each record is right-padded to 94 characters and written with no line breaks.
@@ -322,23 +322,23 @@ namespace ACHparser.Classes
       
       if (record.IsFileHeader && record.IsADV)
       {
-        long batchCount;
+        long parsedValue;
         string controlRecordBatchCount = record.controlRecord.getFieldText(2, 6);
 
-        if (long.TryParse(controlRecordBatchCount, out batchCount))
+        if (long.TryParse(controlRecordBatchCount, out parsedValue))
         {
-          OnUsData.BatchCount = batchCount;
+          OnUsData.BatchCount = parsedValue;
         }
 
 
         string controlRecordTransactionCount = record.controlRecord.getFieldText(14, 8);
-        if (long.TryParse(controlRecordTransactionCount, out batchCount))
+        if (long.TryParse(controlRecordTransactionCount, out parsedValue))
         {
-          OnUsData.TransactionCount = batchCount;
+          OnUsData.TransactionCount = parsedValue;
         }
 
         string controlRecordTotalDebits = record.controlRecord.getFieldText(32, 20);
-        if (long.TryParse(controlRecordTotalDebits, out batchCount))
+        if (long.TryParse(controlRecordTotalDebits, out parsedValue))
         {
           try
           {
@@ -358,7 +358,7 @@ namespace ACHparser.Classes
         }
 
         string controlRecordTotalCredits = record.controlRecord.getFieldText(52, 20);
-        if (long.TryParse(controlRecordTotalCredits, out batchCount))
+        if (long.TryParse(controlRecordTotalCredits, out parsedValue))
         {
           try
           {
@@ -377,22 +377,22 @@ namespace ACHparser.Classes
       
       else if (record.IsFileHeader && !record.IsADV)
       {
-        long batchCount;
+        long parsedValue;
         string controlRecordBatchCount = record.controlRecord.getFieldText(2, 6);
-        if (long.TryParse(controlRecordBatchCount, out batchCount))
+        if (long.TryParse(controlRecordBatchCount, out parsedValue))
         {
-          OnUsData.BatchCount = batchCount;
+          OnUsData.BatchCount = parsedValue;
         }
 
         string controlRecordTransactionCount = record.controlRecord.getFieldText(14, 8);
-        if (long.TryParse(controlRecordTransactionCount, out batchCount))
+        if (long.TryParse(controlRecordTransactionCount, out parsedValue))
         {
-          OnUsData.TransactionCount = batchCount;
+          OnUsData.TransactionCount = parsedValue;
         }
 
         string controlRecordTotalDebits = record.controlRecord.getFieldText(32, 12);
         
-        if (long.TryParse(controlRecordTotalDebits, out batchCount))
+        if (long.TryParse(controlRecordTotalDebits, out parsedValue))
         {
           string debitsString1 = controlRecordTotalDebits.Substring(0, 10);
           string debitsString2 = controlRecordTotalDebits.Substring(10, 2);
@@ -405,7 +405,7 @@ namespace ACHparser.Classes
 
 
         string controlRecordTotalCredits = record.controlRecord.getFieldText(44, 12);
-        if (long.TryParse(controlRecordTotalCredits, out batchCount))
+        if (long.TryParse(controlRecordTotalCredits, out parsedValue))
         {
 
           string creditsString1 = controlRecordTotalCredits.Substring(0, 10);

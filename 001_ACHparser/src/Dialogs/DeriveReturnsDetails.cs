@@ -18,14 +18,14 @@ namespace ACHparser.Dialogs
         private Button button3;
         private CheckBox reloadcheckBox;
         DataTable content = new DataTable();
-        List<RecordBase> arguments = new List<RecordBase>();
+        List<RecordBase> originalEntries = new List<RecordBase>();
 
         /// <summary>
         /// Running counters for trace and batch numbers; both start at 1 and rise once per
         /// argument, so one form numbers them 1 to n.
         /// </summary>
-        int num = 1;
-        int bnum = 1;
+        int traceSequence = 1;
+        int batchSequence = 1;
         List<RecordBase> batches = new List<RecordBase>();
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace ACHparser.Dialogs
         public DeriveReturnsDetails(List<RecordBase> args)
         {
             InitializeComponent();
-            arguments = args;
+            originalEntries = args;
         }
 
         private void DeriveReturnsDetails_Load(object sender, EventArgs e)
@@ -49,7 +49,7 @@ namespace ACHparser.Dialogs
             file.setFieldText("FileCreationDate", DateTime.Now.ToString("yyMMdd"));
             file.setFieldText("FileCreationTime", DateTime.Now.ToString("HHmm"));
             // The returns go back to the ODFI of the first original entry's batch.
-            string destination = arguments[0].parent.getFieldText("ODFI");
+            string destination = originalEntries[0].parent.getFieldText("ODFI");
             file.setFieldText("ImmediateDestination", " " + destination + Util.CalcCheckDigit(destination));
             content.Rows.Add(row);
 
@@ -58,88 +58,88 @@ namespace ACHparser.Dialogs
             // Rows go into content in file order: file header, then per argument a batch header,
             // entry, addenda and batch control, and the file control last. saveFile writes them in
             // that same order.
-            for (int i = 0; i < arguments.Count; i++)
+            for (int i = 0; i < originalEntries.Count; i++)
             {
                 //Batch Header
-                DataRow row2 = content.NewRow();
-                row2[1] = "5"+Util.get94CharEmptyString(FileConstants.FILE_RECORD_LENGTH - 1);
-                RecordBase batch = new RecordBase(row2);
-                // arguments[i].parent must be the original batch; processBatch reads it directly.
+                DataRow batchHeaderRow = content.NewRow();
+                batchHeaderRow[1] = "5"+Util.get94CharEmptyString(FileConstants.FILE_RECORD_LENGTH - 1);
+                RecordBase batch = new RecordBase(batchHeaderRow);
+                // originalEntries[i].parent must be the original batch; processBatch reads it directly.
                 // It copies that batch's ODFI, so the next line must follow it to make the new
                 // ODFI the original entry's RDFI.
-                processBatch(arguments[i].parent, batch);
-                batch.setFieldText("ODFI", arguments[i].getFieldText("RDFI"));
+                processBatch(originalEntries[i].parent, batch);
+                batch.setFieldText("ODFI", originalEntries[i].getFieldText("RDFI"));
                 batch.parent = file;
                 file.children.Add(batch);
-                content.Rows.Add(row2);
+                content.Rows.Add(batchHeaderRow);
 
                 //Entry
-                DataRow row3 = content.NewRow();
-                row3[1] = "6" + Util.get94CharEmptyString(FileConstants.FILE_RECORD_LENGTH - 1);
-                RecordBase entry = new RecordBase(row3);
+                DataRow entryRow = content.NewRow();
+                entryRow[1] = "6" + Util.get94CharEmptyString(FileConstants.FILE_RECORD_LENGTH - 1);
+                RecordBase entry = new RecordBase(entryRow);
                 batch.children.Add(entry);
                 entry.parent = batch;
                 // parent is set before this call because processEntry builds TraceNumber from
                 // toReturnEntry.parent.
-                processEntry(arguments[i], entry);
-                content.Rows.Add(row3);
+                processEntry(originalEntries[i], entry);
+                content.Rows.Add(entryRow);
 
                 //Addenda
-                DataRow row5 = content.NewRow();
-                row5[1] = "799" + Util.get94CharEmptyString(FileConstants.FILE_RECORD_LENGTH - 3);
-                RecordBase addenda = new RecordBase(row5);
+                DataRow addendaRow = content.NewRow();
+                addendaRow[1] = "799" + Util.get94CharEmptyString(FileConstants.FILE_RECORD_LENGTH - 3);
+                RecordBase addenda = new RecordBase(addendaRow);
                 entry.children.Add(addenda);
                 addenda.parent = entry;
-                addenda.setFieldText("OriginalEntryTraceNumber", arguments[i].getFieldText("TraceNumber"));
-                addenda.setFieldText("OriginalReceivingDFIIdentification",arguments[i].getFieldText("RDFI"));
-                content.Rows.Add(row5);
+                addenda.setFieldText("OriginalEntryTraceNumber", originalEntries[i].getFieldText("TraceNumber"));
+                addenda.setFieldText("OriginalReceivingDFIIdentification",originalEntries[i].getFieldText("RDFI"));
+                content.Rows.Add(addendaRow);
 
                 //Control
-                DataRow row4 = content.NewRow();
-                row4[1] = "820000000200061020190000000000000000000001001111111111                         061020190000002";
-                RecordBase control = new RecordBase(row4);
+                DataRow batchControlRow = content.NewRow();
+                batchControlRow[1] = "820000000200061020190000000000000000000001001111111111                         061020190000002";
+                RecordBase control = new RecordBase(batchControlRow);
                 control.headerRecord = batch;
                 control.setFieldText("CompanyID", batch.getFieldText("CompanyID"));
                 batch.controlRecord = control;
-                content.Rows.Add(row4);
+                content.Rows.Add(batchControlRow);
 
                 //draw the section
-                Label l = new  Label();
-                Label l2 = new Label();
-                l.Text = "Transaction " + (i + 1);
-                l.BackColor = System.Drawing.Color.Black;
-                l.ForeColor = Color.White;
-                // l2 has no text and goes before the title label, leaving a gap above each
+                Label titleLabel = new  Label();
+                Label spacerLabel = new Label();
+                titleLabel.Text = "Transaction " + (i + 1);
+                titleLabel.BackColor = System.Drawing.Color.Black;
+                titleLabel.ForeColor = Color.White;
+                // spacerLabel has no text and goes before the title label, leaving a gap above each
                 // transaction section.
-                flowLayoutPanel1.Controls.Add(l2);
-                flowLayoutPanel1.Controls.Add(l);
-                flowLayoutPanel1.Controls.Add(new deriveReturnControl(arguments[i], batch, entry, addenda));
+                flowLayoutPanel1.Controls.Add(spacerLabel);
+                flowLayoutPanel1.Controls.Add(titleLabel);
+                flowLayoutPanel1.Controls.Add(new deriveReturnControl(originalEntries[i], batch, entry, addenda));
 
             }//end for argument
 
-            DataRow row6 = content.NewRow();
-            row6[1] = "9000000000001000000000000000000000000000000000000000000                                       ";
-            RecordBase fromControl = new RecordBase(row6);
-            fromControl.headerRecord = file;
-            file.controlRecord = fromControl;
-            content.Rows.Add(row6);
+            DataRow fileControlRow = content.NewRow();
+            fileControlRow[1] = "9000000000001000000000000000000000000000000000000000000                                       ";
+            RecordBase fileControl = new RecordBase(fileControlRow);
+            fileControl.headerRecord = file;
+            file.controlRecord = fileControl;
+            content.Rows.Add(fileControlRow);
         }
 
-        private void processBatch(RecordBase old, RecordBase newb)
+        private void processBatch(RecordBase originalBatch, RecordBase newBatch)
         {
-            newb.setFieldText("RecordTypeCode", old.getFieldText("RecordTypeCode"));
-            newb.setFieldText("BatchNumber", Util.LeftpadNumeric(7,bnum));
-            bnum++;
-            copy(old, newb, "SECCode");
-            copy(old, newb, "ServiceClassCode");
-            copy(old, newb, "CompanyName");
-            copy(old, newb, "CompanyDiscretionayData");
-            copy(old, newb, "CompanyID");
-            copy(old, newb, "CompanyEntryDesc");
-            copy(old, newb, "CompanyDescDate");
-            copy(old, newb, "EffectiveEntryDate");
-            copy(old, newb, "OrigStatusCode");
-            newb.setFieldText("ODFI", old.getFieldText("ODFI"));
+            newBatch.setFieldText("RecordTypeCode", originalBatch.getFieldText("RecordTypeCode"));
+            newBatch.setFieldText("BatchNumber", Util.LeftpadNumeric(7,batchSequence));
+            batchSequence++;
+            copy(originalBatch, newBatch, "SECCode");
+            copy(originalBatch, newBatch, "ServiceClassCode");
+            copy(originalBatch, newBatch, "CompanyName");
+            copy(originalBatch, newBatch, "CompanyDiscretionayData");
+            copy(originalBatch, newBatch, "CompanyID");
+            copy(originalBatch, newBatch, "CompanyEntryDesc");
+            copy(originalBatch, newBatch, "CompanyDescDate");
+            copy(originalBatch, newBatch, "EffectiveEntryDate");
+            copy(originalBatch, newBatch, "OrigStatusCode");
+            newBatch.setFieldText("ODFI", originalBatch.getFieldText("ODFI"));
         }
 
         //take a return entry detail record and create a new one of the correct code
@@ -168,11 +168,11 @@ namespace ACHparser.Dialogs
                 }
             }
             // Set after the loop so it overrides the copied value: the parent batch text from
-            // getFieldText(80, 8), then num left-padded to seven digits; the third entry gets
+            // getFieldText(80, 8), then traceSequence left-padded to seven digits; the third entry gets
             // 0000003 as its suffix.
-            toReturnEntry.setFieldText("TraceNumber", toReturnEntry.parent.getFieldText(80, 8) + Util.LeftpadNumeric(7, num));
+            toReturnEntry.setFieldText("TraceNumber", toReturnEntry.parent.getFieldText(80, 8) + Util.LeftpadNumeric(7, traceSequence));
             toReturnEntry.setFieldText("AddendaRecordIndicator", "1");
-            num++;
+            traceSequence++;
         }
 
         private void copy(RecordBase from, RecordBase to, string fieldName)
@@ -244,16 +244,16 @@ namespace ACHparser.Dialogs
 
 
                 // now write the file.
-                SaveFileDialog s = new SaveFileDialog();
-                s.Title = "Save ACH file as.";
+                SaveFileDialog saveDialog = new SaveFileDialog();
+                saveDialog.Title = "Save ACH file as.";
                 // If the user cancels, FileName stays empty, the method returns false and the form
                 // stays open.
-                s.ShowDialog(this);
+                saveDialog.ShowDialog(this);
 
                 //Fetch each item from the DataTable and write to file
-                if (!string.IsNullOrEmpty(s.FileName))
+                if (!string.IsNullOrEmpty(saveDialog.FileName))
                 {
-                    using (StreamWriter w = File.CreateText(s.FileName))
+                    using (StreamWriter w = File.CreateText(saveDialog.FileName))
                     {
                     foreach (DataRow row in content.Rows)
                     {
@@ -289,14 +289,14 @@ namespace ACHparser.Dialogs
                         
                     }
                     String Enc = (encrypt) ? "ENCRYPTED" : "";
-                    ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.SavedFile, DateTime.Now, "Saved file as: " + Enc + " [" + s.FileName + "] " + AuditLogMgr.RenderSummary(this.file));
+                    ACHparser.Classes.AuditLogMgr.LogEntry(Form1._LoginUser, AuditLogAction.SavedFile, DateTime.Now, "Saved file as: " + Enc + " [" + saveDialog.FileName + "] " + AuditLogMgr.RenderSummary(this.file));
                     }
 
                     // A failure to record the recent file is ignored; the save still counts as
                     // done.
                     try
                     {
-                        Util.SaveRecentFile(s.FileName);
+                        Util.SaveRecentFile(saveDialog.FileName);
                     }
                     catch (Exception)
                     {
@@ -307,7 +307,7 @@ namespace ACHparser.Dialogs
                     // Runs after the writer is disposed, so the import reads the complete file.
                     if(reloadcheckBox.Checked)
                     {
-                        Form1.MainForm.ImportAchFile(s.FileName);
+                        Form1.MainForm.ImportAchFile(saveDialog.FileName);
                         Form1.MainForm.ACHTreeView.CheckBoxes = false;
                     }
                     return true;
