@@ -15,7 +15,7 @@ namespace ACHparser
         {
             // Stays empty if the request or read throws, so an empty result means failure or an
             // empty body.
-            String str = "";
+            String directoryText = "";
 
             try
             {
@@ -28,7 +28,7 @@ namespace ACHparser
                 {
                     Stream respStrm = resp.GetResponseStream();
                     StreamReader reader = new StreamReader(respStrm);
-                    str = reader.ReadToEnd();
+                    directoryText = reader.ReadToEnd();
                     reader.Close();
                     respStrm.Close();
                     resp.Close();
@@ -40,7 +40,7 @@ namespace ACHparser
                 
             }
 
-            return str;
+            return directoryText;
         }
     }
 }

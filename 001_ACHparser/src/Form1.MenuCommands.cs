@@ -20,23 +20,23 @@ namespace ACHparser
             {
                 return;
             }
-            LineFeedSelection lfs = new LineFeedSelection();
-            lfs.ShowDialog(this);
+            LineFeedSelection lineFeedDialog = new LineFeedSelection();
+            lineFeedDialog.ShowDialog(this);
 
-            SaveFileDialog s = new SaveFileDialog();
-            s.Title = "Save ACH file as.";
-            s.FileName = currentFile;
-            if (s.ShowDialog(this) != DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Title = "Save ACH file as.";
+            saveDialog.FileName = currentFile;
+            if (saveDialog.ShowDialog(this) != DialogResult.OK)
             {
                 return;
             }
-            using (StreamWriter w = File.CreateText(s.FileName))
+            using (StreamWriter w = File.CreateText(saveDialog.FileName))
             {
                 foreach (DataRow row in this.ACHGridDataSource.Rows)
                 {
                     // Short rows are padded to the record length, as DeriveReturnsDetails writes them.
                     string record = row[1].ToString().PadRight(FileConstants.FILE_RECORD_LENGTH);
-                    if (lfs.AddNewLine)
+                    if (lineFeedDialog.AddNewLine)
                     {
                         w.WriteLine(record);
                     }
@@ -46,10 +46,10 @@ namespace ACHparser
                     }
                 }
             }
-            AuditLogMgr.LogEntry(_LoginUser, AuditLogAction.SavedFile, DateTime.Now, "Saved file as: [" + s.FileName + "] " + AuditLogMgr.RenderSummary(root.ACHRecord));
-            Util.SaveRecentFile(s.FileName);
-            this.Text = this.Text.Replace(" [" + currentFile + "]", "") + " [" + s.FileName + "]";
-            currentFile = s.FileName;
+            AuditLogMgr.LogEntry(_LoginUser, AuditLogAction.SavedFile, DateTime.Now, "Saved file as: [" + saveDialog.FileName + "] " + AuditLogMgr.RenderSummary(root.ACHRecord));
+            Util.SaveRecentFile(saveDialog.FileName);
+            this.Text = this.Text.Replace(" [" + currentFile + "]", "") + " [" + saveDialog.FileName + "]";
+            currentFile = saveDialog.FileName;
         }
 
         private void closeFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -129,11 +129,11 @@ namespace ACHparser
             {
                 return;
             }
-            SaveFileDialog s = new SaveFileDialog();
-            s.Filter = "CSV files (*.csv)|*.csv";
-            if (s.ShowDialog(this) == DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Filter = "CSV files (*.csv)|*.csv";
+            if (saveDialog.ShowDialog(this) == DialogResult.OK)
             {
-                File.WriteAllText(s.FileName, CSVExportMgr.Print(root.ACHRecord));
+                File.WriteAllText(saveDialog.FileName, CSVExportMgr.Print(root.ACHRecord));
             }
         }
 
@@ -145,12 +145,12 @@ namespace ACHparser
             }
             ACHParserTreeNode node = achTreeView.SelectedNode as ACHParserTreeNode;
             RecordBase record = node != null ? node.ACHRecord : root.ACHRecord;
-            SaveFileDialog s = new SaveFileDialog();
-            s.Filter = "HTML files (*.html)|*.html";
-            if (s.ShowDialog(this) == DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Filter = "HTML files (*.html)|*.html";
+            if (saveDialog.ShowDialog(this) == DialogResult.OK)
             {
-                File.WriteAllText(s.FileName, PrintMgr.Print(record));
-                AuditLogMgr.LogEntry(_LoginUser, AuditLogAction.Print, DateTime.Now, "Printed to: [" + s.FileName + "] " + AuditLogMgr.RenderSummary(record));
+                File.WriteAllText(saveDialog.FileName, PrintMgr.Print(record));
+                AuditLogMgr.LogEntry(_LoginUser, AuditLogAction.Print, DateTime.Now, "Printed to: [" + saveDialog.FileName + "] " + AuditLogMgr.RenderSummary(record));
             }
         }
 

@@ -54,11 +54,10 @@ namespace ACHparser
         {
             XmlDocument retVal = new XmlDocument();
 
-            Assembly aSM = Assembly.GetExecutingAssembly();
             // The resource name must match the embedded file's default namespace and file name. If
             // it does not, GetManifestResourceStream returns null and the StreamReader constructor
             // throws.
-            StreamReader sR = new StreamReader(aSM.GetManifestResourceStream(@"ACHparser.ACHFileSchemaBackup.xml"));
+            StreamReader sR = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"ACHparser.ACHFileSchemaBackup.xml"));
             retVal.Load(sR);
             return retVal;
         }
@@ -78,8 +77,7 @@ namespace ACHparser
             }
             else
             {
-                string xPath = @"//record[@recordIdentifier='" + recordTypeIdentifier + "']";
-                XmlNodeList nodes = ACHSchema.DocumentElement.SelectNodes( xPath);
+                XmlNodeList nodes = ACHSchema.DocumentElement.SelectNodes( @"//record[@recordIdentifier='" + recordTypeIdentifier + "']");
                 if (nodes.Count < 1)
                 {
                     throw new RecordTypeNotVaildException("The record type is not a  valid ACH record type identifier");
@@ -110,8 +108,7 @@ namespace ACHparser
             settings.ValidationType = ValidationType.Schema;
             settings.ValidationEventHandler += new ValidationEventHandler(validateHandler);
             
-            Assembly aSM = Assembly.GetExecutingAssembly();
-            StreamReader sR = new StreamReader(aSM.GetManifestResourceStream(@"ACHparser.SchemaValidator.xsd"));
+            StreamReader sR = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"ACHparser.SchemaValidator.xsd"));
 
             settings.Schemas.Add(null, XmlReader.Create(sR));
             reader = XmlReader.Create(xmlRepresentation, settings);
@@ -163,8 +160,8 @@ namespace ACHparser
             {
                 // For COR batches, the two characters at offset 21 choose the header layout. FF,
                 // VF and FV use the CBR/PBR layout, and everything else uses the generic one.
-                string returnEntry = record.getFieldText(21, 2);
-                if (returnEntry == "FF" || returnEntry == "VF" || returnEntry == "FV")
+                string foreignExchangeIndicator = record.getFieldText(21, 2);
+                if (foreignExchangeIndicator == "FF" || foreignExchangeIndicator == "VF" || foreignExchangeIndicator == "FV")
                 {
                     XPath = @"//record[@recordIdentifier='5'][@secCode='CBR,PBR']";
                 }
@@ -216,8 +213,7 @@ namespace ACHparser
                 } else if (typeCode == "99")
                 {
                     string returnReasonCode = record.ReturnReasonCode;
-                    string xPath = "//record[@recordIdentifier='7'][@type='Addenda'][@typeCode='99']";
-                    XmlNodeList nodes = ACHSchema.DocumentElement.SelectNodes(xPath);
+                    XmlNodeList nodes = ACHSchema.DocumentElement.SelectNodes("//record[@recordIdentifier='7'][@type='Addenda'][@typeCode='99']");
                     // If no returnReasonCodes list contains the record's code, this generic 99
                     // XPath stays in use. If several match, the last matching node wins.
                     XPath = "//record[@recordIdentifier='7'][@type='Addenda'][@typeCode='99']"; 
@@ -240,8 +236,7 @@ namespace ACHparser
                     // Change codes are three characters starting at offset 4. If none match, the
                     // generic 98 XPath below stays in use.
                     string changeCode = record.getFieldText(4, 3);
-                    string xPath = "//record[@recordIdentifier='7'][@type='Addenda'][@typeCode='98']"; 
-                    XmlNodeList nodes = ACHSchema.DocumentElement.SelectNodes(xPath);
+                    XmlNodeList nodes = ACHSchema.DocumentElement.SelectNodes("//record[@recordIdentifier='7'][@type='Addenda'][@typeCode='98']");
                     XPath = "//record[@recordIdentifier='7'][@type='Addenda'][@typeCode='98']"; 
                     foreach (XmlNode node in nodes)
                     {
@@ -355,8 +350,7 @@ namespace ACHparser
             // excluded.
             for (int i = 10; i < 19; i++ )
             {
-                RecordInfo ri = getIATAddendaRecordInfo(i.ToString());
-                retVal.Add(ri);
+                retVal.Add(getIATAddendaRecordInfo(i.ToString()));
             }
             return retVal;
         }

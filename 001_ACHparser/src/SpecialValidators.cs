@@ -14,10 +14,8 @@ namespace ACHparser
             Boolean isMatch = r.IsMatch(value);
             if (!isMatch)
             {
-                string strValidationErrorMsg = "[" + fieldInfo.name + "] should be 1 character, can only upper case A-Z or numeric 0-9.";
-
                 ValidationErrorInfo error = new ValidationErrorInfo();
-                error.Message = strValidationErrorMsg;
+                error.Message = "[" + fieldInfo.name + "] should be 1 character, can only upper case A-Z or numeric 0-9.";
                 error.LineNumber = record.LineNumber;
                 errors.Add(error);
 
@@ -37,10 +35,8 @@ namespace ACHparser
         {
             if (IsAllSpace(value) || IsAllZero(value))
             {
-                string strValidationErrorMsg = "[" + fieldInfo.name + "] can't be all spaces or all zeros";
-
                 ValidationErrorInfo error = new ValidationErrorInfo();
-                error.Message = strValidationErrorMsg;
+                error.Message = "[" + fieldInfo.name + "] can't be all spaces or all zeros";
                 error.LineNumber = record.LineNumber;
                 errors.Add(error);
             }
@@ -83,10 +79,8 @@ namespace ACHparser
             // Any non-space character fails the reserved field.
             if (!string.IsNullOrEmpty(value.Trim()))
             {
-                string strValidationErrorMsg = "Reserved fields must be all spaces";
-
                 ValidationErrorInfo error = new ValidationErrorInfo();
-                error.Message = strValidationErrorMsg;
+                error.Message = "Reserved fields must be all spaces";
                 error.LineNumber = record.LineNumber;
                 errors.Add(error);
 

@@ -47,7 +47,7 @@ namespace ACHparser.Tests
                 File.Delete(Path.Combine(Application.StartupPath, "memData"));
                 Membership._memData = null;
                 AuditLogMgr._auditData = null;
-                Membership.MembershipDataData.Tables[0].Rows[0]["is active"] = false;
+                Membership.MembershipData.Tables[0].Rows[0]["is active"] = false;
                 bool refused = false;
                 Ui.OnOpen<LoginForm>(delegate(LoginForm f)
                 {

@@ -60,10 +60,10 @@ namespace ACHparser.Classes
                 {
                     DataSet ds = new DataSet();
                     ds.RemotingFormat = SerializationFormat.Binary;
-                    BinaryFormatter bf1 = new BinaryFormatter();
-                    bf1.Binder = new DataSetBinder();
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new DataSetBinder();
                     fs.Position = 0;
-                    _auditData = (DataSet)DataSetBinder.Deserialize(bf1, fs);
+                    _auditData = (DataSet)DataSetBinder.Deserialize(formatter, fs);
                     fs.Close();
                     return true;
                 }
@@ -82,10 +82,10 @@ namespace ACHparser.Classes
                 {
                     DataSet ds = new DataSet();
                     ds.RemotingFormat = SerializationFormat.Binary;
-                    BinaryFormatter bf1 = new BinaryFormatter();
-                    bf1.Binder = new DataSetBinder();
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new DataSetBinder();
                     fs.Position = 0;
-                    _auditData = (DataSet)DataSetBinder.Deserialize(bf1, fs);
+                    _auditData = (DataSet)DataSetBinder.Deserialize(formatter, fs);
                     fs.Close();
                     return true;
                 }
@@ -107,19 +107,19 @@ namespace ACHparser.Classes
                     _auditData = ds;
 
                     ds.RemotingFormat = SerializationFormat.Binary;
-                    BinaryFormatter bf1 = new BinaryFormatter();
+                    BinaryFormatter formatter = new BinaryFormatter();
                     FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "/aData",
                         FileMode.Create);
                     try
                     {
-                        bf1.Serialize(fs, ds);
+                        formatter.Serialize(fs, ds);
                         fs.Flush();
                         fs.Close();
                         return true;
                     }
                     finally
                     {
-                        if (fs != null) ((IDisposable)fs).Dispose();
+                        if (fs != null) fs.Dispose();
                     }
 
                 }
@@ -178,15 +178,15 @@ namespace ACHparser.Classes
             {
                 try
                 {
-                    DataSet dt = AuditData.Copy();
-                    dt.RemotingFormat = SerializationFormat.Binary;
-                    BinaryFormatter bf1 = new BinaryFormatter();
+                    DataSet auditCopy = AuditData.Copy();
+                    auditCopy.RemotingFormat = SerializationFormat.Binary;
+                    BinaryFormatter formatter = new BinaryFormatter();
 
 
                     using (FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "/aData",
                         FileMode.Create))
                     {
-                        bf1.Serialize(fs, dt);
+                        formatter.Serialize(fs, auditCopy);
                         fs.Flush();
                         fs.Close();
                         return true;
@@ -203,7 +203,6 @@ namespace ACHparser.Classes
         }
         static string GetDescription(AuditLogAction act, RecordBase record)
         {
-            AuditLogAction action = act;
             return string.Empty;
         }
 
@@ -276,88 +275,88 @@ namespace ACHparser.Classes
 
         public static string RenderSummary(RecordBase record)
         {
-            StringBuilder rtfSB = new StringBuilder();
+            StringBuilder summary = new StringBuilder();
             try
             {
                 if (record != null)
                 {
                     if (record.IsFileHeader && !record.IsADV)
                     {
-                        rtfSB.AppendLine("ACH File");
+                        summary.AppendLine("ACH File");
                         string immediateDestination = record.getFieldText(4, 10);
-                        rtfSB.AppendLine("Immediate Destination - " + immediateDestination);
+                        summary.AppendLine("Immediate Destination - " + immediateDestination);
                         string immediateOrigin = record.getFieldText(14, 10);
-                        rtfSB.AppendLine("Immediate Origin - " + immediateOrigin);
+                        summary.AppendLine("Immediate Origin - " + immediateOrigin);
                         string fileCreationDate = PrintMgr.FormatDate(record.getFieldText(24, 6));
-                        rtfSB.AppendLine("File Creation Date - " + fileCreationDate);
+                        summary.AppendLine("File Creation Date - " + fileCreationDate);
                         string fileCreationTime = PrintMgr.FormatTime(record.getFieldText(30, 4));
-                        rtfSB.AppendLine("File Creation Time - " + fileCreationTime);
+                        summary.AppendLine("File Creation Time - " + fileCreationTime);
                         string     fileIDModifier = record.getFieldText(34, 1);
-                        rtfSB.AppendLine("File ID Modifier - " + fileIDModifier);
+                        summary.AppendLine("File ID Modifier - " + fileIDModifier);
 
                         string fhBatchCount = record.controlRecord.getFieldText(2, 6);
-                        long number1 = 0;
-                        if (long.TryParse(fhBatchCount, out number1))
+                        long number = 0;
+                        if (long.TryParse(fhBatchCount, out number))
                         {
-                            rtfSB.AppendLine("Batch Count - " + number1.ToString());
+                            summary.AppendLine("Batch Count - " + number.ToString());
                         }
                         string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
-                        if (long.TryParse(fhentryAddendaCount, out number1))
+                        if (long.TryParse(fhentryAddendaCount, out number))
                         {
-                            rtfSB.AppendLine("Entry Addenda Count - " + number1.ToString());
+                            summary.AppendLine("Entry Addenda Count - " + number.ToString());
                         }
                         string fhtotalDebits = record.controlRecord.getFieldText(32, 12);
                         double totalDebits;
-                        if (long.TryParse(fhtotalDebits, out number1))
+                        if (long.TryParse(fhtotalDebits, out number))
                         {
-                            string j1 = fhtotalDebits.Substring(0, 10);
-                            string j2 = fhtotalDebits.Substring(10, 2);
+                            string debitDollars = fhtotalDebits.Substring(0, 10);
+                            string debitCents = fhtotalDebits.Substring(10, 2);
 
-                            string j3 = j1 + "." + j2;
-                            totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
-                            rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
+                            string debitText = debitDollars + "." + debitCents;
+                            totalDebits = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                            summary.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
 
                         }
                         string fhtotalCredits = record.controlRecord.getFieldText(44, 12);
                         double totalCredits;
-                        if (long.TryParse(fhtotalCredits, out number1))
+                        if (long.TryParse(fhtotalCredits, out number))
                         {
-                            string k1 = fhtotalCredits.Substring(0, 10);
-                            string k2 = fhtotalCredits.Substring(10, 2);
+                            string creditDollars = fhtotalCredits.Substring(0, 10);
+                            string creditCents = fhtotalCredits.Substring(10, 2);
 
-                            string k3 = k1 + "." + k2;
-                            totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
-                            rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
+                            string creditText = creditDollars + "." + creditCents;
+                            totalCredits = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                            summary.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
 
                         }
                     }
                     else if (record.IsFileHeader && record.IsADV)
                     {
-                        rtfSB.AppendLine("ACH ADV File");
+                        summary.AppendLine("ACH ADV File");
 
                         string fhBatchCount = record.controlRecord.getFieldText(2, 6);
-                        long number111 = 0;
-                        if (long.TryParse(fhBatchCount, out number111))
+                        long number = 0;
+                        if (long.TryParse(fhBatchCount, out number))
                         {
-                            rtfSB.AppendLine("Batch Count - " + number111.ToString());
+                            summary.AppendLine("Batch Count - " + number.ToString());
                         }
                         string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
-                        if (long.TryParse(fhentryAddendaCount, out number111))
+                        if (long.TryParse(fhentryAddendaCount, out number))
                         {
-                            rtfSB.AppendLine("Entry Addenda Count - " + number111.ToString());
+                            summary.AppendLine("Entry Addenda Count - " + number.ToString());
                         }
                         string fhtotalDebits = record.controlRecord.getFieldText(32, 20);
                         double totalDebits;
-                        if (long.TryParse(fhtotalDebits, out number111))
+                        if (long.TryParse(fhtotalDebits, out number))
                         {
                             try
                             {
-                                string j1 = fhtotalDebits.Substring(0, 18);
-                                string j2 = fhtotalDebits.Substring(18, 2);
+                                string debitDollars = fhtotalDebits.Substring(0, 18);
+                                string debitCents = fhtotalDebits.Substring(18, 2);
 
-                                string j3 = j1 + "." + j2;
-                                totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
-                                rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
+                                string debitText = debitDollars + "." + debitCents;
+                                totalDebits = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                                summary.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebits));
                             }
                             catch (Exception ex)
                             {
@@ -367,16 +366,16 @@ namespace ACHparser.Classes
                         }
                         string fhtotalCredits = record.controlRecord.getFieldText(52, 20);
                         double totalCredits;
-                        if (long.TryParse(fhtotalCredits, out number111))
+                        if (long.TryParse(fhtotalCredits, out number))
                         {
                             try
                             {
-                                string k1 = fhtotalCredits.Substring(0, 18);
-                                string k2 = fhtotalCredits.Substring(18, 2);
+                                string creditDollars = fhtotalCredits.Substring(0, 18);
+                                string creditCents = fhtotalCredits.Substring(18, 2);
 
-                                string k3 = k1 + "." + k2;
-                                totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
-                                rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
+                                string creditText = creditDollars + "." + creditCents;
+                                totalCredits = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                                summary.AppendLine("Total Credits - " + string.Format("{0:C}", totalCredits));
                             }
                             catch (Exception ex)
                             {
@@ -387,14 +386,14 @@ namespace ACHparser.Classes
                     }
                     else if (record.IsBatchHeader && record.SecCode != "ADV")
                     {
-                        rtfSB.AppendLine("Batch (" + record.SecCode + ")");
+                        summary.AppendLine("Batch (" + record.SecCode + ")");
                         string companyName = record.getFieldText(5, 16);
-                        rtfSB.AppendLine("Company Name - " + companyName);
+                        summary.AppendLine("Company Name - " + companyName);
                         string taxID = record.getFieldText(41, 10);
-                        rtfSB.AppendLine("Company Identification - " + taxID);
+                        summary.AppendLine("Company Identification - " + taxID);
 
                         string dfi = record.getFieldText(80, 8);
-                        rtfSB.AppendLine("ODFI - " + dfi);
+                        summary.AppendLine("ODFI - " + dfi);
                         string effectiveDate = record.getFieldText(70, 6);
                         string yy = effectiveDate.Substring(0, 2);
                         string MM = effectiveDate.Substring(2, 2);
@@ -402,17 +401,17 @@ namespace ACHparser.Classes
                         long number = 0;
                         if (long.TryParse(effectiveDate, out number))
                         {
-                            DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                            DateTime parsedDate = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                             {
-                                rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
+                                summary.AppendLine("Effective Entry Date - " + parsedDate.ToShortDateString());
 
                             }
                         }
                         string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
                         if (long.TryParse(entryAddendaCount, out number))
                         {
-                            rtfSB.AppendLine("Entry Addenda Count - " + number.ToString());
+                            summary.AppendLine("Entry Addenda Count - " + number.ToString());
                         }
 
                         string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 12);
@@ -420,37 +419,37 @@ namespace ACHparser.Classes
                         if (long.TryParse(totalDebitEntryDollarAmount, out number))
                         {
 
-                            string a = totalDebitEntryDollarAmount.Substring(0, 10);
-                            string b = totalDebitEntryDollarAmount.Substring(10, 2);
+                            string debitDollars = totalDebitEntryDollarAmount.Substring(0, 10);
+                            string debitCents = totalDebitEntryDollarAmount.Substring(10, 2);
 
-                            string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                            rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
+                            string debitText = debitDollars + "." + debitCents;
+                            totalDebitEntry = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                            summary.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
 
                         }
                         string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(33, 12);
                         double totalCreditEntry;
                         if (long.TryParse(totalCreditEntryDollarAmount, out number))
                         {
-                            string x = totalCreditEntryDollarAmount.Substring(0, 10);
-                            string y = totalCreditEntryDollarAmount.Substring(10, 2);
+                            string creditDollars = totalCreditEntryDollarAmount.Substring(0, 10);
+                            string creditCents = totalCreditEntryDollarAmount.Substring(10, 2);
 
-                            string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
-                            rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
+                            string creditText = creditDollars + "." + creditCents;
+                            totalCreditEntry = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                            summary.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
 
                         }
                     }
                     else if (record.IsBatchHeader && record.SecCode == "ADV")
                     {
-                        rtfSB.AppendLine("Batch (" + record.SecCode + ")");
+                        summary.AppendLine("Batch (" + record.SecCode + ")");
                         string companyName = record.getFieldText(5, 16);
-                        rtfSB.AppendLine("Company Name - " + companyName);
+                        summary.AppendLine("Company Name - " + companyName);
                         string taxID = record.getFieldText(41, 10);
-                        rtfSB.AppendLine("Company Identification - " + taxID);
+                        summary.AppendLine("Company Identification - " + taxID);
 
                         string dfi = record.getFieldText(80, 8);
-                        rtfSB.AppendLine("ODFI - " + dfi);
+                        summary.AppendLine("ODFI - " + dfi);
                         string effectiveDate = record.getFieldText(70, 6);
                         string yy = effectiveDate.Substring(0, 2);
                         string MM = effectiveDate.Substring(2, 2);
@@ -458,17 +457,17 @@ namespace ACHparser.Classes
                         long number = 0;
                         if (long.TryParse(effectiveDate, out number))
                         {
-                            DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                            DateTime parsedDate = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                             {
-                                rtfSB.AppendLine("Effective Entry Date - " + d.ToShortDateString());
+                                summary.AppendLine("Effective Entry Date - " + parsedDate.ToShortDateString());
 
                             }
                         }
                         string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
                         if (long.TryParse(entryAddendaCount, out number))
                         {
-                            rtfSB.AppendLine("Entry Addenda Count - " + number.ToString());
+                            summary.AppendLine("Entry Addenda Count - " + number.ToString());
                         }
 
                         string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 20);
@@ -476,24 +475,24 @@ namespace ACHparser.Classes
                         if (long.TryParse(totalDebitEntryDollarAmount, out number))
                         {
 
-                            string a = totalDebitEntryDollarAmount.Substring(0, 18);
-                            string b = totalDebitEntryDollarAmount.Substring(18, 2);
+                            string debitDollars = totalDebitEntryDollarAmount.Substring(0, 18);
+                            string debitCents = totalDebitEntryDollarAmount.Substring(18, 2);
 
-                            string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                            rtfSB.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
+                            string debitText = debitDollars + "." + debitCents;
+                            totalDebitEntry = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                            summary.AppendLine("Total Debits - " + string.Format("{0:C}", totalDebitEntry));
 
                         }
                         string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(41, 20);
                         double totalCreditEntry;
                         if (long.TryParse(totalCreditEntryDollarAmount, out number))
                         {
-                            string x = totalCreditEntryDollarAmount.Substring(0, 18);
-                            string y = totalCreditEntryDollarAmount.Substring(18, 2);
+                            string creditDollars = totalCreditEntryDollarAmount.Substring(0, 18);
+                            string creditCents = totalCreditEntryDollarAmount.Substring(18, 2);
 
-                            string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
-                            rtfSB.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
+                            string creditText = creditDollars + "." + creditCents;
+                            totalCreditEntry = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                            summary.AppendLine("Total Credits - " + string.Format("{0:C}", totalCreditEntry));
 
                         }
 
@@ -503,34 +502,34 @@ namespace ACHparser.Classes
 
                         RecordInfo ri = SchemaMgr.getRecordInfo(record);
                         long number = 0;
-                        rtfSB.AppendLine("EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record));
+                        summary.AppendLine("EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record));
                         string transactionCode = record.getFieldText(2, 2);
-                        rtfSB.AppendLine("Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode));
+                        summary.AppendLine("Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode));
                         string rdfiRoursing = record.getFieldText(4, 8);
-                        rtfSB.AppendLine("RDFI - " + rdfiRoursing);
+                        summary.AppendLine("RDFI - " + rdfiRoursing);
                         foreach (FieldInfo fi in ri.recordFields)
                         {
                             if (fi.name.IndexOf("Name") > 0)
                             {
                                 string name = record.getFieldText(fi);
-                                rtfSB.AppendLine(fi.name + " - " +  name);
+                                summary.AppendLine(fi.name + " - " +  name);
                             }
                         }
 
                         if (record.SecCode == "ADV")
                         {
-                            string dfiAccountProfit = record.getFieldText(13, 15);
-                            rtfSB.AppendLine("DFI Account Number - " + dfiAccountProfit);
+                            string dfiAccount = record.getFieldText(13, 15);
+                            summary.AppendLine("DFI Account Number - " + dfiAccount);
 
-                            string amount1 = record.getFieldText(28, 12);
-                            if (long.TryParse(amount1, out number))
+                            string amountText = record.getFieldText(28, 12);
+                            if (long.TryParse(amountText, out number))
                             {
-                                string a = amount1.Substring(0, 10);
-                                string b = amount1.Substring(10, 2);
+                                string dollars = amountText.Substring(0, 10);
+                                string cents = amountText.Substring(10, 2);
 
-                                string c = a + "." + b;
-                                double amount = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                                rtfSB.AppendLine("Amount - " + string.Format("{0:C}", amount) );
+                                string decimalText = dollars + "." + cents;
+                                double amount = System.Convert.ToDouble(decimalText, CultureInfo.InvariantCulture);
+                                summary.AppendLine("Amount - " + string.Format("{0:C}", amount) );
 
                             }
 
@@ -538,60 +537,60 @@ namespace ACHparser.Classes
                         else
                         {
                             string dfiAccount = record.getFieldText(13, 17);
-                            rtfSB.AppendLine("DFI Account Number - " + dfiAccount);
-                            string amount = record.getFieldText(30, 10);
-                            if (long.TryParse(amount, out number))
+                            summary.AppendLine("DFI Account Number - " + dfiAccount);
+                            string amountText = record.getFieldText(30, 10);
+                            if (long.TryParse(amountText, out number))
                             {
-                                string a = amount.Substring(0, 8);
-                                string b = amount.Substring(8, 2);
+                                string dollars = amountText.Substring(0, 8);
+                                string cents = amountText.Substring(8, 2);
 
-                                string c = a + "." + b;
-                                double amount1 = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                                rtfSB.AppendLine("Amount - " +  string.Format("{0:C}", amount1));
+                                string decimalText = dollars + "." + cents;
+                                double amount = System.Convert.ToDouble(decimalText, CultureInfo.InvariantCulture);
+                                summary.AppendLine("Amount - " +  string.Format("{0:C}", amount));
 
                             }
                         }
 
                         string traceNumber = record.getFieldText(80, 15);
-                        rtfSB.AppendLine("Trace Number - " + traceNumber);
+                        summary.AppendLine("Trace Number - " + traceNumber);
                         if (record.IsRegularReturn || record.IsDishonoredReturn || record.IsContestedDishonoredReturn)
                         {
-                            string value = "";
+                            string reasonLabel = "";
                             if (record.IsRegularReturn)
                             {
-                                value = "Return Reason Code - ";
+                                reasonLabel = "Return Reason Code - ";
                             }
                             else if (record.IsDishonoredReturn)
                             {
-                                value = "Dishonored Return Reason Code - ";
+                                reasonLabel = "Dishonored Return Reason Code - ";
                             }
                             else if (record.IsContestedDishonoredReturn)
                             {
-                                value = "Contested Dishonored Return Reason Code - ";
+                                reasonLabel = "Contested Dishonored Return Reason Code - ";
                             }
                             if (record.children.Count > 0)
                             {
                                 string returnCode = record.children[0].getFieldText(4, 3);
-                                rtfSB.AppendLine( value + returnCode);
+                                summary.AppendLine( reasonLabel + returnCode);
                             }
 
                         }
                         if (record.IsNOC && record.children.Count > 0)
                         {
                             string nocCode = record.children[0].getFieldText(4, 3);
-                            rtfSB.AppendLine("Notification of Change Code - " + nocCode);
+                            summary.AppendLine("Notification of Change Code - " + nocCode);
                         }
                         if (record.IsRefusedNOC && record.children.Count > 0)
                         {
                             string nocCode = record.children[0].getFieldText(4, 3);
-                            rtfSB.AppendLine("Refused Notification of Change Code - " + nocCode);
+                            summary.AppendLine("Refused Notification of Change Code - " + nocCode);
                         }
 
 
                     }
                     else if (record.IsAddenda)
                     {
-                        rtfSB.AppendLine("Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent));
+                        summary.AppendLine("Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent));
                         RecordInfo ri = null; 
                         try
                         {
@@ -603,7 +602,7 @@ namespace ACHparser.Classes
                         }
                         if (ri != null)
                         {
-                            string typeCode1 = "";
+                            string addendaTypeCode = "";
                             string format = record.SecCode;
                             bool first = true;
                             foreach (FieldInfo fi in ri.recordFields)
@@ -615,10 +614,10 @@ namespace ACHparser.Classes
                                 }
                                 if (fi.name == "AddendaTypeCode")
                                 {
-                                    typeCode1 = record.getFieldText(fi);
+                                    addendaTypeCode = record.getFieldText(fi);
                                 }
 
-                                if ((typeCode1 == "05") && (fi.name != "PaymentRelatedInfo"))
+                                if ((addendaTypeCode == "05") && (fi.name != "PaymentRelatedInfo"))
                                 {
                                     // tax addenda fields other than the payment info are skipped
                                 }
@@ -629,7 +628,7 @@ namespace ACHparser.Classes
                                     {
                                         continue;
                                     }
-                                    if (typeCode1 == "05" && fi.name == "PaymentRelatedInfo")
+                                    if (addendaTypeCode == "05" && fi.name == "PaymentRelatedInfo")
                                     {
                                         try
                                         {
@@ -637,100 +636,100 @@ namespace ACHparser.Classes
 
                                             if (!String.IsNullOrEmpty(tax.TaxpayerIdentificationNumber))
                                             {
-                                                rtfSB.AppendLine("Taxpayer Identification Number - " + tax.TaxpayerIdentificationNumber);
+                                                summary.AppendLine("Taxpayer Identification Number - " + tax.TaxpayerIdentificationNumber);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxPaymentTypeCode))
                                             {
-                                                rtfSB.AppendLine("Tax Payment TypeCode - " + tax.TaxPaymentTypeCode);
+                                                summary.AppendLine("Tax Payment TypeCode - " + tax.TaxPaymentTypeCode);
                                             }
                                             if (tax.TaxPeriodEndDate.Length == 6)
                                             {
                                                 string yy = tax.TaxPeriodEndDate.Substring(0, 2);
                                                 string MM = tax.TaxPeriodEndDate.Substring(2, 2);
                                                 string DD = tax.TaxPeriodEndDate.Substring(4, 2);
-                                                long num1 = 0;
-                                                if (long.TryParse(tax.TaxPeriodEndDate, out num1))
+                                                long parsedDateDigits = 0;
+                                                if (long.TryParse(tax.TaxPeriodEndDate, out parsedDateDigits))
                                                 {
-                                                    DateTime d = DateTime.Now;
-                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                                                    DateTime parsedDate = DateTime.Now;
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                                                     {
-                                                        rtfSB.AppendLine("Tax Period EndDate - " + d.ToShortDateString());
+                                                        summary.AppendLine("Tax Period EndDate - " + parsedDate.ToShortDateString());
 
                                                     }
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType1))
                                             {
-                                                rtfSB.AppendLine("Amount Type - " + tax.AmountType1);
+                                                summary.AppendLine("Amount Type - " + tax.AmountType1);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount1))
                                             {
-                                                int num2 = 0;
+                                                int parsedAmount = 0;
 
-                                                if (int.TryParse(tax.TaxAmount1, out num2) && (tax.TaxAmount1.Length > 2))
+                                                if (int.TryParse(tax.TaxAmount1, out parsedAmount) && (tax.TaxAmount1.Length > 2))
                                                 {
 
-                                                    string k1 = tax.TaxAmount1.Substring(0, tax.TaxAmount1.Length - 2);
-                                                    string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
+                                                    string dollars = tax.TaxAmount1.Substring(0, tax.TaxAmount1.Length - 2);
+                                                    string cents = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
 
-                                                    string k3 = k1 + "." + k2;
-                                                    double amount = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
-                                                    rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
+                                                    string amountText = dollars + "." + cents;
+                                                    double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
+                                                    summary.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.AppendLine("Tax Amount - " + tax.TaxAmount1);
+                                                    summary.AppendLine("Tax Amount - " + tax.TaxAmount1);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType2))
                                             {
-                                                rtfSB.AppendLine("Amount Type - " + tax.AmountType2);
+                                                summary.AppendLine("Amount Type - " + tax.AmountType2);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount2))
                                             {
-                                                int number2 = 0;
+                                                int parsedAmount = 0;
 
-                                                if (int.TryParse(tax.TaxAmount2, out number2) && (tax.TaxAmount2.Length > 2))
+                                                if (int.TryParse(tax.TaxAmount2, out parsedAmount) && (tax.TaxAmount2.Length > 2))
                                                 {
-                                                    string a1 = tax.TaxAmount2.Substring(0, tax.TaxAmount2.Length - 2);
-                                                    string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
-                                                    string a3 = a1 + "." + a2;
+                                                    string dollars = tax.TaxAmount2.Substring(0, tax.TaxAmount2.Length - 2);
+                                                    string cents = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
+                                                    string amountText = dollars + "." + cents;
 
-                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
+                                                    double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 
-                                                    rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
+                                                    summary.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.AppendLine("Tax Amount - " + tax.TaxAmount2);
+                                                    summary.AppendLine("Tax Amount - " + tax.TaxAmount2);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType3))
                                             {
-                                                rtfSB.AppendLine("Amount Type - " + tax.AmountType3);
+                                                summary.AppendLine("Amount Type - " + tax.AmountType3);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount3))
                                             {
-                                                int number3 = 0;
-                                                if (int.TryParse(tax.TaxAmount3, out number3) && (tax.TaxAmount3.Length > 2))
+                                                int parsedAmount = 0;
+                                                if (int.TryParse(tax.TaxAmount3, out parsedAmount) && (tax.TaxAmount3.Length > 2))
                                                 {
-                                                    string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
-                                                    string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
-                                                    string a3 = a1 + "." + a2;
-                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
-                                                    rtfSB.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
+                                                    string dollars = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
+                                                    string cents = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
+                                                    string amountText = dollars + "." + cents;
+                                                    double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
+                                                    summary.AppendLine("Tax Amount - " + string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.AppendLine("Tax Amount - " + tax.TaxAmount3);
+                                                    summary.AppendLine("Tax Amount - " + tax.TaxAmount3);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxPayerVerification))
                                             {
-                                                rtfSB.AppendLine("TaxPayer Verification - " +  tax.TaxPayerVerification);
+                                                summary.AppendLine("TaxPayer Verification - " +  tax.TaxPayerVerification);
 
                                             }
 
@@ -742,7 +741,7 @@ namespace ACHparser.Classes
                                         }
                                     }
 
-                                    rtfSB.AppendLine(fi.name + " - " + record.getFieldText(fi));
+                                    summary.AppendLine(fi.name + " - " + record.getFieldText(fi));
 
                                 }
                             }
@@ -750,7 +749,7 @@ namespace ACHparser.Classes
                         }
 
                     }
-                    return rtfSB.ToString();
+                    return summary.ToString();
                 }
             }
             catch (Exception e)
@@ -762,88 +761,88 @@ namespace ACHparser.Classes
 
         public static System.Collections.Specialized.OrderedDictionary RenderSummary(RecordBase record, bool diff)
         {
-            System.Collections.Specialized.OrderedDictionary rtfSB = new System.Collections.Specialized.OrderedDictionary();
+            System.Collections.Specialized.OrderedDictionary summary = new System.Collections.Specialized.OrderedDictionary();
             try
             {
                 if (record != null)
                 {
                     if (record.IsFileHeader && !record.IsADV)
                     {
-                        rtfSB.Add("ACH File","ACH File");
+                        summary.Add("ACH File","ACH File");
                         string immediateDestination = record.getFieldText(4, 10);
-                        rtfSB.Add("Immediate Destination - ", immediateDestination);
+                        summary.Add("Immediate Destination - ", immediateDestination);
                         string immediateOrigin = record.getFieldText(14, 10);
-                        rtfSB.Add("Immediate Origin - " , immediateOrigin);
+                        summary.Add("Immediate Origin - " , immediateOrigin);
                         string fileCreationDate = PrintMgr.FormatDate(record.getFieldText(24, 6));
-                        rtfSB.Add("File Creation Date - ", fileCreationDate);
+                        summary.Add("File Creation Date - ", fileCreationDate);
                         string fileCreationTime = PrintMgr.FormatTime(record.getFieldText(30, 4));
-                        rtfSB.Add("File Creation Time - ", fileCreationTime);
+                        summary.Add("File Creation Time - ", fileCreationTime);
                         string fileIDModifier = record.getFieldText(34, 1);
-                        rtfSB.Add("File ID Modifier - ", fileIDModifier);
+                        summary.Add("File ID Modifier - ", fileIDModifier);
 
                         string fhBatchCount = record.controlRecord.getFieldText(2, 6);
-                        long number1 = 0;
-                        if (long.TryParse(fhBatchCount, out number1))
+                        long number = 0;
+                        if (long.TryParse(fhBatchCount, out number))
                         {
-                            rtfSB.Add("Batch Count - ", number1.ToString());
+                            summary.Add("Batch Count - ", number.ToString());
                         }
                         string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
-                        if (long.TryParse(fhentryAddendaCount, out number1))
+                        if (long.TryParse(fhentryAddendaCount, out number))
                         {
-                            rtfSB.Add("Entry Addenda Count - ", number1.ToString());
+                            summary.Add("Entry Addenda Count - ", number.ToString());
                         }
                         string fhtotalDebits = record.controlRecord.getFieldText(32, 12);
                         double totalDebits;
-                        if (long.TryParse(fhtotalDebits, out number1))
+                        if (long.TryParse(fhtotalDebits, out number))
                         {
-                            string j1 = fhtotalDebits.Substring(0, 10);
-                            string j2 = fhtotalDebits.Substring(10, 2);
+                            string debitDollars = fhtotalDebits.Substring(0, 10);
+                            string debitCents = fhtotalDebits.Substring(10, 2);
 
-                            string j3 = j1 + "." + j2;
-                            totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
-                            rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebits));
+                            string debitText = debitDollars + "." + debitCents;
+                            totalDebits = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                            summary.Add("Total Debits - ", string.Format("{0:C}", totalDebits));
 
                         }
                         string fhtotalCredits = record.controlRecord.getFieldText(44, 12);
                         double totalCredits;
-                        if (long.TryParse(fhtotalCredits, out number1))
+                        if (long.TryParse(fhtotalCredits, out number))
                         {
-                            string k1 = fhtotalCredits.Substring(0, 10);
-                            string k2 = fhtotalCredits.Substring(10, 2);
+                            string creditDollars = fhtotalCredits.Substring(0, 10);
+                            string creditCents = fhtotalCredits.Substring(10, 2);
 
-                            string k3 = k1 + "." + k2;
-                            totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
-                            rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
+                            string creditText = creditDollars + "." + creditCents;
+                            totalCredits = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                            summary.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
 
                         }
                     }
                     else if (record.IsFileHeader && record.IsADV)
                     {
-                        rtfSB.Add("ACH ADV File","ACH ADV File");
+                        summary.Add("ACH ADV File","ACH ADV File");
 
                         string fhBatchCount = record.controlRecord.getFieldText(2, 6);
-                        long number111 = 0;
-                        if (long.TryParse(fhBatchCount, out number111))
+                        long number = 0;
+                        if (long.TryParse(fhBatchCount, out number))
                         {
-                            rtfSB.Add("Batch Count - ",number111.ToString());
+                            summary.Add("Batch Count - ",number.ToString());
                         }
                         string fhentryAddendaCount = record.controlRecord.getFieldText(14, 8);
-                        if (long.TryParse(fhentryAddendaCount, out number111))
+                        if (long.TryParse(fhentryAddendaCount, out number))
                         {
-                            rtfSB.Add("Entry Addenda Count - ", number111.ToString());
+                            summary.Add("Entry Addenda Count - ", number.ToString());
                         }
                         string fhtotalDebits = record.controlRecord.getFieldText(32, 20);
                         double totalDebits;
-                        if (long.TryParse(fhtotalDebits, out number111))
+                        if (long.TryParse(fhtotalDebits, out number))
                         {
                             try
                             {
-                                string j1 = fhtotalDebits.Substring(0, 18);
-                                string j2 = fhtotalDebits.Substring(18, 2);
+                                string debitDollars = fhtotalDebits.Substring(0, 18);
+                                string debitCents = fhtotalDebits.Substring(18, 2);
 
-                                string j3 = j1 + "." + j2;
-                                totalDebits = System.Convert.ToDouble(j3, CultureInfo.InvariantCulture);
-                                rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebits));
+                                string debitText = debitDollars + "." + debitCents;
+                                totalDebits = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                                summary.Add("Total Debits - ",string.Format("{0:C}", totalDebits));
                             }
                             catch (Exception ex)
                             {
@@ -853,16 +852,16 @@ namespace ACHparser.Classes
                         }
                         string fhtotalCredits = record.controlRecord.getFieldText(52, 20);
                         double totalCredits;
-                        if (long.TryParse(fhtotalCredits, out number111))
+                        if (long.TryParse(fhtotalCredits, out number))
                         {
                             try
                             {
-                                string k1 = fhtotalCredits.Substring(0, 18);
-                                string k2 = fhtotalCredits.Substring(18, 2);
+                                string creditDollars = fhtotalCredits.Substring(0, 18);
+                                string creditCents = fhtotalCredits.Substring(18, 2);
 
-                                string k3 = k1 + "." + k2;
-                                totalCredits = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
-                                rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
+                                string creditText = creditDollars + "." + creditCents;
+                                totalCredits = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                                summary.Add("Total Credits - ", string.Format("{0:C}", totalCredits));
                             }
                             catch (Exception ex)
                             {
@@ -873,14 +872,14 @@ namespace ACHparser.Classes
                     }
                     else if (record.IsBatchHeader && record.SecCode != "ADV")
                     {
-                        rtfSB.Add("Batch (" + record.SecCode + ")","Batch (" + record.SecCode + ")");
+                        summary.Add("Batch (" + record.SecCode + ")","Batch (" + record.SecCode + ")");
                         string companyName = record.getFieldText(5, 16);
-                        rtfSB.Add("Company Name - ", companyName);
+                        summary.Add("Company Name - ", companyName);
                         string taxID = record.getFieldText(41, 10);
-                        rtfSB.Add("Company Identification - ", taxID);
+                        summary.Add("Company Identification - ", taxID);
 
                         string dfi = record.getFieldText(80, 8);
-                        rtfSB.Add("ODFI - ", dfi);
+                        summary.Add("ODFI - ", dfi);
                         string effectiveDate = record.getFieldText(70, 6);
                         string yy = effectiveDate.Substring(0, 2);
                         string MM = effectiveDate.Substring(2, 2);
@@ -888,17 +887,17 @@ namespace ACHparser.Classes
                         long number = 0;
                         if (long.TryParse(effectiveDate, out number))
                         {
-                            DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                            DateTime parsedDate = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                             {
-                               rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
+                               summary.Add("Effective Entry Date - ",parsedDate.ToShortDateString());
 
                             }
                         }
                         string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
                         if (long.TryParse(entryAddendaCount, out number))
                         {
-                            rtfSB.Add("Entry Addenda Count - ", number.ToString());
+                            summary.Add("Entry Addenda Count - ", number.ToString());
                         }
 
                         string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 12);
@@ -906,37 +905,37 @@ namespace ACHparser.Classes
                         if (long.TryParse(totalDebitEntryDollarAmount, out number))
                         {
 
-                            string a = totalDebitEntryDollarAmount.Substring(0, 10);
-                            string b = totalDebitEntryDollarAmount.Substring(10, 2);
+                            string debitDollars = totalDebitEntryDollarAmount.Substring(0, 10);
+                            string debitCents = totalDebitEntryDollarAmount.Substring(10, 2);
 
-                            string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                            rtfSB.Add("Total Debits - ", string.Format("{0:C}", totalDebitEntry));
+                            string debitText = debitDollars + "." + debitCents;
+                            totalDebitEntry = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                            summary.Add("Total Debits - ", string.Format("{0:C}", totalDebitEntry));
 
                         }
                         string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(33, 12);
                         double totalCreditEntry;
                         if (long.TryParse(totalCreditEntryDollarAmount, out number))
                         {
-                            string x = totalCreditEntryDollarAmount.Substring(0, 10);
-                            string y = totalCreditEntryDollarAmount.Substring(10, 2);
+                            string creditDollars = totalCreditEntryDollarAmount.Substring(0, 10);
+                            string creditCents = totalCreditEntryDollarAmount.Substring(10, 2);
 
-                            string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
-                            rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
+                            string creditText = creditDollars + "." + creditCents;
+                            totalCreditEntry = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                            summary.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
 
                         }
                     }
                     else if (record.IsBatchHeader && record.SecCode == "ADV")
                     {
-                        rtfSB.Add("Batch (" + record.SecCode + ")","Batch (" + record.SecCode + ")");
+                        summary.Add("Batch (" + record.SecCode + ")","Batch (" + record.SecCode + ")");
                         string companyName = record.getFieldText(5, 16);
-                        rtfSB.Add("Company Name - ", companyName);
+                        summary.Add("Company Name - ", companyName);
                         string taxID = record.getFieldText(41, 10);
-                        rtfSB.Add("Company Identification - ", taxID);
+                        summary.Add("Company Identification - ", taxID);
 
                         string dfi = record.getFieldText(80, 8);
-                        rtfSB.Add("ODFI - ", dfi);
+                        summary.Add("ODFI - ", dfi);
                         string effectiveDate = record.getFieldText(70, 6);
                         string yy = effectiveDate.Substring(0, 2);
                         string MM = effectiveDate.Substring(2, 2);
@@ -944,17 +943,17 @@ namespace ACHparser.Classes
                         long number = 0;
                         if (long.TryParse(effectiveDate, out number))
                         {
-                            DateTime d = DateTime.Now;
-                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                            DateTime parsedDate = DateTime.Now;
+                            if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                             {
-                                rtfSB.Add("Effective Entry Date - ",d.ToShortDateString());
+                                summary.Add("Effective Entry Date - ",parsedDate.ToShortDateString());
 
                             }
                         }
                         string entryAddendaCount = record.controlRecord.getFieldText(5, 6);
                         if (long.TryParse(entryAddendaCount, out number))
                         {
-                            rtfSB.Add("Entry Addenda Count - ", number.ToString());
+                            summary.Add("Entry Addenda Count - ", number.ToString());
                         }
 
                         string totalDebitEntryDollarAmount = record.controlRecord.getFieldText(21, 20);
@@ -962,24 +961,24 @@ namespace ACHparser.Classes
                         if (long.TryParse(totalDebitEntryDollarAmount, out number))
                         {
 
-                            string a = totalDebitEntryDollarAmount.Substring(0, 18);
-                            string b = totalDebitEntryDollarAmount.Substring(18, 2);
+                            string debitDollars = totalDebitEntryDollarAmount.Substring(0, 18);
+                            string debitCents = totalDebitEntryDollarAmount.Substring(18, 2);
 
-                            string c = a + "." + b;
-                            totalDebitEntry = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                            rtfSB.Add("Total Debits - ",string.Format("{0:C}", totalDebitEntry));
+                            string debitText = debitDollars + "." + debitCents;
+                            totalDebitEntry = System.Convert.ToDouble(debitText, CultureInfo.InvariantCulture);
+                            summary.Add("Total Debits - ",string.Format("{0:C}", totalDebitEntry));
 
                         }
                         string totalCreditEntryDollarAmount = record.controlRecord.getFieldText(41, 20);
                         double totalCreditEntry;
                         if (long.TryParse(totalCreditEntryDollarAmount, out number))
                         {
-                            string x = totalCreditEntryDollarAmount.Substring(0, 18);
-                            string y = totalCreditEntryDollarAmount.Substring(18, 2);
+                            string creditDollars = totalCreditEntryDollarAmount.Substring(0, 18);
+                            string creditCents = totalCreditEntryDollarAmount.Substring(18, 2);
 
-                            string z = x + "." + y;
-                            totalCreditEntry = System.Convert.ToDouble(z, CultureInfo.InvariantCulture);
-                            rtfSB.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
+                            string creditText = creditDollars + "." + creditCents;
+                            totalCreditEntry = System.Convert.ToDouble(creditText, CultureInfo.InvariantCulture);
+                            summary.Add("Total Credits - ", string.Format("{0:C}", totalCreditEntry));
 
                         }
 
@@ -989,34 +988,34 @@ namespace ACHparser.Classes
 
                         RecordInfo ri = SchemaMgr.getRecordInfo(record);
                         long number = 0;
-                        rtfSB.Add("EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record),"EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record));
+                        summary.Add("EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record),"EntryDetail (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record));
                         string transactionCode = record.getFieldText(2, 2);
-                        rtfSB.Add("Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode), "Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode));
+                        summary.Add("Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode), "Transaction Code - (" + transactionCode + ") " + Util.getDescriptionForTransactionCode(transactionCode));
                         string rdfiRoursing = record.getFieldText(4, 8);
-                        rtfSB.Add("RDFI - " + rdfiRoursing,"RDFI - " + rdfiRoursing);
+                        summary.Add("RDFI - " + rdfiRoursing,"RDFI - " + rdfiRoursing);
                         foreach (FieldInfo fi in ri.recordFields)
                         {
                             if (fi.name.IndexOf("Name") > 0)
                             {
                                 string name = record.getFieldText(fi);
-                                rtfSB.Add(fi.name + " - " +  name, fi.name + " - " + name);
+                                summary.Add(fi.name + " - " +  name, fi.name + " - " + name);
                             }
                         }
 
                         if (record.SecCode == "ADV")
                         {
-                            string dfiAccountProfit = record.getFieldText(13, 15);
-                            rtfSB.Add("DFI Account Number - " + dfiAccountProfit, "DFI Account Number - " + dfiAccountProfit);
+                            string dfiAccount = record.getFieldText(13, 15);
+                            summary.Add("DFI Account Number - " + dfiAccount, "DFI Account Number - " + dfiAccount);
 
-                            string amount1 = record.getFieldText(28, 12);
-                            if (long.TryParse(amount1, out number))
+                            string amountText = record.getFieldText(28, 12);
+                            if (long.TryParse(amountText, out number))
                             {
-                                string a = amount1.Substring(0, 10);
-                                string b = amount1.Substring(10, 2);
+                                string dollars = amountText.Substring(0, 10);
+                                string cents = amountText.Substring(10, 2);
 
-                                string c = a + "." + b;
-                                double amount = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                                rtfSB.Add("Amount - " + string.Format("{0:C}", amount), "Amount - " + string.Format("{0:C}", amount));
+                                string decimalText = dollars + "." + cents;
+                                double amount = System.Convert.ToDouble(decimalText, CultureInfo.InvariantCulture);
+                                summary.Add("Amount - " + string.Format("{0:C}", amount), "Amount - " + string.Format("{0:C}", amount));
 
                             }
 
@@ -1024,60 +1023,60 @@ namespace ACHparser.Classes
                         else
                         {
                             string dfiAccount = record.getFieldText(13, 17);
-                            rtfSB.Add("DFI Account Number - " , dfiAccount );
-                            string amount = record.getFieldText(30, 10);
-                            if (long.TryParse(amount, out number))
+                            summary.Add("DFI Account Number - " , dfiAccount );
+                            string amountText = record.getFieldText(30, 10);
+                            if (long.TryParse(amountText, out number))
                             {
-                                string a = amount.Substring(0, 8);
-                                string b = amount.Substring(8, 2);
+                                string dollars = amountText.Substring(0, 8);
+                                string cents = amountText.Substring(8, 2);
 
-                                string c = a + "." + b;
-                                double amount1 = System.Convert.ToDouble(c, CultureInfo.InvariantCulture);
-                                rtfSB.Add("Amount - " ,string.Format("{0:C}",  amount1));
+                                string decimalText = dollars + "." + cents;
+                                double amount = System.Convert.ToDouble(decimalText, CultureInfo.InvariantCulture);
+                                summary.Add("Amount - " ,string.Format("{0:C}",  amount));
 
                             }
                         }
 
                         string traceNumber = record.getFieldText(80, 15);
-                        rtfSB.Add("Trace Number - " , traceNumber);
+                        summary.Add("Trace Number - " , traceNumber);
                         if (record.IsRegularReturn || record.IsDishonoredReturn || record.IsContestedDishonoredReturn)
                         {
-                            string value = "";
+                            string reasonLabel = "";
                             if (record.IsRegularReturn)
                             {
-                                value = "Return Reason Code - ";
+                                reasonLabel = "Return Reason Code - ";
                             }
                             else if (record.IsDishonoredReturn)
                             {
-                                value = "Dishonored Return Reason Code - ";
+                                reasonLabel = "Dishonored Return Reason Code - ";
                             }
                             else if (record.IsContestedDishonoredReturn)
                             {
-                                value = "Contested Dishonored Return Reason Code - ";
+                                reasonLabel = "Contested Dishonored Return Reason Code - ";
                             }
                             if (record.children.Count > 0)
                             {
                                 string returnCode = record.children[0].getFieldText(4, 3);
-                                rtfSB.Add( value, returnCode );
+                                summary.Add( reasonLabel, returnCode );
                             }
 
                         }
                         if (record.IsNOC && record.children.Count > 0)
                         {
                             string nocCode = record.children[0].getFieldText(4, 3);
-                            rtfSB.Add("Notification of Change Code - " , nocCode);
+                            summary.Add("Notification of Change Code - " , nocCode);
                         }
                         if (record.IsRefusedNOC && record.children.Count > 0)
                         {
                             string nocCode = record.children[0].getFieldText(4, 3);
-                            rtfSB.Add("Refused Notification of Change Code - " , nocCode);
+                            summary.Add("Refused Notification of Change Code - " , nocCode);
                         }
 
 
                     }
                     else if (record.IsAddenda)
                     {
-                        rtfSB.Add("Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent), "Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent));
+                        summary.Add("Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent), "Addenda (" + record.SecCode + ") " + Util.getEntryDetailTransactionType(record.parent));
                         RecordInfo ri = null; ;
                         try
                         {
@@ -1089,7 +1088,7 @@ namespace ACHparser.Classes
                         }
                         if (ri != null)
                         {
-                            string typeCode1 = "";
+                            string addendaTypeCode = "";
                             string format = record.SecCode;
                             bool first = true;
                             foreach (FieldInfo fi in ri.recordFields)
@@ -1101,10 +1100,10 @@ namespace ACHparser.Classes
                                 }
                                 if (fi.name == "AddendaTypeCode")
                                 {
-                                    typeCode1 = record.getFieldText(fi);
+                                    addendaTypeCode = record.getFieldText(fi);
                                 }
 
-                                if ((typeCode1 == "05") && (fi.name != "PaymentRelatedInfo"))
+                                if ((addendaTypeCode == "05") && (fi.name != "PaymentRelatedInfo"))
                                 {
                                     // tax addenda fields other than the payment info are skipped
                                 }
@@ -1115,7 +1114,7 @@ namespace ACHparser.Classes
                                     {
                                         continue;
                                     }
-                                    if (typeCode1 == "05" && fi.name == "PaymentRelatedInfo")
+                                    if (addendaTypeCode == "05" && fi.name == "PaymentRelatedInfo")
                                     {
                                         try
                                         {
@@ -1123,100 +1122,100 @@ namespace ACHparser.Classes
 
                                             if (!String.IsNullOrEmpty(tax.TaxpayerIdentificationNumber))
                                             {
-                                                rtfSB.Add("Taxpayer Identification Number - ",tax.TaxpayerIdentificationNumber);
+                                                summary.Add("Taxpayer Identification Number - ",tax.TaxpayerIdentificationNumber);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxPaymentTypeCode))
                                             {
-                                                rtfSB.Add("Tax Payment TypeCode - ", tax.TaxPaymentTypeCode);
+                                                summary.Add("Tax Payment TypeCode - ", tax.TaxPaymentTypeCode);
                                             }
                                             if (tax.TaxPeriodEndDate.Length == 6)
                                             {
                                                 string yy = tax.TaxPeriodEndDate.Substring(0, 2);
                                                 string MM = tax.TaxPeriodEndDate.Substring(2, 2);
                                                 string DD = tax.TaxPeriodEndDate.Substring(4, 2);
-                                                long num1 = 0;
-                                                if (long.TryParse(tax.TaxPeriodEndDate, out num1))
+                                                long parsedDateDigits = 0;
+                                                if (long.TryParse(tax.TaxPeriodEndDate, out parsedDateDigits))
                                                 {
-                                                    DateTime d = DateTime.Now;
-                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                                                    DateTime parsedDate = DateTime.Now;
+                                                    if (DateTime.TryParse(MM + "/" + DD + "/" + yy, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                                                     {
-                                                        rtfSB.Add("Tax Period EndDate - ",d.ToShortDateString());
+                                                        summary.Add("Tax Period EndDate - ",parsedDate.ToShortDateString());
 
                                                     }
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType1))
                                             {
-                                                rtfSB.Add("Amount Type - ", tax.AmountType1);
+                                                summary.Add("Amount Type - ", tax.AmountType1);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount1))
                                             {
-                                                int num2 = 0;
+                                                int parsedAmount = 0;
  
-                                                if (int.TryParse(tax.TaxAmount1, out num2) && (tax.TaxAmount1.Length > 2))
+                                                if (int.TryParse(tax.TaxAmount1, out parsedAmount) && (tax.TaxAmount1.Length > 2))
                                                 {
 
-                                                    string k1 = tax.TaxAmount1.Substring(0, tax.TaxAmount1.Length - 2);
-                                                    string k2 = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
+                                                    string dollars = tax.TaxAmount1.Substring(0, tax.TaxAmount1.Length - 2);
+                                                    string cents = tax.TaxAmount1.Substring(tax.TaxAmount1.Length - 2, 2);
 
-                                                    string k3 = k1 + "." + k2;
-                                                    double amount = System.Convert.ToDouble(k3, CultureInfo.InvariantCulture);
-                                                    rtfSB.Add("Tax Amount - ",string.Format("{0:C}",   amount));
+                                                    string amountText = dollars + "." + cents;
+                                                    double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
+                                                    summary.Add("Tax Amount - ",string.Format("{0:C}",   amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.Add("Tax Amount - " ,tax.TaxAmount1);
+                                                    summary.Add("Tax Amount - " ,tax.TaxAmount1);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType2))
                                             {
-                                                rtfSB.Add("Amount Type 2 - ", tax.AmountType2);
+                                                summary.Add("Amount Type 2 - ", tax.AmountType2);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount2))
                                             {
-                                                int number2 = 0;
+                                                int parsedAmount = 0;
 
-                                                if (int.TryParse(tax.TaxAmount2, out number2) && (tax.TaxAmount2.Length > 2))
+                                                if (int.TryParse(tax.TaxAmount2, out parsedAmount) && (tax.TaxAmount2.Length > 2))
                                                 {
-                                                    string a1 = tax.TaxAmount2.Substring(0, tax.TaxAmount2.Length - 2);
-                                                    string a2 = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
-                                                    string a3 = a1 + "." + a2;
+                                                    string dollars = tax.TaxAmount2.Substring(0, tax.TaxAmount2.Length - 2);
+                                                    string cents = tax.TaxAmount2.Substring(tax.TaxAmount2.Length - 2, 2);
+                                                    string amountText = dollars + "." + cents;
 
-                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
+                                                    double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
 
-                                                    rtfSB.Add("Tax Amount 2 - ",string.Format("{0:C}", amount));
+                                                    summary.Add("Tax Amount 2 - ",string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.Add("Tax Amount 2 - " ,tax.TaxAmount2);
+                                                    summary.Add("Tax Amount 2 - " ,tax.TaxAmount2);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.AmountType3))
                                             {
-                                                rtfSB.Add("Amount Type 3 - " ,tax.AmountType3);
+                                                summary.Add("Amount Type 3 - " ,tax.AmountType3);
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxAmount3))
                                             {
-                                                int number3 = 0;
-                                                if (int.TryParse(tax.TaxAmount3, out number3) && (tax.TaxAmount3.Length > 2))
+                                                int parsedAmount = 0;
+                                                if (int.TryParse(tax.TaxAmount3, out parsedAmount) && (tax.TaxAmount3.Length > 2))
                                                 {
-                                                    string a1 = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
-                                                    string a2 = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
-                                                    string a3 = a1 + "." + a2;
-                                                    double amount = System.Convert.ToDouble(a3, CultureInfo.InvariantCulture);
-                                                    rtfSB.Add("Tax Amount 3 - ",string.Format("{0:C}", amount));
+                                                    string dollars = tax.TaxAmount3.Substring(0, tax.TaxAmount3.Length - 2);
+                                                    string cents = tax.TaxAmount3.Substring(tax.TaxAmount3.Length - 2, 2);
+                                                    string amountText = dollars + "." + cents;
+                                                    double amount = System.Convert.ToDouble(amountText, CultureInfo.InvariantCulture);
+                                                    summary.Add("Tax Amount 3 - ",string.Format("{0:C}", amount));
 
                                                 }
                                                 else
                                                 {
-                                                    rtfSB.Add("Tax Amount 3 - ",tax.TaxAmount3);
+                                                    summary.Add("Tax Amount 3 - ",tax.TaxAmount3);
                                                 }
                                             }
                                             if (!String.IsNullOrEmpty(tax.TaxPayerVerification))
                                             {
-                                                rtfSB.Add("TaxPayer Verification - ", tax.TaxPayerVerification);
+                                                summary.Add("TaxPayer Verification - ", tax.TaxPayerVerification);
 
                                             }
 
@@ -1229,7 +1228,7 @@ namespace ACHparser.Classes
                                     }
                                    
 
-                                    rtfSB.Add(fi.name + " - " , record.getFieldText(fi));
+                                    summary.Add(fi.name + " - " , record.getFieldText(fi));
                                     
                                 }
                             }
@@ -1237,7 +1236,7 @@ namespace ACHparser.Classes
                         }
 
                     }
-                    return rtfSB;
+                    return summary;
                 }
             }
             catch (Exception e)

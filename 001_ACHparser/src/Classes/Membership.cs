@@ -18,7 +18,7 @@ namespace ACHparser.Classes
 		public static int keySize = 256;
 		public static DataSet _memData = null;
 
-		public static DataSet MembershipDataData
+		public static DataSet MembershipData
 		{
 			get
 			{
@@ -79,7 +79,7 @@ namespace ACHparser.Classes
 		public static user GetUser(string username, string unencryptedpswd, bool active)
 		{
 			string encryptedpswd = Encrypt(unencryptedpswd,passPhrase,saltValue,hashAlgorithm,passwordIterations,initVector,keySize);
-			DataRow[] rows = MembershipDataData.Tables[0].Select("username='"+EscapeFilterValue(username)+"'");
+			DataRow[] rows = MembershipData.Tables[0].Select("username='"+EscapeFilterValue(username)+"'");
 			if (rows.Length>0)
 			{
 				user	u	=	new user();
@@ -105,17 +105,17 @@ namespace ACHparser.Classes
 		public static bool UpdatePassword(string userName, string unencryptedPassword)
 		{
 			string encryptedpswd = Encrypt(unencryptedPassword,passPhrase,saltValue,hashAlgorithm,passwordIterations,initVector,keySize);
-			DataRow[] rows = MembershipDataData.Tables[0].Select("username='"+EscapeFilterValue(userName)+"'");
+			DataRow[] rows = MembershipData.Tables[0].Select("username='"+EscapeFilterValue(userName)+"'");
 			if (rows.Length>0)
 			{
-				int	index	=	MembershipDataData.Tables[0].Rows.IndexOf(rows[0]);
-				string curP	=	MembershipDataData.Tables[0].Rows[index]["password"].ToString().Trim();
-				if (curP!=encryptedpswd)
+				int	index	=	MembershipData.Tables[0].Rows.IndexOf(rows[0]);
+				string storedPassword	=	MembershipData.Tables[0].Rows[index]["password"].ToString().Trim();
+				if (storedPassword!=encryptedpswd)
 				{
-					MembershipDataData.Tables[0].Rows[index]["password"] = encryptedpswd;
+					MembershipData.Tables[0].Rows[index]["password"] = encryptedpswd;
 					if (!saveMembershipData())
 					{
-						MembershipDataData.Tables[0].Rows[index]["password"] = curP;
+						MembershipData.Tables[0].Rows[index]["password"] = storedPassword;
 						return false;
 					}
 					AuditLogMgr.LogEntry(Form1._LoginUser,AuditLogAction.ChangedPassword,DateTime.Now,"Changed Password");
@@ -127,19 +127,18 @@ namespace ACHparser.Classes
 		}
 		public static bool UpdatePassword(user u, string unencryptedPassword)
 		{
-			string userName = u.UserName;
 			string encryptedpswd = Encrypt(unencryptedPassword,passPhrase,saltValue,hashAlgorithm,passwordIterations,initVector,keySize);
-			DataRow[] rows = MembershipDataData.Tables[0].Select("username='"+EscapeFilterValue(userName)+"'");
+			DataRow[] rows = MembershipData.Tables[0].Select("username='"+EscapeFilterValue(u.UserName)+"'");
 			if (rows.Length>0)
 			{
-				int	index	=	MembershipDataData.Tables[0].Rows.IndexOf(rows[0]);
-				string curP	=	MembershipDataData.Tables[0].Rows[index]["password"].ToString().Trim();
-				if (curP!=encryptedpswd)
+				int	index	=	MembershipData.Tables[0].Rows.IndexOf(rows[0]);
+				string storedPassword	=	MembershipData.Tables[0].Rows[index]["password"].ToString().Trim();
+				if (storedPassword!=encryptedpswd)
 				{
-					MembershipDataData.Tables[0].Rows[index]["password"] = encryptedpswd;
+					MembershipData.Tables[0].Rows[index]["password"] = encryptedpswd;
 					if (!saveMembershipData())
 					{
-						MembershipDataData.Tables[0].Rows[index]["password"] = curP;
+						MembershipData.Tables[0].Rows[index]["password"] = storedPassword;
 						return false;
 					}
 					AuditLogMgr.LogEntry(Form1._LoginUser,AuditLogAction.ChangedPassword,DateTime.Now,"Changed Password");
@@ -216,13 +215,13 @@ namespace ACHparser.Classes
 			{
 				try
 				{
-					DataSet noMemDs		=	MembershipDataData.Copy();
-					noMemDs.RemotingFormat = SerializationFormat.Binary;
+					DataSet memDataCopy		=	MembershipData.Copy();
+					memDataCopy.RemotingFormat = SerializationFormat.Binary;
 					// serialize the dataset so it's not visible standalone
 					BinaryFormatter f	=	new BinaryFormatter();
 					using( Stream s=new FileStream(Application.StartupPath+"/memData",FileMode.Create)) 
 					{
-						f.Serialize(s,noMemDs);
+						f.Serialize(s,memDataCopy);
 						s.Flush();
 						s.Close();
 						return true;
@@ -239,17 +238,17 @@ namespace ACHparser.Classes
 		{
 			try
 			{
-				DataTable dt = MembershipDataData.Tables[0];
+				DataTable dt = MembershipData.Tables[0];
 			}
 			catch (Exception)
 			{
 
 			}
-			DataRow[] rows = MembershipDataData.Tables[0].Select("username='"+EscapeFilterValue(u.UserName)+"'");
+			DataRow[] rows = MembershipData.Tables[0].Select("username='"+EscapeFilterValue(u.UserName)+"'");
 			if (rows.Length>0)
 			{
-				int	index	=	MembershipDataData.Tables[0].Rows.IndexOf(rows[0]);
-				MembershipDataData.Tables[0].Rows[index]["last login date"] = date;
+				int	index	=	MembershipData.Tables[0].Rows.IndexOf(rows[0]);
+				MembershipData.Tables[0].Rows[index]["last login date"] = date;
 				return true;
 			}
 			return false;
@@ -258,17 +257,17 @@ namespace ACHparser.Classes
 		{
 			try
 			{
-				DataTable dt = MembershipDataData.Tables[0];
+				DataTable dt = MembershipData.Tables[0];
 			}
 			catch (Exception)
 			{
 
 			}
-			DataRow[] rows = MembershipDataData.Tables[0].Select("username='"+EscapeFilterValue(userName)+"'");
+			DataRow[] rows = MembershipData.Tables[0].Select("username='"+EscapeFilterValue(userName)+"'");
 			if (rows.Length>0)
 			{
-				int	index	=	MembershipDataData.Tables[0].Rows.IndexOf(rows[0]);
-				MembershipDataData.Tables[0].Rows[index]["last login date"] = date;
+				int	index	=	MembershipData.Tables[0].Rows.IndexOf(rows[0]);
+				MembershipData.Tables[0].Rows[index]["last login date"] = date;
 				return true;
 			}
 			return false;

@@ -31,24 +31,24 @@ namespace ACHparser.Classes
             // the start of every scan.
             PROCESSCOUNT = 0;
             threadResults.Clear();
-            Stack<List<SDNEntry>> s = new Stack<List<SDNEntry>>();
+            Stack<List<SDNEntry>> ranges = new Stack<List<SDNEntry>>();
             // Ten chunks are made. For example, 95 entries give a size of 10, nine full chunks
             // from the loop and a last chunk of 5. With 100 entries the loop stops at index 90, so
             // the last chunk holds the final 10 entries.
-            int rangeCount = (int)Math.Ceiling((double)SDNList.Count / 10);//10 = number of ranges we use for scanning. should make this a config option
+            int rangeSize = (int)Math.Ceiling((double)SDNList.Count / 10);//10 = number of ranges we use for scanning. should make this a config option
 
             //Create Chunks/Ranges:
             int index = 0;
             // The strict "<" leaves the tail for the push after the loop, so that push always
             // takes at least one entry when the list is not empty.
-            while ((index + rangeCount) < SDNList.Count)
+            while ((index + rangeSize) < SDNList.Count)
             {
                 PROCESSCOUNT++;
-                s.Push(SDNList.GetRange(index, rangeCount));
-                index += rangeCount;
+                ranges.Push(SDNList.GetRange(index, rangeSize));
+                index += rangeSize;
             }
             // This pushes the remaining entries, even when they fill a whole chunk.
-            s.Push(SDNList.GetRange(index, SDNList.Count - index));
+            ranges.Push(SDNList.GetRange(index, SDNList.Count - index));
             // This counts the chunk pushed after the loop. The loop counted only the chunks it
             // pushed itself.
             PROCESSCOUNT++;//This one is for the Exclusion
@@ -58,11 +58,9 @@ namespace ACHparser.Classes
             _state.setProperty("out", Console.Out);
             _state.setProperty("info", fInfo);
             _state.setProperty("value", value);
-            Velvotec.ParallelFramework.ParallelTask.TaskItemRunnerDelegate _itemRunner = new Velvotec.ParallelFramework.ParallelTask.TaskItemRunnerDelegate(runner);
-            Velvotec.ParallelFramework.ParallelTask.TaskCallbackDelegate _callback = new Velvotec.ParallelFramework.ParallelTask.TaskCallbackDelegate(callback);
             try
             {
-                Velvotec.ParallelFramework.ParallelDispatcher.dispatch(s, _state, _itemRunner, _callback);
+                Velvotec.ParallelFramework.ParallelDispatcher.dispatch(ranges, _state, new Velvotec.ParallelFramework.ParallelTask.TaskItemRunnerDelegate(runner), new Velvotec.ParallelFramework.ParallelTask.TaskCallbackDelegate(callback));
             }
             catch (Velvotec.ParallelFramework.TaskFailedToRunException)
             {
@@ -107,14 +105,14 @@ namespace ACHparser.Classes
 
         private static void runner(Velvotec.ParallelFramework.ParallelState _state, object _item)
         {
-            Velvotec.ParallelFramework.PropertybagState _local = (Velvotec.ParallelFramework.PropertybagState)_state;
-            System.IO.TextWriter _out = (System.IO.TextWriter)_local.getProperty("out");
+            Velvotec.ParallelFramework.PropertybagState bag = (Velvotec.ParallelFramework.PropertybagState)_state;
+            System.IO.TextWriter _out = (System.IO.TextWriter)bag.getProperty("out");
             
-            List<SDNEntry> OFACL = (List<SDNEntry>)_item;
-            FieldInfo fInfo = (FieldInfo)_local.getProperty("info");
+            List<SDNEntry> range = (List<SDNEntry>)_item;
+            FieldInfo fInfo = (FieldInfo)bag.getProperty("info");
             // The value is read through ToString, so a non-string value is compared by its text
             // form.
-            string value = _local.getProperty("value").ToString();
+            string value = bag.getProperty("value").ToString();
             
             // Only a strictly higher score replaces the best, so the first entry reaching a score
             // keeps it.
@@ -125,7 +123,7 @@ namespace ACHparser.Classes
             // after the loop.
             SDNEntry foundSDN = new SDNEntry();
 
-            foreach (SDNEntry sdn in OFACL)
+            foreach (SDNEntry sdn in range)
             {
                 // The branches are tested in this order, so a field whose name contains both
                 // "Name" and "ID" is scored as a name. The match is case-sensitive, so "NAME"
@@ -182,7 +180,7 @@ namespace ACHparser.Classes
                 }
                 else if (fInfo.name.Trim().IndexOf("ID") >= 0 || fInfo.name.Trim().IndexOf("Identification") >= 0)
                 {
-                    foreach (string id in sdn.ID)
+                    foreach (string id in sdn.idNumbers)
                     {
                         MatchsMaker mm = new MatchsMaker(value, id);
                         if (mm.Score > highScore)
@@ -236,14 +234,14 @@ namespace ACHparser.Classes
             // only its null marker.
             if (highScore > 0 && highScore > ACHparser.Properties.Settings.Default.OfacScoreThreashold / 100)
             {
-                ScanResult rslt = new ScanResult();
-                rslt.matchingEntry = foundSDN;
-                rslt.matchField = foundField;
-                rslt.matchValue = foundValue;
-                rslt.score = highScore;
+                ScanResult result = new ScanResult();
+                result.matchingEntry = foundSDN;
+                result.matchField = foundField;
+                result.matchValue = foundValue;
+                result.score = highScore;
                 lock (threadResults)
                 {
-                    threadResults.Add(rslt);
+                    threadResults.Add(result);
                 }
             }
             // This marker is added whether or not a result was added, because PerformOfacScan
@@ -256,8 +254,8 @@ namespace ACHparser.Classes
 
         private static void callback(Velvotec.ParallelFramework.ParallelState _state)
         {
-            Velvotec.ParallelFramework.PropertybagState _local = (Velvotec.ParallelFramework.PropertybagState)_state;
-            System.IO.TextWriter _out = (System.IO.TextWriter)_local.getProperty("out");
+            Velvotec.ParallelFramework.PropertybagState bag = (Velvotec.ParallelFramework.PropertybagState)_state;
+            System.IO.TextWriter _out = (System.IO.TextWriter)bag.getProperty("out");
             _out.WriteLine("Task is finished.");
         }
 
@@ -280,7 +278,7 @@ namespace ACHparser.Classes
         //Do the actual work on a background thread:
         private static void DoWork(object stateInfo)
         {
-            List<SDNEntry> OFACL = (List<SDNEntry>)((Stack)stateInfo).Pop();
+            List<SDNEntry> range = (List<SDNEntry>)((Stack)stateInfo).Pop();
             FieldInfo fInfo = (FieldInfo)((Stack)stateInfo).Pop();
             string value = ((Stack)stateInfo).Pop().ToString();
             decimal highScore = 0;
@@ -288,7 +286,7 @@ namespace ACHparser.Classes
             string foundValue = "";
             SDNEntry foundSDN = new SDNEntry();
 
-            foreach (SDNEntry sdn in OFACL)
+            foreach (SDNEntry sdn in range)
             {
                 if (fInfo.name.Trim().IndexOf("name") >= 0 || fInfo.name.Trim().IndexOf("Name") >= 0)
                 {
@@ -342,7 +340,7 @@ namespace ACHparser.Classes
                 }
                 else if (fInfo.name.Trim().IndexOf("ID") >= 0 || fInfo.name.Trim().IndexOf("Identification") >= 0)
                 {
-                    foreach (string id in sdn.ID)
+                    foreach (string id in sdn.idNumbers)
                     {
                         MatchsMaker mm = new MatchsMaker(value, id);
                         if (mm.Score > highScore)
@@ -480,20 +478,20 @@ namespace ACHparser.Classes
                     }
                     if (n.Name == "idNumber")
                     {
-                        sdn.ID.Add(n.InnerText);
+                        sdn.idNumbers.Add(n.InnerText);
                     }
                     if (n.Name == "address")
                     {
                         StringBuilder sb = new StringBuilder();
                         XmlNodeList list = n.SelectNodes("./*");
-                        foreach (XmlNode _n in list)
+                        foreach (XmlNode part in list)
                         {
-                            if (_n.Name != "uid")
+                            if (part.Name != "uid")
                             {
                                 // Each part is padded with spaces on both sides, so adjacent parts
                                 // never run together. The address text therefore starts and ends
                                 // with a space.
-                                sb.Append(' ' + _n.InnerText + ' ');
+                                sb.Append(' ' + part.InnerText + ' ');
                             }
                         }
                         // Each address element adds one joined string, even when it has no parts

@@ -14,7 +14,7 @@ namespace ACHparser.Classes
         public List<string> akaList = new List<string>();
         public List<string> vesselInfo = new List<string>();
         public List<string> addresses = new List<string>();
-        public List<string> ID = new List<string>();
+        public List<string> idNumbers = new List<string>();
         public List<string> programs = new List<string>();
 
         public string GetTextDescription()
