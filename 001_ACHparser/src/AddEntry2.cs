@@ -241,8 +241,7 @@ namespace ACHparser {
                 }
             }
             if (SaveChanges) {
-                string RecordText = getRecordTextFromForm();
-                record.RecordText = RecordText;
+                record.RecordText = getRecordTextFromForm();
                 // Accepting changes marks the row unchanged. Only additions go to the audit log,
                 // and the batch number there is the tree node index of record.parent.parent.
                 EntryRow.AcceptChanges();
@@ -269,13 +268,13 @@ namespace ACHparser {
                 // so TraceNumber's rules are never run here.
                 if (holder.fInfo.name == "TraceNumber" || holder.fInfo.name=="TransactionCode") {
                     if (holder.fInfo.name == "TransactionCode") {
-                        List<string> TranstionCode = new List<string>() { "21", "26", "31", "36", "41", "46", "51", "56" };
-                        string textTranstion = holder.TextBox.Text;
+                        List<string> returnCodes = new List<string>() { "21", "26", "31", "36", "41", "46", "51", "56" };
+                        string transactionCode = holder.TextBox.Text;
                         // For returns and NOCs, a code outside this list is reported once. The
                         // continue skips the field's own rules, so the field gets no second
                         // message.
                         if (IsNoc || IsReturn) {
-                            if (!TranstionCode.Contains(textTranstion)) {
+                            if (!returnCodes.Contains(transactionCode)) {
                                 ValidationErrorInfo vInfo = new ValidationErrorInfo();
                                 vInfo.Message = "Returns and NOC must use one of the following transaction codes - 21,26,31,36,41,46,51,56";
                                 errorProvider1.SetError(holder.TextBox, "Error: " + vInfo.Message);
@@ -425,8 +424,7 @@ namespace ACHparser {
         private void addAddendaButton_Click(object sender, EventArgs e) {
             // The entry text is synced to the record first so the addenda dialog sees the current
             // fields.
-            string RecordText = getRecordTextFromForm();
-            record.RecordText = RecordText;
+            record.RecordText = getRecordTextFromForm();
             string traceNumb = getTraceNumber().Trim();
             // The trace number must be exactly 15 digits before an addenda can be added. An empty
             // result from getTraceNumber fails this check too.
@@ -475,8 +473,7 @@ namespace ACHparser {
             foreach (FieldInfoTextboxHolder holder in fieldTextBoxes) {
                 FieldInfo fInfo = holder.fInfo;
                 if (fInfo.name == "TraceNumber") {
-                    string TraceNumber = getTextFromMaskedTextbox(holder.TextBox);
-                    return TraceNumber;
+                    return getTextFromMaskedTextbox(holder.TextBox);
                 }
             }
             return "";
@@ -545,17 +542,17 @@ namespace ACHparser {
                 // bare field name.
                 if (Rule.CheckIfNumeric(textBox.Text) && textBox.Text.Length == finfo.Length) {
                     string strAmt = textBox.Text;
-                    string str = strAmt.Substring(0, strAmt.Length - 2) + "." + strAmt.Substring(strAmt.Length - 2, 2);
-                    double rAmt = double.Parse(str, CultureInfo.InvariantCulture);
+                    string decimalAmount = strAmt.Substring(0, strAmt.Length - 2) + "." + strAmt.Substring(strAmt.Length - 2, 2);
+                    double rAmt = double.Parse(decimalAmount, CultureInfo.InvariantCulture);
                     // The label is found by the name buildForm gave it, the field name plus "lbl".
-                    Control[] c1 = this.Controls.Find(finfo.name + "lbl", true);
-                    if (c1.Length > 0) {
-                        c1[0].Text = finfo.name + " (" + rAmt.ToString("C") + ")";
+                    Control[] labels = this.Controls.Find(finfo.name + "lbl", true);
+                    if (labels.Length > 0) {
+                        labels[0].Text = finfo.name + " (" + rAmt.ToString("C") + ")";
                     }
                 } else {
-                    Control[] c1 = this.Controls.Find(finfo.name + "lbl", true);
-                    if (c1.Length > 0) {
-                        c1[0].Text = finfo.name;
+                    Control[] labels = this.Controls.Find(finfo.name + "lbl", true);
+                    if (labels.Length > 0) {
+                        labels[0].Text = finfo.name;
                     }
                 }
             }

@@ -48,8 +48,8 @@ namespace ACHparser
         {
             foreach (RecordBase entry in record.children)
             {
-                string tCode = entry.getFieldText(2, 2);
-                if (tCode == "23" || tCode == "33")
+                string transactionCode = entry.getFieldText(2, 2);
+                if (transactionCode == "23" || transactionCode == "33")
                 {
                     return true;
                 }

@@ -41,8 +41,8 @@ namespace ACHparser
 
 
         private Thread thrDownload;
-        private System.IO.Stream strResponse;
-        private System.IO.Stream strLocal;
+        private System.IO.Stream responseStream;
+        private System.IO.Stream localStream;
         private HttpWebRequest webRequest;
         private HttpWebResponse webResponse;
 
@@ -195,25 +195,24 @@ namespace ACHparser
                     Int64 fileSize = webResponse.ContentLength;
                     webResponse.Close();
 
-                    strResponse = Client.OpenRead(URL);
+                    responseStream = Client.OpenRead(URL);
 
-                    strLocal = new System.IO.MemoryStream();
+                    localStream = new System.IO.MemoryStream();
                     int bytesSize = 0;
                     byte[] downBuffer = new byte[2048];
 
                     // Progress is reported after each chunk of up to 2048 bytes. Invoke blocks the
                     // worker until the UI has updated.
-                    while ((bytesSize = strResponse.Read(downBuffer, 0, downBuffer.Length)) > 0)
+                    while ((bytesSize = responseStream.Read(downBuffer, 0, downBuffer.Length)) > 0)
                     {
-                        strLocal.Write(downBuffer, 0, bytesSize);
-                        UpdateProgessCallback u = new UpdateProgessCallback(UpdateProgress);
-                        this.Invoke(u, (new object[] { strLocal.Length, fileSize }));
+                        localStream.Write(downBuffer, 0, bytesSize);
+                        this.Invoke(new UpdateProgessCallback(UpdateProgress), (new object[] { localStream.Length, fileSize }));
                     }
 
                     // Writing left the position at the end, so the stream is rewound before it is
                     // read back.
-                    strLocal.Seek(0, System.IO.SeekOrigin.Begin);
-                    System.IO.StreamReader sr = new StreamReader(strLocal);
+                    localStream.Seek(0, System.IO.SeekOrigin.Begin);
+                    System.IO.StreamReader sr = new StreamReader(localStream);
                     Paticipants = sr.ReadToEnd();
                     sr.Close();
 
@@ -244,8 +243,8 @@ namespace ACHparser
                 }
                 finally
                 {
-                    if (strResponse != null) { strResponse.Close(); }
-                    if (strLocal != null) { strLocal.Close(); }
+                    if (responseStream != null) { responseStream.Close(); }
+                    if (localStream != null) { localStream.Close(); }
                     try
                     {
                         // The form closes whether or not the work succeeded. Invoke can throw if
@@ -330,8 +329,8 @@ namespace ACHparser
                 downloadButton.Enabled = true;
          
             if (webResponse != null) { webResponse.Close(); }
-            if (strResponse != null) { strResponse.Close(); }
-            if (strLocal != null) { strLocal.Close(); }
+            if (responseStream != null) { responseStream.Close(); }
+            if (localStream != null) { localStream.Close(); }
             // Aborting raises ThreadAbortException in the worker, so Download's finally block
             // still closes the streams and the form.
             if (thrDownload != null) { thrDownload.Abort(); }
@@ -367,12 +366,12 @@ namespace ACHparser
                     return false;
                 }
                 //get the number of records in the file/string
-                long total2 = sourceFileContents.Length / 155;
+                long recordCount = sourceFileContents.Length / 155;
                 // intialize the dataset
                 DataDataSet ds = new DataDataSet();
                 
                 //calculates total steps for progress bar
-                long total = total2 * 2;
+                long total = recordCount * 2;
                 long showPercentOverAllAtPercent = 0;
                 //Used for the progress bar steps
                 showPercentOverAllAtPercent = (long)(total * .9);
@@ -380,7 +379,7 @@ namespace ACHparser
                 long current = 0;
 
                 int i = 0;
-                string[] arrTmp = new string[total2];
+                string[] records = new string[recordCount];
                 int lastIndex = 0;
                 // Because the length is an exact multiple of 155, lastIndex lands on Length and
                 // the loop ends. Every Substring stays in range; for example, 310 characters
@@ -388,7 +387,7 @@ namespace ACHparser
                 long end = sourceFileContents.Length - 1;
                 while (lastIndex < end)
                 {
-                    arrTmp[i] = sourceFileContents.Substring(lastIndex, 155);
+                    records[i] = sourceFileContents.Substring(lastIndex, 155);
                     lastIndex = lastIndex + 155;
                     i++;
                     current = current + 1;
@@ -400,7 +399,7 @@ namespace ACHparser
                 ds.ACHDirectoryStaging.UIDColumn.AutoIncrementSeed = 0;
                 ds.ACHDirectoryStaging.UIDColumn.AutoIncrementStep = 1;
                 
-                foreach (string FEDRecord in arrTmp)
+                foreach (string FEDRecord in records)
                 {
                     DataDataSet.ACHDirectoryStagingRow FEDRow = ds.ACHDirectoryStaging.NewACHDirectoryStagingRow();
 						
@@ -449,8 +448,7 @@ namespace ACHparser
                     fStream.Flush();
                     fStream.Close();
                 }
-                UpdateProgessCallbackInsert u = new UpdateProgessCallbackInsert(UpdateProgressDataInsert);
-                this.Invoke(u, (new object[] { 100, 100 }));
+                this.Invoke(new UpdateProgessCallbackInsert(UpdateProgressDataInsert), (new object[] { 100, 100 }));
                 #endregion
                 errorMsg = "";
                 return true;

@@ -16,15 +16,15 @@ namespace ACHparser
             if (!record.IsEntryDetail)
                 return valid;
 
-            int num = 0;
+            int addendaIndicator = 0;
             // A non-numeric indicator is left for other field checks. Returning here also skips
             // every SEC-code rule below.
-            if (!int.TryParse(value.Trim(), out num))
+            if (!int.TryParse(value.Trim(), out addendaIndicator))
                 return valid;
 
             // The indicator only says whether addenda exist, so any count above zero satisfies an
             // indicator of 1.
-            if (num == 0)
+            if (addendaIndicator == 0)
             {//No Addenda expected in the entry or NOC
                 if (record.children.Count != 0)
                 {
@@ -35,7 +35,7 @@ namespace ACHparser
                     valid = false;
                 }
             }
-            else if (num == 1)
+            else if (addendaIndicator == 1)
             {//One addenda record is required for the entry or the NOC.
                 if (record.children.Count == 0)
                 {
@@ -97,9 +97,9 @@ namespace ACHparser
             // rule.
             if ( secCodes.Contains(record.SecCode) && record.children.Count == 0)
             {
-                List<string> nonReturnCodes = new List<string>(new string[] { "23", "28", "33", "38", "43", "48", "53" });
+                List<string> prenoteCodes = new List<string>(new string[] { "23", "28", "33", "38", "43", "48", "53" });
                 transCode = record.getFieldText(2, 2);
-                if (!nonReturnCodes.Contains(transCode))
+                if (!prenoteCodes.Contains(transCode))
                 {
                     ValidationErrorInfo info = new ValidationErrorInfo();
                     info.Message = "(" + record.SecCode + ") entries must have at least 1 addenda record";
@@ -119,9 +119,9 @@ namespace ACHparser
             // list.
             if (secCodes.Contains(record.SecCode) && record.children.Count == 0)
             {
-                List<string> nonReturnCodes = new List<string>(new string[] { "23", "28", "33", "38", "43", "48", "53" });
+                List<string> prenoteCodes = new List<string>(new string[] { "23", "28", "33", "38", "43", "48", "53" });
                 transCode = record.getFieldText(2, 2);
-                if (!nonReturnCodes.Contains(transCode))
+                if (!prenoteCodes.Contains(transCode))
                 {
                     ValidationErrorInfo info = new ValidationErrorInfo();
                     info.Message = "(" + record.SecCode + ") entries must have at least 1 addenda record";
@@ -136,31 +136,30 @@ namespace ACHparser
             if (record.SecCode == "IAT" && record.IsEntryDetail && !record.IsNOC)
             {
                 //If "EntryDetail.SECCode" equals "IAT", then the "IAT GOVERNMENT BENEFIT PAYMENTS" (including 702) and "IAT CORPORATE CREDIT OR DEBIT (CCD+) SINGLE ENTRY" (including 704) addenda record types are prohibited, and the 7 mandatory addenda types must be present.
-                string bogusAddendas = "";
+                string missingAddendaTypes = "";
                 List<string> mandatoryAddendaTypes = new List<string>(new string[]{"710", "711", "712", "713", "714", "715", "716"});
                 List<string> actualAddendaTypes = new List<string>();
-                foreach(RecordBase c in record.children)
+                foreach(RecordBase addenda in record.children)
                 {
                     // The first three characters of each addenda line are its record type plus
                     // addenda type, for example "710".
-                    string addendaType = c.RecordText.Substring(0,3);
+                    string addendaType = addenda.RecordText.Substring(0,3);
                     actualAddendaTypes.Add(addendaType);
                 }
-                foreach (string s in mandatoryAddendaTypes)
+                foreach (string mandatoryType in mandatoryAddendaTypes)
                 {
-                    if(!actualAddendaTypes.Contains(s))
+                    if(!actualAddendaTypes.Contains(mandatoryType))
                     {
                         // Only the two-digit addenda type is reported, so "710" is listed as "10".
-                        bogusAddendas += s.Substring(1,2) + ", ";
+                        missingAddendaTypes += mandatoryType.Substring(1,2) + ", ";
                     }
                 }
-                if(!string.IsNullOrEmpty(bogusAddendas.Trim()))
+                if(!string.IsNullOrEmpty(missingAddendaTypes.Trim()))
                 {
                     // The trailing ", " is removed by Trim and then TrimEnd(','), giving for
                     // example "(10, 12)".
-                    string err = "(IAT) transactions require 7 mandatory addenda records, the following mandatory addenda types are not present. (" + bogusAddendas.Trim().TrimEnd(new char[] { ',' }) + ")";
                     ValidationErrorInfo info = new ValidationErrorInfo();
-                    info.Message = err;
+                    info.Message = "(IAT) transactions require 7 mandatory addenda records, the following mandatory addenda types are not present. (" + missingAddendaTypes.Trim().TrimEnd(new char[] { ',' }) + ")";
                     info.LineNumber = record.LineNumber;
                     errors.Add(info);
                     valid = false;

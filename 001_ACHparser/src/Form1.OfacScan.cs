@@ -83,10 +83,10 @@ namespace ACHparser
                     }
                 }
             }
-            SaveFileDialog s = new SaveFileDialog();
-            s.Title = "Save PDF report as.";
-            s.Filter = "PDF files (*.pdf)|*.pdf";
-            if (s.ShowDialog(this) != DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Title = "Save PDF report as.";
+            saveDialog.Filter = "PDF files (*.pdf)|*.pdf";
+            if (saveDialog.ShowDialog(this) != DialogResult.OK)
             {
                 return;
             }
@@ -99,8 +99,8 @@ namespace ACHparser
             PdfDocumentRenderer renderer = new PdfDocumentRenderer(true);
             renderer.Document = PdfReportMgr.CreateDocument(entries);
             renderer.RenderDocument();
-            renderer.PdfDocument.Save(s.FileName);
-            Util.ShellOpen(s.FileName);
+            renderer.PdfDocument.Save(saveDialog.FileName);
+            Util.ShellOpen(saveDialog.FileName);
         }
     }
 }

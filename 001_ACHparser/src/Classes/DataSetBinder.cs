@@ -26,9 +26,9 @@ namespace ACHparser.Classes
         public static object Deserialize(BinaryFormatter formatter, Stream stream)
         {
             long start = stream.Position;
-            BinaryFormatter check = new BinaryFormatter();
-            check.Binder = new DataSetBinder { tablesOnly = true };
-            check.Deserialize(stream);
+            BinaryFormatter checkFormatter = new BinaryFormatter();
+            checkFormatter.Binder = new DataSetBinder { tablesOnly = true };
+            checkFormatter.Deserialize(stream);
             stream.Position = start;
             return formatter.Deserialize(stream);
         }
@@ -55,9 +55,9 @@ namespace ACHparser.Classes
                 {
                     if (entry.Value is byte[])
                     {
-                        BinaryFormatter table = new BinaryFormatter(null, new StreamingContext(context.State, false));
-                        table.Binder = new DataSetBinder();
-                        table.Deserialize(new MemoryStream((byte[])entry.Value));
+                        BinaryFormatter tableFormatter = new BinaryFormatter(null, new StreamingContext(context.State, false));
+                        tableFormatter.Binder = new DataSetBinder();
+                        tableFormatter.Deserialize(new MemoryStream((byte[])entry.Value));
                     }
                 }
             }
