@@ -357,8 +357,7 @@ namespace ACHparser
           
             if (success)
             {
-                string txt = getRecordTextFromForm();
-                this.record.RecordText = txt;
+                this.record.RecordText = getRecordTextFromForm();
                 // The saved record is attached to the batch record's children, then the row's
                 // changes are committed.
                 batchForm.record.children.Add(this.record);
@@ -400,10 +399,10 @@ namespace ACHparser
                             // Reads the last error on the assumption that a failing rule has just
                             // appended its own entry to errors.
                             errorProvider1.SetError(holder.TextBox, "Error: " + errors[errors.Count - 1].Message);
-                            DataRow row1 = dt.NewRow();
-                            row1[0] = holder.fInfo.name;
-                            row1[1] = errors[errors.Count - 1].Message;
-                            dt.Rows.Add(row1);
+                            DataRow errorRow = dt.NewRow();
+                            errorRow[0] = holder.fInfo.name;
+                            errorRow[1] = errors[errors.Count - 1].Message;
+                            dt.Rows.Add(errorRow);
                         }
                     }
                 }
@@ -417,10 +416,10 @@ namespace ACHparser
                         code != "46" && code != "51" && code != "56")
                     {
                         errorProvider1.SetError(holder.TextBox, "Error: Returns must use transaction codes (21,26,31,36,41,46,51,56)");
-                        DataRow row1 = dt.NewRow();
-                        row1[0] = holder.fInfo.name;
-                        row1[1] = "Error: Returns must use transaction codes (21,26,31,36,41,46,51,56)";
-                        dt.Rows.Add(row1);
+                        DataRow errorRow = dt.NewRow();
+                        errorRow[0] = holder.fInfo.name;
+                        errorRow[1] = "Error: Returns must use transaction codes (21,26,31,36,41,46,51,56)";
+                        dt.Rows.Add(errorRow);
                         ValidationErrorInfo err = new ValidationErrorInfo();
                         err.LineNumber = 0;
                         err.Message = "Error: Returns must use transaction codes (21,26,31,36,41,46,51,56)";
@@ -436,10 +435,10 @@ namespace ACHparser
                         code != "46" && code != "51" && code != "56")
                     {
                         errorProvider1.SetError(holder.TextBox, "Error: [Notification of Change] must use transaction codes (21,26,31,36,41,46,51,56)");
-                        DataRow row1 = dt.NewRow();
-                        row1[0] = holder.fInfo.name;
-                        row1[1] = "Error: [Notification of Change] must use transaction codes (21,26,31,36,41,46,51,56)";
-                        dt.Rows.Add(row1);
+                        DataRow errorRow = dt.NewRow();
+                        errorRow[0] = holder.fInfo.name;
+                        errorRow[1] = "Error: [Notification of Change] must use transaction codes (21,26,31,36,41,46,51,56)";
+                        dt.Rows.Add(errorRow);
                         ValidationErrorInfo err = new ValidationErrorInfo();
                         err.LineNumber = 0;
                         err.Message = "Error: [Notification of Change] must use transaction codes (21,26,31,36,41,46,51,56)";
@@ -535,8 +534,8 @@ namespace ACHparser
                         // values and values of two or fewer characters are stored as typed.
                         if (amtStr.Length > 2)
                         {
-                            string tmp = amtStr.Substring(0, amtStr.Length - 2) + "." + amtStr.Substring(amtStr.Length - 2, 2);
-                            amtStr = double.Parse(tmp, CultureInfo.InvariantCulture).ToString("C");
+                            string dollarAmt = amtStr.Substring(0, amtStr.Length - 2) + "." + amtStr.Substring(amtStr.Length - 2, 2);
+                            amtStr = double.Parse(dollarAmt, CultureInfo.InvariantCulture).ToString("C");
                         }
                     }
                     EntryRow["Amount"] = amtStr;
@@ -567,10 +566,10 @@ namespace ACHparser
                 // The 8 characters taken from the batch record at position 80 form the front of
                 // the trace number. The padded daily counter follows them. addAddendaButton_Click
                 // accepts only a 15-digit numeric total.
-                string id = record.parent.getFieldText(80,8);
-                FieldInfo fi = new FieldInfo();
-                fi.startIndex = 1;
-                fi.endIndex = 7;
+                string odfi = record.parent.getFieldText(80,8);
+                FieldInfo counterField = new FieldInfo();
+                counterField.startIndex = 1;
+                counterField.endIndex = 7;
                 if (IsAdd)
                 {
                     int traceNum = 1;
@@ -578,8 +577,8 @@ namespace ACHparser
                     // 1; otherwise it takes the stored value plus one. It is saved to user
                     // settings at once, so building an add form consumes a number even if the user
                     // later cancels. Undo on an add form consumes another.
-                    DateTime d = Properties.Settings.Default.LastTraceNumberReadDate;
-                    if (d.ToShortDateString() != DateTime.Now.Date.ToShortDateString())
+                    DateTime lastTraceDate = Properties.Settings.Default.LastTraceNumberReadDate;
+                    if (lastTraceDate.ToShortDateString() != DateTime.Now.Date.ToShortDateString())
                     {
                         Properties.Settings.Default.LastTraceNumberReadDate = DateTime.Now;
                         Properties.Settings.Default.LastTraceNumberUsed = 1;
@@ -592,8 +591,8 @@ namespace ACHparser
                         Properties.Settings.Default.LastTraceNumberUsed = traceNum;
                         Properties.Settings.Default.Save();
                     }
-                    string leftpad = Util.LeftpadNumeric(fi, traceNum);
-                    textBox.Text = id + leftpad;
+                    string leftpad = Util.LeftpadNumeric(counterField, traceNum);
+                    textBox.Text = odfi + leftpad;
                 }
                 textBox.Enabled = false;
             }
@@ -616,8 +615,7 @@ namespace ACHparser
 
         private void addAddendaButton_Click(object sender, EventArgs e)
         {
-            string txt = getRecordTextFromForm();
-            this.record.RecordText = txt;
+            this.record.RecordText = getRecordTextFromForm();
             string traceNum = getTraceNumber().Trim();
             // Addenda need a complete trace number: 15 characters, all numeric, after trimming.
             if(String.IsNullOrEmpty(traceNum.Trim()) || traceNum.Length != 15 || !Rule.CheckIfNumeric(traceNum))
@@ -801,10 +799,10 @@ namespace ACHparser
         {
            
             DataRow[] addendaRows = EntryRow.GetChildRows("EntryAddendaRel");
-            foreach (DataRow row1 in addendaRows)
+            foreach (DataRow addendaRow in addendaRows)
             {
-                row1.Delete();
-                batchForm.contentDataSet.Tables["Addenda"].Rows.Remove(row1);
+                addendaRow.Delete();
+                batchForm.contentDataSet.Tables["Addenda"].Rows.Remove(addendaRow);
             }
         }
 
@@ -819,9 +817,9 @@ namespace ACHparser
                 if (Rule.CheckIfNumeric(textBox.Text) && textBox.Text.Length == finfo.Length)
                 {
                     string currentValue = textBox.Text;
-                    string temp = currentValue.Substring(0, currentValue.Length - 2) + "." +
+                    string dollarAmt = currentValue.Substring(0, currentValue.Length - 2) + "." +
                         currentValue.Substring(currentValue.Length - 2, 2);
-                    double amount = double.Parse(temp, CultureInfo.InvariantCulture);
+                    double amount = double.Parse(dollarAmt, CultureInfo.InvariantCulture);
                     Control[] controls = Controls.Find(finfo.name + "lbl", true);
                     if (controls.Length > 0)
                     {

@@ -12,7 +12,7 @@ namespace ACHparser
         {
             // Accepts 1 to 94 printable characters including spaces, so a value longer than 94
             // characters fails even if every character is allowed.
-            Regex r = new Regex("^[0-9a-zA-Z''-'#$%&()*+,./:;<=>?@_`{}~!\\^\\[\\]\\|\\-\\\\\\s\"]{1,94}$");
+            Regex regex = new Regex("^[0-9a-zA-Z''-'#$%&()*+,./:;<=>?@_`{}~!\\^\\[\\]\\|\\-\\\\\\s\"]{1,94}$");
 
             string valueTrimed = value.Trim();
             // Blank optional fields pass; blank mandatory or required fields fall through and fail
@@ -25,7 +25,7 @@ namespace ACHparser
                 }
             }
 
-            Boolean isMatch = r.IsMatch(valueTrimed);
+            Boolean isMatch = regex.IsMatch(valueTrimed);
             if (!isMatch)
             {
                 // The message quotes the untrimmed value so padding stays visible.

@@ -14,11 +14,11 @@ namespace ACHparser
             {
                 // Eight characters from offset 80 of the header; a mismatch in spaces or padding
                 // counts as a difference.
-                string text = record.headerRecord.getFieldText(80, 8);
-                if (text != value)
+                string headerOdfi = record.headerRecord.getFieldText(80, 8);
+                if (headerOdfi != value)
                 {
                     ValidationErrorInfo info = new ValidationErrorInfo();
-                    info.Message = "The [" + fieldInfo.name + "] " + value + " is not the same as the batch header's ODFI (" + text + ")";
+                    info.Message = "The [" + fieldInfo.name + "] " + value + " is not the same as the batch header's ODFI (" + headerOdfi + ")";
                     info.LineNumber = record.LineNumber;
                     errors.Add(info);
                     return false;

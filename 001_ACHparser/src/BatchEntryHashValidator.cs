@@ -17,11 +17,11 @@ namespace ACHparser
                 // The sum uses the batch header's children, not the control record's children.
                 foreach (RecordBase entry in record.headerRecord.children)
                 {
-                    string valueStr = entry.getFieldText(4, 8);
-                    long LongValue;
-                    if (long.TryParse(valueStr.Trim(), out LongValue))
+                    string rdfiText = entry.getFieldText(4, 8);
+                    long rdfiPrefix;
+                    if (long.TryParse(rdfiText.Trim(), out rdfiPrefix))
                     {
-                        computedEntryHash += LongValue;
+                        computedEntryHash += rdfiPrefix;
                     }
                     else
                     {
@@ -36,17 +36,17 @@ namespace ACHparser
 
                 }
 
-                long num;
+                long controlEntryHash;
                 // A non-numeric control value passes silently here.
-                if (long.TryParse(value.Trim(), out num))//if value is not numeric, FieldValidator will catch this
+                if (long.TryParse(value.Trim(), out controlEntryHash))//if value is not numeric, FieldValidator will catch this
                 {
-                    long num2 = formatEntryHash(computedEntryHash);
-                    if (num2 == num)//check the actual entry hash from control against computed entry hash
+                    long formattedEntryHash = formatEntryHash(computedEntryHash);
+                    if (formattedEntryHash == controlEntryHash)//check the actual entry hash from control against computed entry hash
                         return true;
                     else
                     {
                         ValidationErrorInfo info = new ValidationErrorInfo();
-                        info.Message = "BatchControl's [" + fieldInfo.name + "](" + value + ") does not match the computed EntryHash(" + Util.LeftpadNumeric(fieldInfo, num2) + ")";
+                        info.Message = "BatchControl's [" + fieldInfo.name + "](" + value + ") does not match the computed EntryHash(" + Util.LeftpadNumeric(fieldInfo, formattedEntryHash) + ")";
                         info.LineNumber = record.LineNumber;
                         errors.Add(info);
                         return false;
@@ -65,8 +65,7 @@ namespace ACHparser
             string strValue = value.ToString();
             if (strValue.Length > 10)
             {
-                string strNew = strValue.Substring(strValue.Length - 10, 10);
-                return long.Parse(strNew);
+                return long.Parse(strValue.Substring(strValue.Length - 10, 10));
             }
             return value;
         }

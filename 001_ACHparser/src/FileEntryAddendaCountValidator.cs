@@ -38,15 +38,15 @@ namespace ACHparser
             if(record.IsFileControl)
             {
                 int totalCount = 0;
-                foreach (RecordBase child in record.headerRecord.children)
+                foreach (RecordBase batch in record.headerRecord.children)
                 {
-                    int childCount = child.children.Count;
+                    int entryCount = batch.children.Count;
                     int addendaCount = 0;
-                    foreach (RecordBase addendaChild in child.children)
+                    foreach (RecordBase entry in batch.children)
                     {
-                        addendaCount += addendaChild.children.Count;
+                        addendaCount += entry.children.Count;
                     }
-                    totalCount += (childCount + addendaCount);
+                    totalCount += (entryCount + addendaCount);
                 }
                 return totalCount;
             }

@@ -162,14 +162,14 @@ namespace ACHparser
                 MessageBox.Show(this, "There are no " + what + " to save.", "ACH On-Us");
                 return "";
             }
-            SaveFileDialog s = new SaveFileDialog();
-            s.Title = "Save the " + what + " as";
-            if (s.ShowDialog(this) != DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Title = "Save the " + what + " as";
+            if (saveDialog.ShowDialog(this) != DialogResult.OK)
             {
                 return "";
             }
-            File.WriteAllText(s.FileName, fileData);
-            return s.FileName;
+            File.WriteAllText(saveDialog.FileName, fileData);
+            return saveDialog.FileName;
         }
     }
 }

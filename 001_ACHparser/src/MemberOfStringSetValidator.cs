@@ -18,9 +18,9 @@ namespace ACHparser
             string trimmedVal = value.Trim();
 
             bool isMatching = false;
-            foreach (string s in setValues)
+            foreach (string setValue in setValues)
             {
-                if (s == trimmedVal)
+                if (setValue == trimmedVal)
                 {
                     isMatching = true;
                     break;

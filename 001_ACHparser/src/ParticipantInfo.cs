@@ -86,7 +86,7 @@ namespace ACHparser
 
         private DataTable resultTable = new DataTable();
 
-        string RecordID;
+        string RoutingNumber;
 
         /// <summary>
         /// The page written to the browser, kept because a WebBrowser without an engine (Mono)
@@ -94,13 +94,13 @@ namespace ACHparser
         /// </summary>
         internal string PageHtml;
 
-        public ParticipantInfo(string uid, string newRtNum)
+        public ParticipantInfo(string routingNumber, string newRtNum)
         {
-            RecordID = uid;
+            RoutingNumber = routingNumber;
             InitializeComponent();
             // Runs after InitializeComponent because it writes into webBrowser1, which must exist
             // by then.
-            ShowParticipantData(uid, newRtNum);
+            ShowParticipantData(routingNumber, newRtNum);
         }
 
         private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -139,14 +139,14 @@ namespace ACHparser
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private void ShowParticipantData(string uid , string newRtNumber)
+        private void ShowParticipantData(string routingNumber , string newRtNumber)
         {
 
             DataDataSet.ACHDirectoryStagingDataTable achDirInfo = ParticipantMgr.Participants.ACHDirectoryStaging;
 
             // Both RoutingNumber and NewRoutingNumber must match. A null argument concatenates as
             // empty, so it matches only an empty column value.
-            DataRow[] rows = achDirInfo.Select("RoutingNumber = '" + EscapeFilterValue(uid) + "' and NewRoutingNumber= '" + EscapeFilterValue(newRtNumber) + "'");
+            DataRow[] rows = achDirInfo.Select("RoutingNumber = '" + EscapeFilterValue(routingNumber) + "' and NewRoutingNumber= '" + EscapeFilterValue(newRtNumber) + "'");
 
             // With no match, nothing is written and the browser keeps whatever it showed before.
             if (rows.Length > 0)

@@ -73,9 +73,7 @@ namespace ACHparser
                 try
                 {
 
-                    RecordInfo spec = SchemaMgr.getRecordInfo(this);
-
-                    return spec;
+                    return SchemaMgr.getRecordInfo(this);
                 }
                 catch (Exception)
                 {
@@ -383,8 +381,8 @@ namespace ACHparser
 
                             // For IAT entries, the reason code is read from the last addenda
                             // instead of the first.
-                            RecordBase pmtRec = this.children[this.children.Count-1];
-                            string reasonCode = pmtRec.getFieldText(4, 3);
+                            RecordBase lastAddenda = this.children[this.children.Count-1];
+                            string reasonCode = lastAddenda.getFieldText(4, 3);
 
                             foreach (string possibleCode in codes)
                             {
@@ -488,8 +486,8 @@ namespace ACHparser
 
                         if (this.children.Count > 0)
                         {
-                            string returnReasonCodes = "C01,C02,C03,C04,C05,C06,C07,C08,C09,C13";
-                            string[] codes = returnReasonCodes.Split(',');
+                            string changeCodes = "C01,C02,C03,C04,C05,C06,C07,C08,C09,C13";
+                            string[] codes = changeCodes.Split(',');
 
                             RecordBase addenda = this.children[0];
                             string reasonCode = addenda.getFieldText(4, 3);
@@ -514,11 +512,11 @@ namespace ACHparser
 
                         if (this.children.Count > 0)
                         {
-                            string returnReasonCodes = "C01,C02,C03,C04,C05,C06,C07,C08,C09,C13";
-                            string[] codes = returnReasonCodes.Split(',');
+                            string changeCodes = "C01,C02,C03,C04,C05,C06,C07,C08,C09,C13";
+                            string[] codes = changeCodes.Split(',');
 
-                            RecordBase payment = this.children[this.children.Count-1];
-                            string reasonCode = payment.getFieldText(4, 3);
+                            RecordBase lastAddenda = this.children[this.children.Count-1];
+                            string reasonCode = lastAddenda.getFieldText(4, 3);
 
                             foreach (string possibleCode in codes)
                             {
@@ -551,8 +549,8 @@ namespace ACHparser
 
                         if (this.children.Count > 0)
                         {
-                            string returnReasonCodes = "C61,C62,C63,C64,C65,C66,C67,C68,C69";
-                            string[] codes = returnReasonCodes.Split(',');
+                            string changeCodes = "C61,C62,C63,C64,C65,C66,C67,C68,C69";
+                            string[] codes = changeCodes.Split(',');
 
                             RecordBase addenda = this.children[0];
                             string reasonCode = addenda.getFieldText(4, 3);
@@ -651,18 +649,18 @@ namespace ACHparser
         /// Searches depth-first: the record itself, then its children, then the control record. It
         /// returns null if no record has that line number.
         /// </summary>
-        public RecordBase FindAt(int index)
+        public RecordBase FindAt(int lineNumber)
         {
-            if (this.LineNumber == index) return this;
+            if (this.LineNumber == lineNumber) return this;
             foreach (RecordBase child in this.children)
             {
-                RecordBase fromTree = child.FindAt(index);
+                RecordBase fromTree = child.FindAt(lineNumber);
                 if (fromTree != null) return fromTree;
             }
 
             if (this.controlRecord != null)
             {
-                RecordBase fromControl = this.controlRecord.FindAt(index);
+                RecordBase fromControl = this.controlRecord.FindAt(lineNumber);
                 if (fromControl != null) return fromControl;
             }
 

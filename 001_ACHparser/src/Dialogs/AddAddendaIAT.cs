@@ -690,9 +690,8 @@ namespace ACHparser.Dialogs
             {
                 // This takes 15 characters of the entry from position 80 and keeps their last 7
                 // (offset 8). The box stays editable.
-                string parentFieldText = this.record.parent.getFieldText(80, 15);
-                string val = parentFieldText.Substring(8, 7);
-                textBox.Text = val;
+                string entryTraceNumber = this.record.parent.getFieldText(80, 15);
+                textBox.Text = entryTraceNumber.Substring(8, 7);
                 return;
             }
             if (finfo.name == "AddendaSequenceNumber" && IsAdd)
@@ -711,9 +710,8 @@ namespace ACHparser.Dialogs
             if (finfo.name == "TraceNumber")
             {
                 // All 15 entry characters are used as the trace number, and the box is locked.
-                string parentFieldText = record.parent.getFieldText(80, 15);
-                string val = parentFieldText;
-                textBox.Text = val;
+                string entryTraceNumber = record.parent.getFieldText(80, 15);
+                textBox.Text = entryTraceNumber;
                 textBox.Enabled = false;
                 return;
             }
@@ -801,11 +799,11 @@ namespace ACHparser.Dialogs
             MaskedTextBox textbox = sender as MaskedTextBox;
             if (textbox != null)
             {
-                foreach (FieldInfoTextboxHolder fInfo in this.fieldTextBoxes)
+                foreach (FieldInfoTextboxHolder fHolder in this.fieldTextBoxes)
                 {
-                    if (fInfo.fInfo.name == textbox.Name)
+                    if (fHolder.fInfo.name == textbox.Name)
                     {
-                        SetLabelText(fInfo.fInfo, fInfo.TextBox);
+                        SetLabelText(fHolder.fInfo, fHolder.TextBox);
                         break;
                     }
                 }
@@ -843,7 +841,7 @@ namespace ACHparser.Dialogs
             // The open tab is saved first, because validation rebuilds the panel for every tab and
             // would discard unsaved edits.
             this.getRecordForCurrentTab().RecordText = this.getRecordTextFromForm();
-            bool ValidationPropagated = true;
+            bool validationPassed = true;
             if (!suppressCheckBox.Checked)
             {
                 WaitpictureBox.Visible = true;
@@ -852,17 +850,16 @@ namespace ACHparser.Dialogs
                 this.dynamicTableLayoutPanel.Visible = false;
                 List<ValidationErrorInfo> errors = validateForm();
                 if (errors.Count != 0)
-                    ValidationPropagated = false;
+                    validationPassed = false;
                 WaitpictureBox.Visible = false;
                 InfoLabel.Visible = false;
                 this.dynamicTableLayoutPanel.Visible = true;
             }
-            if (ValidationPropagated)
+            if (validationPassed)
             {
                 // After validation the last tab is selected, so this text and record belong to
                 // that tab. With validation suppressed they belong to the tab that was open.
-                string newRecordString = getRecordTextFromForm();
-                this.record.RecordText = newRecordString;
+                this.record.RecordText = getRecordTextFromForm();
                 if (IsAdd)
                 {
                     // Only in add mode are the new records attached to the entry. In update mode

@@ -283,8 +283,7 @@ namespace ACHparser.Dialogs
             string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}" +
                   @"\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\" +
                   @".)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
-            Regex re = new Regex(strRegex);
-            if (re.IsMatch(inputEmail))
+            if (new Regex(strRegex).IsMatch(inputEmail))
                 return true;
             else
                 return false;
@@ -328,7 +327,7 @@ namespace ACHparser.Dialogs
             int i = 0;
 
             UnicodeEncoding uniEncoding = new UnicodeEncoding();
-            MemoryStream m = new MemoryStream();
+            MemoryStream stream = new MemoryStream();
             // Walks every row of the table that holds root's row, so the whole file is written,
             // not only the records under root.
             foreach (DataRow row in  root.recordRow.Table.Rows)
@@ -354,7 +353,7 @@ namespace ACHparser.Dialogs
                 // break.
                 while (i < allBytes.Length)
                 {
-                    m.WriteByte(allBytes[i++]);
+                    stream.WriteByte(allBytes[i++]);
                 }
 
 
@@ -362,14 +361,14 @@ namespace ACHparser.Dialogs
             }
 
             // The stream is returned positioned at its end; a reader must set Position to 0 first.
-            return m;
+            return stream;
         }
 
         public string getTempAttachmentPath(bool encrypt)
         {
             int i = 0;
             UnicodeEncoding uniEncoding = new UnicodeEncoding();
-            MemoryStream m = new MemoryStream();
+            MemoryStream stream = new MemoryStream();
             foreach (DataRow row in root.recordRow.Table.Rows)
             {
                 // create a 94 width row.
@@ -390,7 +389,7 @@ namespace ACHparser.Dialogs
 
                 while (i < allBytes.Length)
                 {
-                    m.WriteByte(allBytes[i++]);
+                    stream.WriteByte(allBytes[i++]);
                 }
 
             }
@@ -398,21 +397,19 @@ namespace ACHparser.Dialogs
             if (encrypt)
             {
                 byte[] marker = uniEncoding.GetBytes("EncryptedFile");
-                m.Write(marker, 0, marker.Length);
+                stream.Write(marker, 0, marker.Length);
             }
             //Write it
-            using (StreamWriter sw = new StreamWriter(m))
+            using (StreamWriter sw = new StreamWriter(stream))
             {
                 //write stream back to file
-                m.Position = 0;
+                stream.Position = 0;
                 // Decoding with the same UnicodeEncoding restores the text; WriteAllText then
                 // stores it as UTF-8 in achfile.txt under the current working directory, replacing
-                // any earlier copy. Disposing the writer also closes m.
-                File.WriteAllText("achfile.txt", new StreamReader(m, uniEncoding).ReadToEnd());
+                // any earlier copy. Disposing the writer also closes stream.
+                File.WriteAllText("achfile.txt", new StreamReader(stream, uniEncoding).ReadToEnd());
                 FileInfo fi = new FileInfo("achfile.txt");
-                string path = fi.FullName;
-
-                return path;
+                return fi.FullName;
             }
             
         }
