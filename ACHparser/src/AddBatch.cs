@@ -273,7 +273,7 @@ namespace ACHparser {
         }
 
 
-        private void RecordDetails_Load(object sender, EventArgs e) {
+        private void AddBatch_Load(object sender, EventArgs e) {
             Icon = this.mainForm.Icon;
             this.headerLabel.Visible = false;
         }
@@ -281,7 +281,7 @@ namespace ACHparser {
         private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e) {
 
         }
-        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e) {
+        private void errorGrid_CellContentClick(object sender, DataGridViewCellEventArgs e) {
 
         }
 
@@ -1117,7 +1117,7 @@ namespace ACHparser {
             this.errorGrid.Name = "errorGrid";
             this.errorGrid.Size = new Size(849, 93);
             this.errorGrid.TabIndex = 0;
-            this.errorGrid.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            this.errorGrid.CellContentClick += new DataGridViewCellEventHandler(this.errorGrid_CellContentClick);
             // 
             // flowLayoutPanel1
             // 
@@ -1274,7 +1274,7 @@ namespace ACHparser {
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Add Batch";
-            this.Load += new EventHandler(this.RecordDetails_Load);
+            this.Load += new EventHandler(this.AddBatch_Load);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.flowLayoutPanel2.ResumeLayout(false);

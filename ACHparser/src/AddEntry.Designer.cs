@@ -125,7 +125,7 @@ namespace ACHparser
             this.errorGrid.Name = "errorGrid";
             this.errorGrid.Size = new System.Drawing.Size(724, 94);
             this.errorGrid.TabIndex = 0;
-            this.errorGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            this.errorGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.errorGrid_CellContentClick);
             // 
             // dataGridView1
             // 
@@ -270,7 +270,7 @@ namespace ACHparser
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Add Entry Detail";
-            this.Load += new System.EventHandler(this.RecordDetails_Load);
+            this.Load += new System.EventHandler(this.AddEntry_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.AddEntry_FormClosing);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();

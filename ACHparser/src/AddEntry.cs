@@ -248,7 +248,7 @@ namespace ACHparser
             }
         }
 
-        private void RecordDetails_Load(object sender, EventArgs e)
+        private void AddEntry_Load(object sender, EventArgs e)
         {
             headerLabel.Visible = headerLabel.Text != "";
         }
@@ -258,7 +258,7 @@ namespace ACHparser
 
         }
 
-        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void errorGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
         }

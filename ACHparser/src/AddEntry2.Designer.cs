@@ -135,7 +135,7 @@ partial class AddEntry2 {
         this.errorGrid.Name = "errorGrid";
         this.errorGrid.Size = new System.Drawing.Size(724, 94);
         this.errorGrid.TabIndex = 0;
-        this.errorGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+        this.errorGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.errorGrid_CellContentClick);
         // 
         // dataGridView1
         // 

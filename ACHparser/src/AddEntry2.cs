@@ -179,7 +179,7 @@ namespace ACHparser {
 
         }
 
-        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e) {
+        private void errorGrid_CellContentClick(object sender, DataGridViewCellEventArgs e) {
 
         }
 

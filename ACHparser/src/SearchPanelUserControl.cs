@@ -516,7 +516,7 @@ namespace ACHparser
             this.internationalIATRadioButton.TabStop = true;
             this.internationalIATRadioButton.Text = "International Payments";
             this.internationalIATRadioButton.UseVisualStyleBackColor = true;
-            this.internationalIATRadioButton.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.internationalIATRadioButton.CheckedChanged += new System.EventHandler(this.internationalIATRadioButton_CheckedChanged);
             // 
             // SearchPanelUserControl
             // 
@@ -1408,7 +1408,7 @@ namespace ACHparser
 
 		}
 
-		private void radioButton1_CheckedChanged(object sender, EventArgs e)
+		private void internationalIATRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 
 		}

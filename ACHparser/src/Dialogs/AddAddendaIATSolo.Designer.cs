@@ -215,7 +215,7 @@ namespace ACHparser.Dialogs
       this.Controls.Add(this.addendaTabControl);
       this.Name = "AddAddendaIAT";
       this.Text = "AddAddendaIAT";
-      this.Load += new System.EventHandler(this.AddAddendaIAT_Load);
+      this.Load += new System.EventHandler(this.AddAddendaIATSolo_Load);
       this.addendaTabControl.ResumeLayout(false);
       this.tabPage1.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.errorDataGridView)).EndInit();

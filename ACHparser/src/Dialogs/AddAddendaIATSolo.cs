@@ -543,7 +543,7 @@ namespace ACHparser.Dialogs
     private void dynamicTableLayoutPanel_Paint(object sender, PaintEventArgs e)
     {
     }
-    private void AddAddendaIAT_Load(object sender, EventArgs e)
+    private void AddAddendaIATSolo_Load(object sender, EventArgs e)
     {
     }
 

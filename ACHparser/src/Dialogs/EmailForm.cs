@@ -101,7 +101,7 @@ namespace ACHparser.Dialogs
             this.SaveSettingsCheckBox.TabIndex = 2;
             this.SaveSettingsCheckBox.Text = "Save Settings";
             this.SaveSettingsCheckBox.UseVisualStyleBackColor = false;
-            this.SaveSettingsCheckBox.CheckedChanged += new EventHandler(this.checkBox2_CheckedChanged);
+            this.SaveSettingsCheckBox.CheckedChanged += new EventHandler(this.SaveSettingsCheckBox_CheckedChanged);
             // 
             // toolStrip2
             // 
@@ -289,7 +289,7 @@ namespace ACHparser.Dialogs
                 return false;
         }
 
-        private void checkBox2_CheckedChanged(object sender, EventArgs e)
+        private void SaveSettingsCheckBox_CheckedChanged(object sender, EventArgs e)
         {
            
         }
